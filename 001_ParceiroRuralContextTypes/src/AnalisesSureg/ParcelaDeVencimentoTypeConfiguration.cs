@@ -1,0 +1,17 @@
+using ParceiroRural.Domain.AnalisesSureg;
+using System.Data.Entity.ModelConfiguration;
+
+namespace ParceiroRural.Context.Types.AnalisesSureg
+{
+    internal sealed class ParcelaDeVencimentoTypeConfiguration : EntityTypeConfiguration<ParcelaDeVencimento>
+    {
+        public ParcelaDeVencimentoTypeConfiguration()
+        {
+            HasKey(q => q.Id);
+
+            // Required here, while AnaliseSureg maps the same key as optional; the two
+            // declarations of IdAnaliseSureg disagree.
+            HasRequired(q => q.AnaliseSureg).WithMany().HasForeignKey(q => q.IdAnaliseSureg);
+        }
+    }
+}

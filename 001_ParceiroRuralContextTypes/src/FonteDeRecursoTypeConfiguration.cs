@@ -1,0 +1,31 @@
+using IronBug.Context;
+using ParceiroRural.Domain.FontesDeRecurso;
+using System.Data.Entity;
+using System.Data.Entity.ModelConfiguration;
+
+namespace ParceiroRural.Context.Types
+{
+    /// <summary>
+    /// Description is limited to 255 characters.
+    /// </summary>
+    internal sealed class FonteDeRecursoTypeConfiguration : EntityTypeConfiguration<FonteDeRecurso>
+    {
+        public FonteDeRecursoTypeConfiguration()
+        {
+            HasKey(q => q.Id);
+
+            Property(q => q.Descricao)
+                .HasMaxLength(255);
+
+            // Mapped optional from this side though the link entity declares it required.
+            HasMany(q => q.FontesDeRecursoTipoEmprestimo)
+                .WithOptional()
+                .HasForeignKey(q => q.IdFonteDeRecurso);
+
+            // Every allocation must belong to a funding source.
+            HasMany(q => q.Rateios)
+                .WithRequired()
+                .HasForeignKey(q => q.IdFonteDeRecurso);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using ParceiroRural.Domain.Propostas;
+using System.Data.Entity.ModelConfiguration;
+
+namespace ParceiroRural.Context.Types {
+    internal sealed class TimelineTypeConfiguration : EntityTypeConfiguration<Timeline> {
+        public TimelineTypeConfiguration() {
+
+            // Timeline rows belong to a proposal and are distinguished by Tipo.
+            HasKey(q => q.IdProposta);
+            HasKey(q => q.Tipo);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace ParceiroRural.Domain.AnalisesSureg.Enums
+{
+    /// <summary>
+    /// Values start at 1, so 0 means not set.
+    /// </summary>
+    public enum PassivelDeSeguro
+    {
+        [Display(Name = "Não analisado")]
+        NaoAnalisado = 1,
+        
+        [Display(Name = "Não")]
+        Nao = 2,
+        
+        Sim = 3
+    }
+}

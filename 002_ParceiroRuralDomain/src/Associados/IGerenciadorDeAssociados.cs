@@ -1,0 +1,10 @@
+namespace ParceiroRural.Domain.Associados
+{
+    public interface IGerenciadorDeAssociados
+    {
+        /// <summary>
+        /// Checks by document.
+        /// </summary>
+        bool VerificarSeUtilizouInsumosMelririo(string documento);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ParceiroRural.Domain.Contas
+{
+    public interface ISalvadorDeColaborador
+    {
+        void Salvar(Colaborador colaborador);
+    }
+}

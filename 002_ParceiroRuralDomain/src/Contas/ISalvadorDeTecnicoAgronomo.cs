@@ -1,0 +1,7 @@
+namespace ParceiroRural.Domain.Contas
+{
+    public interface ISalvadorDeTecnicoAgronomo
+    {
+        void Salvar(TecnicoAgronomo tecnicoAgronomo);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ParceiroRural.Domain.Contas
+{
+    public interface ISalvadorDeVendedor
+    {
+        void Salvar(Vendedor vendedor);
+    }
+}

@@ -1,0 +1,17 @@
+using ParceiroRural.Domain.Dashboard.Enums;
+using ParceiroRural.Domain.Propostas;
+using ParceiroRural.Domain.Propostas.Enums;
+using System;
+using System.Linq.Expressions;
+
+namespace ParceiroRural.Domain.Dashboard.Dossies
+{
+    internal sealed class FiltroPropostasAguardandoEnvioDoChecklist : FiltroDeDossie
+    {
+        public override FiltroDePesquisa Filtro() => FiltroDePesquisa.PropostasAguardandoEnvioDoChecklist;
+        /// <summary>
+        /// Matches only proposals whose current status is AguardandoEnvioDoChecklist.
+        /// </summary>
+        public override Expression<Func<Proposta, bool>> Predicate() => p => p.Status == StatusDaProposta.AguardandoEnvioDoChecklist;
+    }
+}

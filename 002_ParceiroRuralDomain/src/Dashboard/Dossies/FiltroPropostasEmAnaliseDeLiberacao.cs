@@ -1,0 +1,14 @@
+using ParceiroRural.Domain.Dashboard.Enums;
+using ParceiroRural.Domain.Propostas;
+using ParceiroRural.Domain.Propostas.Enums;
+using System;
+using System.Linq.Expressions;
+
+namespace ParceiroRural.Domain.Dashboard.Dossies
+{
+    internal sealed class FiltroPropostasEmAnaliseDeLiberacao : FiltroDeDossie
+    {
+        public override FiltroDePesquisa Filtro() => FiltroDePesquisa.PropostasEmAnaliseDeLiberacao;
+        public override Expression<Func<Proposta, bool>> Predicate() => p => p.Status == StatusDaProposta.AnaliseDeLiberacao;
+    }
+}

@@ -1,0 +1,29 @@
+using LinqKit;
+using ParceiroRural.Domain.Configuracoes;
+using ParceiroRural.Domain.Contas;
+using ParceiroRural.Domain.Dashboard.Enums;
+using ParceiroRural.Domain.Propostas;
+using ParceiroRural.Domain.Propostas.Enums;
+using System;
+using System.Data.Entity;
+using System.Linq.Expressions;
+using ParceiroRural.Domain.Exceptions;
+using ParceiroRural.Domain.Helpers;
+using ParceiroRural.Domain.Produtividade.Enums;
+using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
+
+namespace ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta
+{
+    internal sealed class FiltroPropostaAguardandoAprovacaoDeCredito : FiltroDeProposta
+    {
+        public override FiltroDePesquisa Filtro()
+        {
+            return FiltroDePesquisa.PropostaAguardandoAprovacaoDeCredito;
+        }
+
+        public override Expression<Func<Proposta, bool>> Predicate()
+        {
+            return p => p.Status == StatusDaProposta.CelulaDigitacaoAguardandoAprovacaoDeCredito;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace ParceiroRural.Domain.Gerais.Enums
+{
+	/// <summary>
+	/// Starts at 1, so 0 is not a valid signature type.
+	/// </summary>
+	public enum TipoDeAssinatura
+	{
+		[Display(Name = "Não definido")]
+		NaoDefinido = 1,
+
+		[Display(Name = "À distância")]
+		ADistancia,
+
+		[Display(Name = "Presencial")]
+		Presencial
+	}
+}

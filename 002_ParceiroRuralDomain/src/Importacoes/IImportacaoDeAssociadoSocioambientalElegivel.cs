@@ -1,0 +1,12 @@
+using System.IO;
+
+namespace ParceiroRural.Domain.Importacoes
+{
+    /// <summary>
+    /// Reads its data from the given stream.
+    /// </summary>
+    public interface IImportacaoDeAssociadoSocioambientalElegivel
+    {
+        void Importar(Stream stream);
+    }
+}

@@ -1,0 +1,12 @@
+using System.IO;
+
+namespace ParceiroRural.Domain.Importacoes
+{
+    /// <summary>
+    /// Reads its data from the given stream.
+    /// </summary>
+    public interface IImportadorDeRelatorioDeLimite
+    {
+        void Importar(Stream stream);
+    }
+}

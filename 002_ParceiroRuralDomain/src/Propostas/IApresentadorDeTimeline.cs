@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace ParceiroRural.Domain.Propostas
+{
+    public interface IApresentadorDeTimeline
+    {
+        /// <summary>
+        /// Returns the timeline newest first, or the recorded action history when that is longer.
+        /// </summary>
+        IEnumerable<ItemDoTimelineViewModel> Apresentar(int idProposta);
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace ParceiroRural.Domain.Relatorios
+{
+    /// <summary>
+    /// Period and service-unit filters are all nullable.
+    /// </summary>
+    public interface IRelatorioDePropostasPassiveisDeRenovacaoSimplificada
+    {
+        byte[] Gerar(DateTime? dataInicial, DateTime? dataFinal, int? idUnidadeDeAtendimento);
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace ParceiroRural.Domain.Relatorios
+{
+    /// <summary>
+    /// The colaborador id is required; the other filters are nullable.
+    /// </summary>
+    public interface IRelatorioDePropostasPendentesPorTecnico
+    {
+        byte[] Gerar(int idColaborador, DateTime? dataInicial, DateTime? dataFinal, int? idUnidadeDeAtendimento);
+    }
+}

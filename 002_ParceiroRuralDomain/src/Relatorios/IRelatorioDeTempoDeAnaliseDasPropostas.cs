@@ -1,0 +1,12 @@
+using System;
+
+namespace ParceiroRural.Domain.Relatorios
+{
+    /// <summary>
+    /// Both period bounds are nullable, so either end may be left open.
+    /// </summary>
+    public interface IRelatorioDeTempoDeAnaliseDasPropostas
+    {
+        byte[] Gerar(DateTime? dataInicial, DateTime? dataFinal);
+    }
+}

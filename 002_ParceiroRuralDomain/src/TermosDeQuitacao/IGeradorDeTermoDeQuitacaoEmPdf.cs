@@ -1,0 +1,10 @@
+namespace ParceiroRural.Domain.TermosDeQuitacao
+{
+    public interface IGeradorDeTermoDeQuitacaoEmPdf
+    {
+        /// <summary>
+        /// Returns the generated PDF as a byte array.
+        /// </summary>
+        byte[] Gerar(int id);
+    }
+}

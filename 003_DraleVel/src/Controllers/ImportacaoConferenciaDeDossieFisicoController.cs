@@ -1,0 +1,48 @@
+using System;
+using System.Web.Mvc;
+using ParceiroRural.Domain.Importacoes;
+using ParceiroRural.Domain.Propostas.Validations;
+
+namespace DraleVel.Controllers
+{
+    public sealed class ImportacaoConferenciaDeDossieFisicoController : BaseController
+    {
+        private readonly IImportacaoConferenciaDeDossieFisico _importacao;
+
+        public ImportacaoConferenciaDeDossieFisicoController(IImportacaoConferenciaDeDossieFisico importacao)
+        {
+            _importacao = importacao;
+        }
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult Index(FormCollection form)
+        {
+            var stream = Request.Files["Arquivo"];
+
+            if (stream == null || stream.ContentLength == 0)
+            {
+                MensagemDeErro("Não foi possível efetuar a leitura do arquivo!");
+
+                return RedirectToAction("Index");
+            }
+
+            if (!stream.FileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
+            {
+                MensagemDeErro("Favor enviar um arquivo do tipo .CSV!");
+
+                return RedirectToAction("Index");
+            }
+
+            _importacao.Importar(stream.InputStream);
+
+            MensagemDeSucesso("Arquivo importado com sucesso");
+
+            return View();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using DraleVel.Api;
+using TelroZa.BLL;
+
+namespace DraleVel.Controllers
+{
+    public sealed class IndexadorJuroController : PrivatraController<TelroZa.Context.IndexadorJuro>
+    {
+    }
+}

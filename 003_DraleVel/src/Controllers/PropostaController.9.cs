@@ -1,0 +1,6 @@
+namespace DraleVel.Controllers
+{
+    public sealed partial class PropostaController : BaseController
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using IronBug.DomainValidation;
+
+using ParceiroRural.Domain.TiposDeEmprestimos;
+
+using System.Web.Mvc;
+
+namespace DraleVel.Controllers
+{
+    public sealed class RegiaoController : BaseController
+    {
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult Create(int id = 0)
+        {
+            return View(id);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using IronBug.DomainValidation;
+using ParceiroRural.Domain.Context;
+using ParceiroRural.Domain.Propostas;
+using ParceiroRural.Domain.Relatorios;
+using IronBug.Security;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace DraleVel.Controllers
+{
+    public sealed class RelatorioDeFiscalizacaoController : BaseController
+    {
+        private readonly IRelatorioDeFiscalizacao _relatorio;
+        private readonly IParceiroRuralContext _context;
+
+        public RelatorioDeFiscalizacaoController(IRelatorioDeFiscalizacao relatorio, IParceiroRuralContext context)
+        {
+            _relatorio = relatorio;
+            _context = context;
+        }
+
+        [HttpGet]
+        public ActionResult Index()
+        {
+            var unidadesDeAtendimento = _context.UnidadesDeAtendimento
+                                            .OrderBy(q => q.Nome)
+                                            .Select(q => new SelectListItem { Value = q.Id.ToString(), Text = q.Nome })
+                                            .ToList();
+
+            unidadesDeAtendimento.Insert(0, new SelectListItem { Value = null, Text = "Todas" });
+            ViewBag.IdUnidadeAtendimento = unidadesDeAtendimento;
+
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult Index(DateTime? dataInicial, DateTime? dataFinal, int? idUnidadeAtendimento)
+        {
+            return ExcelFile(_relatorio.Gerar(dataInicial, dataFinal, idUnidadeAtendimento), "Fiscalização.xlsx");
+        }
+    }
+}

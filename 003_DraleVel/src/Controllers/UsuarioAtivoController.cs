@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using DraleVel.Api;
+using DraleVel.Security;
+
+namespace DraleVel.Controllers
+{
+    public class UsuarioAtivoController : BaseController
+    {
+        // GET: UsuarioAtivo
+        public ActionResult Index()
+        {
+            return View();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using DraleVel.Api;
+using TelroZa.Context;
+using TelroZa.BLL;
+using IronBug.Mappers;
+using ParceiroRural.Domain.Contas.Enums;
+using DraleVel.Security;
+
+namespace DraleVel.Controllers
+{
+    public sealed class UsuarioController : PrivatraController<TelroZa.Context.Usuario>
+    {
+    }
+
+}

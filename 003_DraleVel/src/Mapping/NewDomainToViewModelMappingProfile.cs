@@ -1,0 +1,44 @@
+using System.Linq;
+using ParceiroRural.Domain.Anexos;
+using ParceiroRural.Domain.Arquivos;
+using ParceiroRural.Domain.BonusSafra;
+using ParceiroRural.Domain.OfertasProntas;
+using ParceiroRural.Domain.Produtores;
+using ParceiroRural.Domain.Ratings;
+using ParceiroRural.Domain.Solicitacoes;
+using ParceiroRural.Domain.ViewModels;
+using ParceiroRural.Domain.Propostas;
+using ParceiroRural.Domain.Contas;
+using ParceiroRural.Domain.EmpresasDeRevenda;
+using ParceiroRural.Domain.Historicos;
+using ParceiroRural.Domain.Trilhos;
+using IronBug.Mappers.Configuration;
+
+namespace DraleVel.Mapping
+{
+    public sealed class NewDomainToViewModelMappingProfile : ExtendedProfile
+    {
+        private void AnexoToAnexoViewModelMapping(Anexo anexo, AnexoViewModel viewModel)
+        {
+            var ultimaAnaliseSuregAnexo = anexo.AnalisesSuregAnexo.FirstOrDefault();
+            if (ultimaAnaliseSuregAnexo != null)
+            {
+                viewModel.IdAnaliseQueSuregEfetuou = ultimaAnaliseSuregAnexo.Id;
+                viewModel.Status = ultimaAnaliseSuregAnexo.Status;
+                viewModel.Motivo = ultimaAnaliseSuregAnexo.Motivo;
+                viewModel.Justificativa = ultimaAnaliseSuregAnexo.Justificativa;
+            }
+        }
+
+
+        private void UsuarioMapping(Usuario domain, UsuarioListViewModel viewModel)
+        {
+            viewModel.Telefones = string.Join(", ", domain.Telefones.Select(q => q.Numero));
+        }
+
+        private void AvalistaToAvalistaViewModel(Avalista domain, AvalistaViewModel viewModel)
+        {
+            viewModel.Telefone = domain.Associado?.Telefone;
+        }
+    }
+}

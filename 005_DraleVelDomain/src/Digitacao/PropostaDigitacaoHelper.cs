@@ -1,0 +1,66 @@
+using ParceiroRural.Domain.Propostas.Enums;
+using DraleVel.Domain.Propostas;
+using DraleVel.Models;
+
+namespace DraleVel.Domain.Digitacao
+{
+    public static class PropostaDigitacaoHelper
+    {
+        public static bool EstaEmAnaliseCelulaDigitacao(this IProposta proposta)
+        {
+            return proposta.EstaEm(StatusDaPropostaAgrupado.AnaliseCelulaDigitacao);
+        }
+
+        public static bool EstaAguardandoAtualizacaoCadastro(this IProposta proposta)
+        {
+            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoReanaliseLimiteCredito);
+        }
+
+        public static bool EstaAguardandoCadastroDaOperacao(this IProposta proposta)
+        {
+            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoSolicitarCadastroNumeroOperacao);
+        }
+
+        public static bool EstaAguardandoAprovacaoDoCredito(this IProposta proposta)
+        {
+            return proposta.EstaEm(StatusDaProposta.OperacaoCadastradaSIACAguardandoAprovacaoCredito);
+        }
+
+        public static void MarcarOperacaoComoCadastrada(this IProposta proposta, IUsuario usuario)
+        {
+            // The checks run before any field changes, so a failure leaves the proposal untouched.
+            usuario.DeveSerResponsavelPelaDigitacao();
+            proposta.DeveEstarEmAnaliseCelulaDigitacao();
+            proposta.AnaliseCelulaDigitacao.DeveEstarPreenchida();
+
+            proposta.SetStatus(StatusDaProposta.OperacaoCadastradaSIACAguardandoAprovacaoCredito);
+            // Uses local server time, not UTC.
+            proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada = System.DateTime.Now;
+            proposta.AnaliseCelulaDigitacao.IdColaboradorCadastrouOperacao = usuario.Id;
+
+            // Releases the lock so the next step can be taken by any data-entry collaborator.
+            proposta.LiberarCheckout();
+        }
+
+        public static void MarcarCreditoComoAprovado(this IProposta proposta, IUsuario usuario)
+        {
+            // Unlike registration, this does not check the SIAC data or the approval date.
+            usuario.DeveSerResponsavelPelaDigitacao();
+            proposta.DeveEstarEmAnaliseCelulaDigitacao();
+
+            // Approval moves the proposal out of data entry, into the to-be-formalised status.
+            proposta.SetStatus(StatusDaProposta.AFormalizar);
+            // Approval reuses the registration date and registering-collaborator fields,
+            // overwriting the values set when the operation was registered.
+            proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada = System.DateTime.Now;
+            proposta.AnaliseCelulaDigitacao.IdColaboradorCadastrouOperacao = usuario.Id;
+
+            proposta.LiberarCheckout();
+        }
+
+        public static bool PossuiAnaliseCelulaDigitacao(this IProposta proposta)
+        {
+            return proposta.AnaliseCelulaDigitacao != null;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TelroZa.Context
+{
+    public partial class Telefone
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace TelroZa.Context
+{
+    public partial class TentativaDeAcesso
+    {
+    }
+}

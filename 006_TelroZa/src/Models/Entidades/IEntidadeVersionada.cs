@@ -1,0 +1,10 @@
+namespace TelroZa.Models.Entidades
+{
+    /// <summary>
+    /// Entity that exposes a version number.
+    /// </summary>
+    public interface IEntidadeVersionada
+    {
+        int Versao { get; }
+    }
+}
