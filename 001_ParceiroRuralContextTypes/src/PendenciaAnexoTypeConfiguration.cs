@@ -1,5 +1,4 @@
 using System.Data.Entity.ModelConfiguration;
-using ParceiroRural.Domain.Agendamentos;
 using ParceiroRural.Domain.PendenciasDeAnexo;
 
 namespace ParceiroRural.Context.Types

@@ -1,7 +1,6 @@
 using Hangfire;
 using ParceiroRural.Domain;
 using ParceiroRural.Domain.Properties;
-using ParceiroRural.Domain.SqlServerCrudRepository.Interfaces;
 using SimpleInjector;
 using SimpleInjector.Integration.Web;
 using SimpleInjector.Integration.WebApi;

@@ -146,8 +146,8 @@ namespace ParceiroRural.Domain.AnalisesCelulaFormalizacao
             // A proposal coming from either release-awaiting status gets a first print; any other
             // prior status is treated as an additional kit.
             _proposta.Status = statusDeLiberacao.Contains(_statusAtual)
-                ? StatusDaProposta.AguardandoImpressaoDoKit
-                : StatusDaProposta.AguardandoImpressaoDoKitAdicional;
+                ? StatusDaProposta.KitLiberado
+                : StatusDaProposta.KitAdicionalLiberado;
 
             _context.Historicos.Add(new Historico
             {

@@ -1,8 +1,6 @@
 using System.Linq;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.ConverterResultado;
 using ParceiroRural.Domain.Excecoes;
-using ParceiroRural.Domain.Extensions;
 using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.GruposEconomicos;
 using ParceiroRural.Domain.Helpers;
@@ -15,7 +13,6 @@ using ParceiroRural.Domain.ViewModels.Propostas;
 using IronBug.DomainValidation;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.AnalisesSureg.Enums;
-using ParceiroRural.Domain.Historicos.Discriminators.Base;
 using ParceiroRural.Domain.ViewModels;
 
 namespace ParceiroRural.Domain.AnalisesSureg
@@ -43,7 +40,7 @@ namespace ParceiroRural.Domain.AnalisesSureg
             _apresentadorDeGrupoEconomico = apresentadorDeGrupoEconomico;
         }
 
-        public (PropostaEmAnaliseDaSuregViewModel proposta, GrupoEconomicoViewModel grupoEconomico) Selecionar(
+        public (PropostaEmAnaliseDaSuregViewModel viewModel, GrupoEconomicoViewModel grupoEconomico) Selecionar(
             Proposta proposta,
             Usuario usuario
 

@@ -4,7 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using ParceiroRural.Domain.Helpers.App;
+using static ParceiroRural.Domain.Helpers.App;
 using Serilog;
 
 namespace ParceiroRural.Domain.Anexos;

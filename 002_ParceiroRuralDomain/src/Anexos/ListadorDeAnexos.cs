@@ -17,7 +17,7 @@ internal sealed class ListadorDeAnexos : IListadorDeAnexos
     ///     Lista anexos de todos os locais de forma consolidada
     /// </summary>
     /// <exception cref="NotImplementedException"></exception>
-    public IEnumerable<(AnexoNecessario AnexoNecessario, IEnumerable<Anexo> Anexos)> Listar(
+    public IEnumerable<(AnexoNecessario anexoNecessario, IEnumerable<Anexo> anexos)> Listar(
         Proposta proposta, IEnumerable<AnexoNecessario> anexosNecessarios)
     {
         // Materialised because the sequence is enumerated twice, once for the usage locations and

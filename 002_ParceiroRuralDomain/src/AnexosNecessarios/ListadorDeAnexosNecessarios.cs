@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.Entity;
 using IronBug.Helpers;
 using ParceiroRural.Domain.AnexosNecessarios.Enums;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.Entity.Migrations;
 using System.Transactions;
 using IronBug.Context.Helpers;

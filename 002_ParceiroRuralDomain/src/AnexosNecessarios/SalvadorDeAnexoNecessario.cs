@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Data.Entity.Migrations;
 using System.Transactions;
 using IronBug.Context.Helpers;

@@ -22,5 +22,18 @@ namespace ParceiroRural.Domain.Helpers
         {
             return anexosDoAssociado.Where(a => locaisDeUso.Contains(a.Anexo.AnexoNecessario.LocalUso));
         }
+
+        /// <summary>
+        /// The file name, followed by the emission and expiry dates where they are filled.
+        /// </summary>
+        public static string DescricaoCompleta(this Anexo anexo)
+        {
+            var descricao = anexo.NomeArquivo;
+            if (anexo.DataEmissao.HasValue)
+                descricao += " - Emissão: " + anexo.DataEmissao.Value.ToString("dd/MM/yyyy");
+            if (anexo.DataVencimento.HasValue)
+                descricao += " - Vencimento: " + anexo.DataVencimento.Value.ToString("dd/MM/yyyy");
+            return descricao;
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace ParceiroRural.Domain.Helpers
             AddCenteredParagraph(document, "______________________________", font);
             AddCenteredParagraph(document, "Nome: " + associado.Nome, font);
             // Any document type other than Cpf is labelled CNPJ.
-            var tipoDocumento = associado.TipoDocumento == TiposDocumentos.Cpf ? "CPF" : "CNPJ";
+            var tipoDocumento = associado.TipoDocumento == Gerais.Enums.TipoDeDocumento.Cpf ? "CPF" : "CNPJ";
             AddCenteredParagraph(document, tipoDocumento + ": " + associado.Documento, font);
             AddCenteredParagraph(document, "C/C: " + associado.ContaCorrente, font);
         }

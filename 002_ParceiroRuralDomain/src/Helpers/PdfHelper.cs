@@ -1,6 +1,7 @@
 using iTextSharp.text;
 using iTextSharp.text.exceptions;
 using iTextSharp.text.pdf;
+using BadPasswordException = iTextSharp.text.pdf.BadPasswordException;
 using ParceiroRural.Domain.Components;
 using System.Collections.Generic;
 using System.Globalization;
@@ -159,7 +160,7 @@ namespace ParceiroRural.Domain.Helpers
                 var leitor = new PdfReader(arquivo);
                 // With this set, PdfReader opens owner-password-restricted files; the permission
                 // check below still rejects them.
-                PdfReader.unethicalreading = true;
+                PdfReader.AllowOpenWithFullPermissions = true;
 
                 // Files opened without full permissions are turned into the "password or locked"
                 // message through the BadPasswordException handler.

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using IronBug.Helpers;
+using IntHelper = IronBug.Helpers.IntHelper;
+using DateTimeHelper = IronBug.Helpers.DateTimeHelper;
 using ParceiroRural.Domain.AnalisesCelulaDigitacao;
 using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.Context;

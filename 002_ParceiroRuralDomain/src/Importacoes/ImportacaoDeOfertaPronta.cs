@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using IronBug.Helpers;
+using DateTimeHelper = IronBug.Helpers.DateTimeHelper;
 using System;
 using System.Data.Entity;
 using System.Linq;

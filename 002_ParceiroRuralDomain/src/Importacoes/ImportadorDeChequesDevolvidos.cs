@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using IronBug.Helpers;
+using IntHelper = IronBug.Helpers.IntHelper;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.MundoAtual;

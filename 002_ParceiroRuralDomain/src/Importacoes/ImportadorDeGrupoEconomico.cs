@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using IronBug.Helpers;
+using IntHelper = IronBug.Helpers.IntHelper;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.GruposEconomicos;
 using ParceiroRural.Domain.Helpers;

@@ -1,6 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Linq;
+using System.Threading.Tasks;
 namespace ParceiroRural.Domain.Jobs;
 
 using Context;
+using Gerais;
+using Gerais.Enums;
 using GruposEconomicos;
 using Integracoes;
 

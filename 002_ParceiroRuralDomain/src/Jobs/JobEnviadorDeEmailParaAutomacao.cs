@@ -1,11 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
 namespace ParceiroRural.Domain.Jobs;
 
 using Configuracoes;
+using Contas;
 using Context;
 using Relatorios;
+using System.IO;
 using System.Net;
 using System.Net.Mail;
-using ViewModels.Empregados;
 
 internal sealed class JobEnviadorDeEmailParaAutomacao : IJobEnviadorDeEmailParaAutomacao
 {

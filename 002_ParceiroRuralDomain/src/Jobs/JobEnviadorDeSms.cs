@@ -1,3 +1,4 @@
+using System;
 namespace ParceiroRural.Domain.Jobs;
 
 using System.Net;

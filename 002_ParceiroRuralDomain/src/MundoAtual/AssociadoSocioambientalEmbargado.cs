@@ -1,6 +1,5 @@
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Propostas;
-using ParceiroRural.Domain.Utils;
 
 namespace ParceiroRural.Domain.MundoAtual
 {

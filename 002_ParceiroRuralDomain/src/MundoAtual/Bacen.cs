@@ -1,4 +1,3 @@
-using ParceiroRural.Domain.Gerais.Bacenjud;
 using System;
 
 namespace ParceiroRural.Domain.MundoAtual

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.ViewModels.NovasPropostas;
-using ParceiroRural.Domain.ViewModels.NovasPropostas.Enums;
 
 namespace ParceiroRural.Domain.NovasPropostas;
 

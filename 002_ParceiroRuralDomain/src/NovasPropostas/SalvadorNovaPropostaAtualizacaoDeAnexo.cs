@@ -1,6 +1,5 @@
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.Utils;
 using ParceiroRural.Domain.ViewModels.NovasPropostas;
 using System;
 using System.Data.Entity;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.TiposDeEmprestimos;

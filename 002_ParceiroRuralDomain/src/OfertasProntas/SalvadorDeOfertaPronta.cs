@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 #nullable enable
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.GerenciamentoDeArquivo;

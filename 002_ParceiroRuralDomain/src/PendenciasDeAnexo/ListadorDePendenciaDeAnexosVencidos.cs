@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta;
 using ParceiroRural.Domain.Contas;

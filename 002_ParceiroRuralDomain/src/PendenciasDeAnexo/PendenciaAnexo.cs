@@ -1,3 +1,4 @@
+using System;
 using ParceiroRural.Domain.AnalisesSureg;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.PendenciasDeAnexo.Enums;

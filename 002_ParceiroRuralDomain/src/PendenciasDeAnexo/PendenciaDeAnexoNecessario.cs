@@ -1,3 +1,4 @@
+using System;
 using ParceiroRural.Domain.AnexosNecessarios;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Propostas;

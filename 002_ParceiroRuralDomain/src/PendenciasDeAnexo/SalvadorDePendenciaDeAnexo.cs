@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 #nullable enable
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.PendenciasDeAnexo.Enums;

@@ -1,6 +1,8 @@
 #nullable enable
 
 using ParceiroRural.Domain.Context;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.Entity.Migrations;
 using System.Transactions;
 

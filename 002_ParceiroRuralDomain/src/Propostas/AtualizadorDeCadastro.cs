@@ -1,4 +1,3 @@
-using IronBug.Context.Web.Identity;
 using Newtonsoft.Json;
 using ParceiroRural.Domain.AcoesDeAnalises;
 using ParceiroRural.Domain.AnalisesCelulaDigitacao;

@@ -119,7 +119,7 @@ namespace ParceiroRural.Domain.Propostas
         {
             if (proposta.EstaEmEdicao())
             {
-                proposta.Status = proposta.Status == StatusDaProposta.Edicao ? StatusDaProposta.AnaliseTecnica : StatusDaProposta.AnaliseTecnicaEdicaoDevolvidaSureg;
+                proposta.Status = proposta.Status == StatusDaProposta.Edicao ? StatusDaProposta.AnaliseTecnica : StatusDaProposta.AnaliseTecnicaDevolvidoPeloCriador;
             }
             else if (proposta.EstaEmAnaliseSureg())
             {

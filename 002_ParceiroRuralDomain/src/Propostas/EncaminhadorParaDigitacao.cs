@@ -1,8 +1,6 @@
-using IronBug.Context.Web.Identity;
 using ParceiroRural.Domain.AcoesDeAnalises;
 using ParceiroRural.Domain.AnexosNecessarios;
 using ParceiroRural.Domain.Avaliacoes;
-using ParceiroRural.Domain.Extensions;
 using ParceiroRural.Domain.CapacidadesDePagamento;
 using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.Context;

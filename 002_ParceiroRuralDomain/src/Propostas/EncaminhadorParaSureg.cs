@@ -161,13 +161,13 @@ namespace ParceiroRural.Domain.Propostas
             if (_proposta.EstaEmEdicao())
             {
                 var statusDeEdicao = new[] { StatusDaProposta.Edicao, StatusDaProposta.EdicaoDevolvidoPeloTecnico };
-                _proposta.Status = statusDeEdicao.Contains(_proposta.Status) && _proposta.AnaliseSureg == null ? StatusDaProposta.EnviadaSureg : StatusDaProposta.ReenviadaSureg;
+                _proposta.Status = statusDeEdicao.Contains(_proposta.Status) && _proposta.AnaliseSureg == null ? StatusDaProposta.AnaliseSureg : StatusDaProposta.AnaliseSuregDevolvidaPeloCriador;
                 _proposta.DataEnviadoSureg = _dataAtual;
             }
             else if (_proposta.EstaEmAnaliseTecnica())
             {
                 var statusDaAnaliseTecnica = new[] { StatusDaProposta.AnaliseTecnica, StatusDaProposta.AnaliseTecnicaDevolvidoPeloCriador };
-                _proposta.Status = statusDaAnaliseTecnica.Contains(_proposta.Status) ? StatusDaProposta.EnviadaSureg : StatusDaProposta.AnaliseTecnicaEnviadaSureg;
+                _proposta.Status = statusDaAnaliseTecnica.Contains(_proposta.Status) ? StatusDaProposta.AnaliseSureg : StatusDaProposta.AnaliseSuregDevolvidoPeloTecnico;
                 // This assumes AnaliseTecnica is present whenever the proposal is in technical
                 // analysis.
                 _proposta.AnaliseTecnica.DataEnviadoSureg = _dataAtual;

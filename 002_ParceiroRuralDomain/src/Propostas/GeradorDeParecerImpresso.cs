@@ -104,7 +104,7 @@ namespace ParceiroRural.Domain.Propostas
         {
             _document.InsertParagraph("2 - Análise das demonstrações contábeis/simulação de capacidade: ")
                 .Bold()
-                .Append("Conforme planilha para análise financeira do associado Pessoa " + (_proposta.Associado.TipoDocumento == Gerais.TipoDePessoa.Fisica ? "Física" : "Jurídica") + ", o proponente apresenta capacidade de pagamento suficiente para contratação do valor proposto.")
+                .Append("Conforme planilha para análise financeira do associado Pessoa " + (_proposta.Associado.TipoDocumento == Gerais.Enums.TipoDeDocumento.Cpf ? "Física" : "Jurídica") + ", o proponente apresenta capacidade de pagamento suficiente para contratação do valor proposto.")
                 .SpacingAfter(SpacingAfter)
                 .Alignment = Alignment.both;
             TabelaDeCapacidadeDePagamento();

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 
 namespace ParceiroRural.Domain.Propostas;
 
-public interface IApresentadorDeTimeline
+public partial interface IApresentadorDeTimeline
 {
-	/// <summary>
-	/// Returns the history entries of a proposal for display.
-	/// </summary>
-	IEnumerable<ItemDoTimelineViewModel> Apresentar(int idProposta);
 }

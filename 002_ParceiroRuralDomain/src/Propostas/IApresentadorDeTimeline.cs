@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ParceiroRural.Domain.Propostas
 {
-    public interface IApresentadorDeTimeline
+    public partial interface IApresentadorDeTimeline
     {
         /// <summary>
         /// Returns the timeline newest first, or the recorded action history when that is longer.

@@ -1,4 +1,3 @@
-using ParceiroRural.Domain.Mensageria.Servicos;
 
 namespace ParceiroRural.Domain.Propostas;
 

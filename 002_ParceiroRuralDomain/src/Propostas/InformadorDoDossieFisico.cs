@@ -1,4 +1,3 @@
-using IronBug.Context.Web.Identity;
 using IronBug.Helpers;
 using IronBug.Pagination;
 using ParceiroRural.Domain.Context;

@@ -47,11 +47,6 @@ namespace ParceiroRural.Domain.RecursosLiberados
 
     #region Salvar Parecer do Anexo do Recurso Liberado
 
-    public interface ISalvadorDeParecerDoAnexoDoRecursoLiberado
-    {
-        void Salvar(RecursoLiberado recursoLiberado, int idUsuario);
-    }
-
     /// <summary>
     /// Holds per-call state in fields, so one instance must not serve concurrent saves.
     /// </summary>
@@ -125,11 +120,6 @@ namespace ParceiroRural.Domain.RecursosLiberados
     #endregion
 
     #region Salvar Recurso Liberado
-
-    public interface ISalvadorDeRecursoLiberado
-    {
-        void Salvar(RecursoLiberado recursoLiberado, int idUsuario);
-    }
 
     /// <summary>
     /// Each call overwrites the fields, so an instance serves one save at a time.

@@ -3,21 +3,15 @@ using System.Linq;
 using System.Data.Entity;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.AnalisesCelulaDigitacao;
-using ParceiroRural.Domain.Constantes;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.Contratos;
-using ParceiroRural.Domain.Enums;
 using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.Helpers;
-using ParceiroRural.Domain.Parametros;
 using ParceiroRural.Domain.Propostas;
-using ParceiroRural.Domain.Relatorios.Queries;
 using System.Data.Linq;
 using System.Linq.Expressions;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using static ParceiroRural.Domain.Helpers.ExcelRangeHelper;
-using ParceiroRural.Domain.ParametrosCredito;
 
 namespace ParceiroRural.Domain.Relatorios {
     internal class RelatorioDeAtualizacaoDeCadastroPorPeriodo : IRelatorioDeAtualizacaoDeCadastroPorPeriodo {

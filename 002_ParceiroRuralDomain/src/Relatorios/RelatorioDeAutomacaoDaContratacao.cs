@@ -17,7 +17,6 @@ using TipoDeEmprestimo = ParceiroRural.Domain.TiposDeEmprestimos.TipoDeEmprestim
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Propostas.Enums;
-using ParceiroRural.Domain.Taxas.Enums;
 using ParceiroRural.Domain.TiposDeCultura;
 using TipoDeCulturaDaCedulaDoProdutorRural = ParceiroRural.Domain.TiposDeCulturaDaCedulaDeProdutorRural.TipoDeCulturaDaCedulaDoProdutorRural;
 using Xceed.Document.NET;

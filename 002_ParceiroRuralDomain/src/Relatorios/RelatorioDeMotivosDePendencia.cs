@@ -15,6 +15,7 @@ using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.Relatorios.Enums;
 using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 using IronBug.Helpers;
+using EnumArea = ParceiroRural.Domain.AnalisesSureg.Enums.Area;
 
 namespace ParceiroRural.Domain.Relatorios;
 

@@ -1,6 +1,5 @@
 using IronBug.Helpers;
 using ParceiroRural.Domain.Dashboard.Propostas;
-using ParceiroRural.Domain.Extensions;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.Relatorios.Enums;

@@ -5,7 +5,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using ParceiroRural.Domain.Context;
 using System.Data.Entity;
-using ParceiroRural.Domain.Payloads;
 
 namespace ParceiroRural.Domain.Relatorios
 {

@@ -4,6 +4,7 @@ using System;
 using System.Data.Entity;
 using System.Linq;
 using IronBug.Helpers;
+using DateTimeHelper = IronBug.Helpers.DateTimeHelper;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using ParceiroRural.Domain.AnalisesSureg.Enums;
@@ -70,7 +71,7 @@ namespace ParceiroRural.Domain.Relatorios
 
             // Propostas canceladas nos últimos 30 dias, usadas na busca de propostas semelhantes
             var propostasCanceladas = this._context.Propostas.Where(q =>
-                q.Status == StatusProposta.Cancelado &&
+                q.Status == StatusDaProposta.Cancelado &&
                 q.DataCancelado != null &&
                 dataInicialComMenosDias <= q.DataCancelado &&
                 hoje >= q.DataCancelado).ToList();
@@ -105,8 +106,8 @@ namespace ParceiroRural.Domain.Relatorios
                 propostas = propostas.Where(q => q.IdUnidadeAtendimento == filtro.IdUnidadeDeAtendimento);
             }
 
-            // Null means no BNDES filter, so both BNDES and non-BNDES credit lines are kept.
-            if (filtro.FiltroBndes != TipoDeFiltroNullBoolean.Null)
+            // Todos means no BNDES filter, so both BNDES and non-BNDES credit lines are kept.
+            if (filtro.FiltroBndes != TipoDeFiltroNullBoolean.Todos)
             {
                 switch (filtro.FiltroBndes)
                 {

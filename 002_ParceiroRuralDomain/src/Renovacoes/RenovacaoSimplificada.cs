@@ -3,7 +3,7 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.TiposDeCultura;
 using System;
 
-namespace ParceiroRural.Domain.Renovacoes
+namespace ParceiroRural.Domain.Propostas
 {
     /// <summary>
     /// Null IdProposta means no proposal is linked. A non-null DataDeCancelamento marks the renewal

@@ -92,7 +92,7 @@ namespace ParceiroRural.Domain.SegurosProagro
                 IdProposta = _seguroProagro.IdProposta,
                 IdUsuario = _usuario.Id,
                 Data = _data,
-                AcaoDoSeguroProagro = _usuario.ECriadorProposta ? AcaoDoSeguroProagro.Solicitacao : AcaoDoSeguroProagro.SolicitacaoGop,
+                AcaoDoSeguroProagro = _usuario.ECriadorProposta ? AcaoDoSeguroProagro.AcionadoNaAgencia : AcaoDoSeguroProagro.AcionadoPeloTecnico,
             };
             _context.Historicos.Add(historico);
             _context.SaveChanges();

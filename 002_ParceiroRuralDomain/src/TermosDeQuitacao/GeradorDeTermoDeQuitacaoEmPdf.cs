@@ -125,7 +125,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                 new PdfPCell(new Phrase
                 {
                     new Paragraph("1 - Denominação Social", Font10Normal),
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Paragraph(_credora.DenominacaoSocialCooperativa, Font10Negrito)
                 })
                 {
@@ -140,7 +140,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_credora.CnpjCooperativa, Font10Negrito)
                 }
             );
@@ -153,7 +153,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_credora.EnderecoCooperativa, Font10Negrito)
                     }
                 )
@@ -169,7 +169,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_credora.BairroCooperativa, Font10Negrito)
                 }
             );
@@ -181,7 +181,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_credora.CidadeCooperativa, Font10Negrito)
                 }
             );
@@ -193,7 +193,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_credora.CepCooperativa, Font10Negrito)
                 }
             );
@@ -221,7 +221,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_termoDeQuitacao.Beneficiario.Nome, Font10Negrito)
                 })
                 {
@@ -236,7 +236,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_termoDeQuitacao.Beneficiario.Documento, Font10Negrito)
                 }
             );
@@ -249,7 +249,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_termoDeQuitacao.Beneficiario.Endereco, Font10Negrito)
                     }
                 )
@@ -265,7 +265,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_termoDeQuitacao.Beneficiario.Bairro, Font10Negrito)
                 }
             );
@@ -277,7 +277,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_termoDeQuitacao.Beneficiario.Cidade, Font10Negrito)
                 }
             );
@@ -289,7 +289,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                     {
                         SpacingAfter = 5f
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_termoDeQuitacao.Beneficiario.Cep, Font10Negrito)
                 }
             );
@@ -323,7 +323,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_termoDeQuitacao.DividaLiquidada.TipoDeInstrumentoDeCredito.Descricao, Font10Negrito)
                     }
                 );
@@ -335,7 +335,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_termoDeQuitacao.DividaLiquidada.NumeroDoTitulo, Font10Negrito)
                     }
                 );
@@ -347,7 +347,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_termoDeQuitacao.DividaLiquidada.DataDaCelebracao.ToShortDateString(), Font10Negrito)
                     })
                     {
@@ -364,7 +364,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_termoDeQuitacao.DividaLiquidada.DataDeVencimento.ToShortDateString(), Font10Negrito)
                     }
                 );
@@ -376,7 +376,7 @@ namespace ParceiroRural.Domain.TermosDeQuitacao
                         {
                             SpacingAfter = 5f
                         },
-                        Chunk.NEWLINE,
+                        Chunk.Newline,
                         new Chunk(_termoDeQuitacao.DividaLiquidada.ValorOriginal.ToString("C"), Font10Negrito)
                     })
                     {

@@ -1,5 +1,4 @@
 using IronBug.Pagination;
-using ParceiroRural.Domain.Base;
 using ParceiroRural.Domain.Context;
 using System.Collections.Generic;
 using System.Data.Entity.Migrations;

@@ -28,6 +28,7 @@ using System.Linq;
 using System.Text;
 using System.Web.Http;
 using IronBug.Helpers;
+using DateTimeHelper = IronBug.Helpers.DateTimeHelper;
 
 namespace DraleVel.Api
 {

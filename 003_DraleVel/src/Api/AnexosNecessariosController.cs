@@ -97,7 +97,7 @@ namespace DraleVel.Api
         public IHttpActionResult List([FromUri]AnexoNecessarioQueryFilter filter)
         {
             //obtém a consulta dos anexos necessários
-            var consulta = this._context.AnexosNecessarios.AsNoTracking();
+            var consulta = this._context.AnexosNecessarios.AsNoTracking().AsQueryable();
 
             //se o campo de pesquisa foi informado
             if (!string.IsNullOrWhiteSpace(filter.Search))
@@ -413,6 +413,16 @@ namespace DraleVel.Api
 
             //retorna a lista de anexos
             return this.Map<AnexoNecessarioListViewModel[]>(anexosNecessarios);
+        }
+
+        /// <summary>
+        /// The usage places of the proposal group (marked LocalDeUsoProposta).
+        /// </summary>
+        private static LocalDeUso[] LocaisDeUso()
+        {
+            return Enum.GetValues(typeof(LocalDeUso)).Cast<LocalDeUso>()
+                .Where(l => l.Attribute<LocalDeUsoGrupoBase>() is LocalDeUsoProposta)
+                .ToArray();
         }
 
         /// <summary>

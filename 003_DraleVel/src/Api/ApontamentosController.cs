@@ -4,11 +4,8 @@ using System.Web.Http;
 using IronBug.Mappers;
 using IronBug.Pagination;
 using ParceiroRural.Domain.AnalisesCelulaDigitacao;
-using ParceiroRural.Domain.AnalisesCelulaDigitacao.ApontamentosArquivos;
-using ParceiroRural.Domain.AnalisesCelulaDigitacao.Exceptions;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.ViewModels;
-using DraleVel.Filters.Validators;
 using DraleVel.Services;
 
 namespace DraleVel.Api

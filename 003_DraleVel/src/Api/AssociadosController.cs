@@ -7,7 +7,6 @@ using System.Web.Http;
 using IronBug.Mappers;
 using IronBug.Pagination;
 using IronBug.Security;
-using DraleVel.Api.Controllers;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.Gerais.Enums;
@@ -16,7 +15,6 @@ using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.Excecoes;
 using ParceiroRural.Domain.Integracoes;
 using System.Data.Entity;
-using DraleVel.Api.AutoMapper;
 
 namespace DraleVel.Api
 {

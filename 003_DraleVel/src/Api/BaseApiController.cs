@@ -59,7 +59,7 @@ namespace DraleVel.Api
             return this.Ok(new { Collection = query?.ToArray().Select(selection), Total = query?.Total });
         }
 
-        protected IHttpActionResult Success(string message = null, object data = null) => Ok(new JsonData(true, message) { Data = data });
+        protected IHttpActionResult Success(string mensagem = null, object data = null) => Ok(new JsonData(true, mensagem) { Data = data });
 
         protected IHttpActionResult Success(object data) => Ok(new JsonData(data) { Status = true });
 
@@ -67,7 +67,7 @@ namespace DraleVel.Api
         /// Errors are still sent as HTTP 200, with Status false in the body, so clients must read
         /// the status instead of relying on the response code.
         /// </summary>
-        protected IHttpActionResult Error(string message) => Ok(new JsonData(false, message));
+        protected IHttpActionResult Error(string message = null) => Ok(new JsonData(false, message));
 
         protected IHttpActionResult Error(Exception e)
         {

@@ -8,6 +8,7 @@ using ParceiroRural.Domain.GerenciamentoDeArquivo;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.ViewModels;
+using DossieFisicoHelper = ParceiroRural.Domain.Helpers.DossieFisicoHelper;
 
 namespace DraleVel.Api
 {

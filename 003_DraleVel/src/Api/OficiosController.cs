@@ -25,7 +25,7 @@ namespace DraleVel.Api
         [Route]
         public IHttpActionResult List([FromUri] QueryFilter filter)
         {
-            var query = _context.Oficios.AsNoTracking();
+            var query = _context.Oficios.AsNoTracking().AsQueryable();
             if (!string.IsNullOrWhiteSpace(filter.Search))
             {
                 query = query.Where(q => q.Descricao.Contains(filter.Search)

@@ -1,6 +1,5 @@
 using ParceiroRural.Domain;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.Extensions;
 using ParceiroRural.Domain.PendenciasDeAnexo;
 using ParceiroRural.Domain.PendenciasDeAnexo.Enums;
 using ParceiroRural.Domain.Propostas;
@@ -16,8 +15,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Transactions;
 using System.Web.Http;
-using DraleVel.Api.Controllers;
-using DraleVel.Api.Model.Response;
 using IronBug.Helpers;
 using IronBug.Helpers.Extensions;
 using ParceiroRural.Domain.GerenciamentoDeArquivo;
@@ -69,7 +66,7 @@ namespace DraleVel.Api
 
                 if (ultimoHistorico != null)
                 {
-                    _context.Historicos.Add(new Domain.Historicos.Historico
+                    _context.Historicos.Add(new ParceiroRural.Domain.Historicos.Historico
                     {
                         IdProposta = viewModel.IdProposta,
                         Data = DateTime.Now,
@@ -120,7 +117,7 @@ namespace DraleVel.Api
                         pendenciaCorrigida.Anexo.ContentType = anexo.ContentType;
                         pendenciaCorrigida.Anexo.NomeArquivo = anexo.NomeDoArquivo;
                         pendenciaCorrigida.Anexo.DataCriacao = hoje;
-                        pendenciaCorrigida.Anexo.Arquivo = pendenciaCorrigida.Anexo.Arquivo ?? new Domain.Arquivos.Arquivo
+                        pendenciaCorrigida.Anexo.Arquivo = pendenciaCorrigida.Anexo.Arquivo ?? new ParceiroRural.Domain.Arquivos.Arquivo
                         {
                             IdAnexo = pendenciaCorrigida.IdAnexo,
                             Anexo = pendenciaCorrigida.Anexo,

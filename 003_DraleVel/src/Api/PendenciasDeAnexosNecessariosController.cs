@@ -7,8 +7,6 @@ using ParceiroRural.Domain;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.PendenciasDeAnexo;
 using ParceiroRural.Domain.ViewModels;
-using DraleVel.Api.Controllers;
-using DraleVel.Api.Model.Response;
 
 namespace DraleVel.Api
 {

@@ -12,6 +12,7 @@ using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.ViewModels.Filters;
+using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 
 namespace DraleVel.Api
 {

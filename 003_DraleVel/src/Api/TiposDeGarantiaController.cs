@@ -30,7 +30,7 @@ namespace DraleVel.Api
         [Route]
         public IHttpActionResult List([FromUri] TipoDeGarantiaQueryFilter filter)
         {
-            var query = _context.TiposDeGarantia.AsNoTracking();
+            var query = _context.TiposDeGarantia.AsNoTracking().AsQueryable();
 
             if (!string.IsNullOrWhiteSpace(filter.Search))
             {
@@ -106,7 +106,7 @@ namespace DraleVel.Api
         [Route("~/api/TiposDeGarantia/ListarTodos")]
         public IHttpActionResult ListarTodos(bool ativos = true)
         {
-            var query = _context.TiposDeGarantia.AsNoTracking();
+            var query = _context.TiposDeGarantia.AsNoTracking().AsQueryable();
 
             // With ativos=false every row is returned, including those flagged Excluido.
             if (ativos)

@@ -24,7 +24,7 @@ namespace DraleVel.Api
         [Route]
         public IHttpActionResult List([FromUri] QueryFilter filter)
         {
-            var query = _context.TiposDeInstrumentoDeCredito.AsNoTracking();
+            var query = _context.TiposDeInstrumentoDeCredito.AsNoTracking().AsQueryable();
 
             if (!string.IsNullOrWhiteSpace(filter.Search))
             {

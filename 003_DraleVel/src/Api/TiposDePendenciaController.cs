@@ -25,7 +25,7 @@ namespace DraleVel.Api
         [Route]
         public IHttpActionResult List([FromUri] QueryFilter filter)
         {
-            var query = _context.TiposDePendencia.AsNoTracking();
+            var query = _context.TiposDePendencia.AsNoTracking().AsQueryable();
 
             if (!string.IsNullOrWhiteSpace(filter.Search))
             {

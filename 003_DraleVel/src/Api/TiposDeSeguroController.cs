@@ -4,6 +4,7 @@ using IronBug.Mappers;
 using IronBug.Pagination;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.ViewModels;
+using System.Data.Entity.Migrations;
 
 namespace DraleVel.Api
 {

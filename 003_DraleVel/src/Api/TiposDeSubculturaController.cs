@@ -7,6 +7,7 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.TiposDeCultura;
 using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.ViewModels.Filters;
+using ParceiroRural.Domain.TiposDeCultura.Enums;
 
 
 namespace DraleVel.Api

@@ -10,6 +10,7 @@ using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.ViewModels.Filters;
+using System.Data.Entity.Migrations;
 
 namespace DraleVel.Api
 {

@@ -13,14 +13,14 @@ namespace DraleVel.Componentes
         /// </summary>
         public static PassivelDeSeguro ObterBemPassivelDeSeguro(AnaliseSureg analise, Proposta proposta)
         {
-            var situacoesDoSeguroSemSeguro = new List<SituacaoDoSeguro> { SituacaoDoSeguro.SemInformacoes, SituacaoDoSeguro.BemNaoPassivelDeSeguro };
+            var situacoesDoSeguroSemSeguro = new List<SituacaoDoSeguro> { SituacaoDoSeguro.SemSeguro };
 
             if (proposta.SituacaoDoSeguro != null)
             {
-                if (situacoesDoSeguroSemSeguro.Contains(proposta.SituacaoDoSeguro.Value))
+                if (situacoesDoSeguroSemSeguro.Contains((SituacaoDoSeguro)proposta.SituacaoDoSeguro.Value))
                 {
                     //Caso regras da Rural estejam dizendo que não pode ser passivel de seguro:
-                    return PassivelDeSeguro.NaoInformou;
+                    return PassivelDeSeguro.Nao;
                 }
             }
 
@@ -43,13 +43,13 @@ namespace DraleVel.Componentes
         /// </summary>
         public static bool ObterSeguroProagro(Proposta proposta)
         {
-            var situacaoDoSeguroAprovada = new[] { SituacaoDoSeguro.ApolicePreenchida };
+            var situacaoDoSeguroAprovada = new[] { SituacaoDoSeguro.Proagro };
 
             var temSeguroProagro = proposta.AnaliseSureg?.TemSeguroProagro;
 
             if (!temSeguroProagro.HasValue && proposta.SituacaoDoSeguro.HasValue)
             {
-                return situacaoDoSeguroAprovada.Contains(proposta.SituacaoDoSeguro.Value);
+                return situacaoDoSeguroAprovada.Contains((SituacaoDoSeguro)proposta.SituacaoDoSeguro.Value);
             }
 
             return temSeguroProagro == true;

@@ -1,5 +1,4 @@
 using IronBug.Security;
-using ParceiroRural.Domain.Autenticacao.Jwt;
 using ParceiroRural.Domain.Autenticacao.Seguranca;
 using ParceiroRural.Domain.Autenticacao.Wso2;
 using ParceiroRural.Domain.Autenticacao.Wso2.Models;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web.Mvc;
 using IronBug.DomainValidation;
 using IronBug.Helpers;
-using ParceiroRural.Domain.AnalisesTecnica.ViewModels;
 using ParceiroRural.Domain.AnexosNecessarios.Enums;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Propostas;

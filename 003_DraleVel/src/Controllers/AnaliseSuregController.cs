@@ -1,7 +1,6 @@
 using ParceiroRural.Domain.AnalisesSureg;
 using ParceiroRural.Domain.AnexosNecessarios;
 using IronBug.Helpers;
-using DraleVel.Extensions;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.Context;
@@ -27,9 +26,8 @@ using ParceiroRural.Domain.CedulasDeProdutorRural;
 using ParceiroRural.Domain.SistemasDeProducao.Enums;
 using ParceiroRural.Domain.TiposDeCulturaDaCedulaDeProdutorRural;
 using ParceiroRural.Domain.ViewModels.AnexosNecessario;
-using ParceiroRural.Domain.ViewModels.GruposEconomicos;
 using ParceiroRural.Domain.ViewModels.TiposDeCulturaDaCedulaDeProdutorRural;
-using DraleVel.Infrastructure.Filters;
+using DateTimeHelper = IronBug.Helpers.DateTimeHelper;
 
 namespace DraleVel.Controllers
 {

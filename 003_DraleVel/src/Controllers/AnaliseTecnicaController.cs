@@ -13,7 +13,6 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.AnexosNecessarios;
 using ParceiroRural.Domain.Historicos;
-using DraleVel.Controllers.Commons;
 using ParceiroRural.Domain.AnalisesTecnica;
 using ParceiroRural.Domain.AnexosNecessarios.Enums;
 using System;

@@ -15,7 +15,7 @@ using TelroZa;
 using PrivatraUtil3.Controller.Json;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.GruposEconomicos;
-using DraleVel.Helpers;
+using EnumHelper = IronBug.Helpers.EnumHelper;
 
 namespace DraleVel.Controllers {
     public sealed class AssociadoController : BaseController

@@ -20,7 +20,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Security.Principal;
 using System.Web.Mvc;
-using ParceiroRural.Domain.Contratos;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Lojistas;
 using DraleVel.Componentes;

@@ -7,24 +7,19 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using IronBug.Security;
-using ParceiroRural.Domain.Anexos.Enums;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.GerenciamentoDeArquivo;
-using ParceiroRural.Domain.Integracoes.Enums;
 using ParceiroRural.Domain.Mensageria;
-using ParceiroRural.Domain.Pagamentos;
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
 using TelroZa.Context;
-using TelroZa.Pagamentos.Interfaces;
 using Usuario = TelroZa.Context.Usuario;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Kits;
-using DraleVel.ValueObjects;
-using TelroZa.BLL.Implantacoes;
 using Serilog;
 using ParceiroRural.Context;
+using HistoricoKit = ParceiroRural.Domain.Kits.HistoricoKit;
 
 namespace DraleVel.Controllers
 {

@@ -6,7 +6,6 @@ namespace DraleVel.Controllers
     using System.Web.Mvc;
     using TelroZa.BLL.Acoes.AcoesDeImportacoes;
     using DraleVel.Componentes;
-    using TelroZa.Domain.Rotinas;
 
     public sealed class ImportacaoConvenioMelririoController : BaseController
     {

@@ -4,7 +4,6 @@ using IronBug.Exceptions;
 using IronBug.Pagination;
 using IronBug.Security;
 using System.Web.Mvc;
-using DraleVel.AppContext;
 using System;
 using IronBug.Alerts;
 using IronBug.Web;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Mvc;
-using DraleVel.App_Start;
 using DraleVel.Domain.Excecoes;
 using TelroZa.BLL;
 using TelroZa.Context;

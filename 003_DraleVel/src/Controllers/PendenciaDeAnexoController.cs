@@ -2,7 +2,6 @@ using IronBug.Helpers;
 using ParceiroRural.Domain.AnalisesSureg;
 using ParceiroRural.Domain.AnexosNecessarios.Enums;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.Extensions;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.Historicos;
 using ParceiroRural.Domain.PendenciasDeAnexo;

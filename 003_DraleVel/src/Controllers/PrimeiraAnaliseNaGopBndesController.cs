@@ -2,7 +2,6 @@ using IronBug.DomainValidation;
 using IronBug.Security;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Historicos;
-using ParceiroRural.Domain.Historicos.Enums;
 using ParceiroRural.Domain.Propostas.Validations;
 using System.Linq;
 using System.Transactions;

@@ -4,7 +4,6 @@ using ParceiroRural.Domain.Helpers;
 using System.Data.Entity;
 using System.Linq;
 using System.Web.Mvc;
-using DraleVel.App_Start;
 
 namespace DraleVel.Controllers
 {

@@ -2,7 +2,6 @@ using System.Web.Mvc;
 using TelroZa.BLL;
 using TelroZa.Context;
 
-using DraleVel.AppContext;
 using IronBug.Exceptions;
 using System.Web;
 using PrivatraUtil3;

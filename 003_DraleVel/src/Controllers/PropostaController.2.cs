@@ -1,14 +1,9 @@
 using IronBug.Helpers;
 using ParceiroRural.Domain;
-using ParceiroRural.Domain.Analises;
 using ParceiroRural.Domain.AnalisesSureg;
 using ParceiroRural.Domain.Anexos;
-using ParceiroRural.Domain.Anexos.Enums;
-using ParceiroRural.Domain.CestasBasicas;
 using ParceiroRural.Domain.Configuracoes;
-using ParceiroRural.Domain.Consultores;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.Enums;
 using DraleVel.Domain.Excecoes;
 using ParceiroRural.Domain.Historicos;
 using ParceiroRural.Domain.Helpers;
@@ -23,21 +18,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Mvc;
-using DraleVel.Filters;
-using DraleVel.Helpers;
 using TelroZa.BLL;
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
 using TelroZa.Components;
 using TelroZa.Helpers;
-using TelroZa.ModelNew;
-using TelroZa.Enums;
-using TelroZa.BLL.Acoes.AcoesSobrePagamentos;
-using TelroZa.BLL.Acoes.AcoesDeAnalises.InformarPagamentos;
-using TelroZa.BLL.Acoes.AcoesDeAnalises.EmitirCartas;
 using TelroZa.Context;
-using TelroZa.BLL.Acoes.AcoesSobreSolicitacoes.CestasBasicas;
 using PrivatraUtil3;
-using DraleVel.Domain.Horarios;
+using Historico = ParceiroRural.Domain.Historicos.Historico;
+using IntHelper = IronBug.Helpers.IntHelper;
+using Log = Serilog.Log;
+using PropostaHelper = ParceiroRural.Domain.Helpers.PropostaHelper;
 
 namespace DraleVel.Controllers
 {
@@ -46,14 +36,8 @@ namespace DraleVel.Controllers
     /// it for editing and look up or suppress land registry records. Forwarding and returning add
     /// history entries and then notify partners.
     /// </summary>
-    public sealed class PropostaController : BaseController
+    public sealed partial class PropostaController : BaseController
     {
-        private readonly IParceiroRuralContext _context;
-        private readonly IGerenciadorDeMensagensDaRevenda _gerenciadorDeMensagemDaRevenda;
-        private readonly IGerenciadorDeMensagensDaPrePropostaDoLojista _gerenciadorDeMensagensDaPrePropostaDoLojista;
-        private readonly DateTime _data;
-        private readonly IEnviadorDeEmail _enviadorDeEmail;
-
         public async Task<ActionResult> ImprimirSolicitacao(int id)
         {
             try

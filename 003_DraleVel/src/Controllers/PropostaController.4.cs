@@ -13,6 +13,7 @@ using TelroZa.Components;
 using TelroZa.Context;
 using PrivatraUtil3;
 using Historico = ParceiroRural.Domain.Historicos.Historico;
+using Log = Serilog.Log;
 
 namespace DraleVel.Controllers;
 

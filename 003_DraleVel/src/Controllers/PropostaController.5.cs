@@ -17,10 +17,8 @@ using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.AnexosNecessarios;
 using ParceiroRural.Domain.Propostas.Validations;
 using DraleVel.Componentes;
-using DraleVel.Domain.Dashboard.BLL;
 using DraleVel.Domain.Digitacao;
 using DraleVel.Domain.Excecoes;
-using DraleVel.Domain.Helpers;
 using DraleVel.Domain.Propostas;
 using DraleVel.Models;
 using TelroZa.BLL;
@@ -37,6 +35,7 @@ using Menu = TelroZa.Context.Menu;
 using KitAnexo = TelroZa.Context.KitAnexo;
 using AnaliseSuregAnexo = TelroZa.Context.AnaliseSuregAnexo;
 using AnaliseCelulaDigitacaoAnexo = TelroZa.Context.AnaliseCelulaDigitacaoAnexo;
+using Historico = ParceiroRural.Domain.Historicos.Historico;
 
 namespace DraleVel.Controllers
 {

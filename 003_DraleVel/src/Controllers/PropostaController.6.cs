@@ -14,6 +14,7 @@ using TelroZa.Context;
 using ExpectedException = DraleVel.Domain.Excecoes.ExpectedException;
 using TelroZa.ViewModels.DossiesFisicos;
 using ParceiroRural.Domain.Propostas.Validations;
+using Historico = ParceiroRural.Domain.Historicos.Historico;
 
 namespace DraleVel.Controllers
 {

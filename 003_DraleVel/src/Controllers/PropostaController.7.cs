@@ -1,8 +1,6 @@
 using ParceiroRural.Domain;
-using ParceiroRural.Domain.AnalisesMercadologica.Enums;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Bacens;
-using ParceiroRural.Domain.Caixa;
 using ParceiroRural.Domain.Context;
 using DraleVel.Domain.Excecoes;
 using ParceiroRural.Domain.Gerais;
@@ -14,7 +12,6 @@ using System.Linq;
 using System.Text;
 using System.Web.Mvc;
 using ParceiroRural.Domain.Propostas.Enums;
-using ParceiroRural.Domain.ViewModels.Emails;
 using ParceiroRural.Domain.ViewModels.Historicos;
 using DraleVel.Models;
 using TelroZa.BLL;
@@ -28,6 +25,7 @@ using System.Threading.Tasks;
 
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
 using TelroZa.BLL.Acoes.AcoesKit;
+using Historico = ParceiroRural.Domain.Historicos.Historico;
 
 namespace DraleVel.Controllers
 {

@@ -1,5 +1,4 @@
 using System.Web.Mvc;
-using DraleVel.App_Start;
 
 namespace DraleVel.Controllers
 {

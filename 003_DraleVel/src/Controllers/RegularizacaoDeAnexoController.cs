@@ -7,8 +7,6 @@ namespace DraleVel.Controllers
     using DraleVel.Componentes;
     using TelroZa.Context;
     using TelroZa.Domain.Anexos;
-    using PrivatraUtil;
-    using PrivatraUtil.Helpers;
     using PrivatraUtil3.Linq;
 
     public sealed class RegularizacaoDeAnexoController : PrivatraController

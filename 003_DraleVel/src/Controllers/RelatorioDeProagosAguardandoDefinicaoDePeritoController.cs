@@ -2,7 +2,6 @@ using System.Linq;
 using System.Web.Mvc;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Relatorios;
-using ParceiroRural.Utils.Helpers;
 
 namespace DraleVel.Controllers
 {

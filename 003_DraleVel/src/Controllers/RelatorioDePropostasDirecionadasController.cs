@@ -5,7 +5,6 @@ using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Dashboard;
 using ParceiroRural.Domain.Dashboard.Propostas;
 using ParceiroRural.Domain.Relatorios.Enums;
-using ParceiroRural.Utils.Helpers;
 using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.Relatorios;
 using DraleVel.Services;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web.Mvc;
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Utils.Helpers;
 using ParceiroRural.Domain.Relatorios;
 
 namespace DraleVel.Controllers

@@ -9,11 +9,9 @@ using ParceiroRural.Domain.Components;
 using ParceiroRural.Domain.Repositorios;
 using IronBug.Security;
 using PrivatraUtil3;
-using DraleVel.ValueObjects;
 using ParceiroRural.Domain.Anexos;
 using System.IO;
 using System.Web.SessionState;
-using DraleVel.Security;
 
 namespace DraleVel.Controllers
 {

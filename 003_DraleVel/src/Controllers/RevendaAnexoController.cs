@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using DraleVel.Api;
 using TelroZa.Context;
 using TelroZa.BLL;
-using DraleVel.Security;
 using IronBug.Mappers;
 namespace DraleVel.Controllers
 {

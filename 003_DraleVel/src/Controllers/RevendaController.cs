@@ -3,8 +3,6 @@ using System.Linq;
 using System.Data.Entity;
 using System.Web.Mvc;
 using DraleVel.Api;
-using DraleVel.Security;
-using DraleVel.ValueObjects;
 using IronBug.Extension;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Context;

@@ -1,5 +1,4 @@
 using ParceiroRural.Domain.Context;
-using ParceiroRural.Domain.Contratos;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Relatorios;
 using System;

@@ -4,10 +4,10 @@ using ParceiroRural.Domain.Relatorios.Enums;
 using System;
 using System.Linq;
 using System.Web.Mvc;
-using DraleVel.Domain.Enums;
 using TelroZa.BLL;
 using TelroZa.Context;
 using PrivatraUtil3;
+using EnumHelper = IronBug.Helpers.EnumHelper;
 
 namespace DraleVel.Controllers
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Web.Mvc;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.Propostas;
-using ParceiroRural.Domain.Propostas.Historico;
-using ParceiroRural.Domain.Propostas.Propriedades.Validations;
 using ParceiroRural.Domain.TermosDeQuitacao;
 using ParceiroRural.Domain.TermosDeQuitacao.Enums;
 using IronBug.Helpers;

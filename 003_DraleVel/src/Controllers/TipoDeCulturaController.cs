@@ -4,7 +4,6 @@ using ParceiroRural.Domain.TiposDeCultura.Enums;
 using System;
 using System.Web;
 using System.Web.Mvc;
-using DraleVel.Domain.Enums;
 using TelroZa.BLL;
 
 namespace DraleVel.Controllers

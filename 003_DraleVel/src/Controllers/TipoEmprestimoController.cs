@@ -1,7 +1,6 @@
 using System.Data.Linq.SqlClient;
 using System.Linq;
 using System.Web.Mvc;
-using DraleVel.Domain.Statics;
 using TelroZa.BLL;
 using TelroZa.Context;
 using PrivatraUtil3;

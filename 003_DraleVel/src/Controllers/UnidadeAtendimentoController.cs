@@ -1,7 +1,6 @@
 using IronBug.Helpers;
 using System.Linq;
 using System.Web.Mvc;
-using DraleVel.Domain.Enums;
 using TelroZa.BLL;
 using TelroZa.Context;
 

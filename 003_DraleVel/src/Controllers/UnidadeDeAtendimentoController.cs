@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using DraleVel.Domain.Enums;
 using TelroZa.BLL;
 
 namespace DraleVel.Controllers

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.Mvc;
 using DraleVel.Api;
-using DraleVel.Security;
 
 namespace DraleVel.Controllers
 {

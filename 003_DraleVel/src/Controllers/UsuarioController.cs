@@ -3,7 +3,6 @@ using TelroZa.Context;
 using TelroZa.BLL;
 using IronBug.Mappers;
 using ParceiroRural.Domain.Contas.Enums;
-using DraleVel.Security;
 
 namespace DraleVel.Controllers
 {

@@ -23,6 +23,7 @@ using ParceiroRural.Domain.ViewModels.UnidadesDeAtendimento;
 using DraleVel.Components;
 using TelroZa.BLL;
 using PrivatraUtil3;
+using EnumHelper = IronBug.Helpers.EnumHelper;
 
 namespace DraleVel.Controllers;
 

@@ -1,17 +1,13 @@
 using System.Linq;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Arquivos;
-using ParceiroRural.Domain.BonusSafra;
 using ParceiroRural.Domain.OfertasProntas;
-using ParceiroRural.Domain.Produtores;
-using ParceiroRural.Domain.Ratings;
 using ParceiroRural.Domain.Solicitacoes;
 using ParceiroRural.Domain.ViewModels;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.EmpresasDeRevenda;
 using ParceiroRural.Domain.Historicos;
-using ParceiroRural.Domain.Trilhos;
 using IronBug.Mappers.Configuration;
 
 namespace DraleVel.Mapping

@@ -1,4 +1,5 @@
 using ParceiroRural.Domain.Propostas.Enums;
+using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Propostas;
 using DraleVel.Models;
 
@@ -13,17 +14,17 @@ namespace DraleVel.Domain.Digitacao
 
         public static bool EstaAguardandoAtualizacaoCadastro(this IProposta proposta)
         {
-            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoReanaliseLimiteCredito);
+            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoAguardandoAtualizacaoCadastro);
         }
 
         public static bool EstaAguardandoCadastroDaOperacao(this IProposta proposta)
         {
-            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoSolicitarCadastroNumeroOperacao);
+            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
         }
 
         public static bool EstaAguardandoAprovacaoDoCredito(this IProposta proposta)
         {
-            return proposta.EstaEm(StatusDaProposta.OperacaoCadastradaSIACAguardandoAprovacaoCredito);
+            return proposta.EstaEm(StatusDaProposta.CelulaDigitacaoAguardandoAprovacaoDeCredito);
         }
 
         public static void MarcarOperacaoComoCadastrada(this IProposta proposta, IUsuario usuario)
@@ -33,7 +34,7 @@ namespace DraleVel.Domain.Digitacao
             proposta.DeveEstarEmAnaliseCelulaDigitacao();
             proposta.AnaliseCelulaDigitacao.DeveEstarPreenchida();
 
-            proposta.SetStatus(StatusDaProposta.OperacaoCadastradaSIACAguardandoAprovacaoCredito);
+            proposta.SetStatus(StatusDaProposta.CelulaDigitacaoAguardandoAprovacaoDeCredito);
             // Uses local server time, not UTC.
             proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada = System.DateTime.Now;
             proposta.AnaliseCelulaDigitacao.IdColaboradorCadastrouOperacao = usuario.Id;
@@ -49,7 +50,7 @@ namespace DraleVel.Domain.Digitacao
             proposta.DeveEstarEmAnaliseCelulaDigitacao();
 
             // Approval moves the proposal out of data entry, into the to-be-formalised status.
-            proposta.SetStatus(StatusDaProposta.AFormalizar);
+            proposta.SetStatus(StatusDaProposta.AguardandoLiberacaoDoKit);
             // Approval reuses the registration date and registering-collaborator fields,
             // overwriting the values set when the operation was registered.
             proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada = System.DateTime.Now;

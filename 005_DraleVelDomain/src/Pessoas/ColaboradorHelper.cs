@@ -7,13 +7,60 @@ namespace DraleVel.Domain.Pessoas
     public static class ColaboradorHelper
     {
         /// <summary>
-        /// Either of the two data-entry profiles is enough; a collaborator with no profiles never
-        /// qualifies.
+        /// The data-entry profile (ResponsavelCelulaDigitacao, the one data-entry profile TipoDeUsuario has) is
+        /// needed; a collaborator with no profiles never qualifies.
         /// </summary>
         public static bool EResponsavelPelaDigitacao(this IColaborador colaborador)
         {
-            return colaborador.PossuiPerfil(TipoDeUsuario.ColaboradorCelulaDigitacao) 
-                   || colaborador.PossuiPerfil(TipoDeUsuario.ColaboradorCelulaDigitacaoCredito);
+            return colaborador.PossuiPerfil(TipoDeUsuario.ResponsavelCelulaDigitacao);
+        }
+
+        public static bool EResponsavelCelulaDigitacao(this IColaborador colaborador)
+        {
+            return colaborador.EResponsavelPelaDigitacao();
+        }
+
+        public static bool EResponsavelCelulaFormalizacao(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.ResponsavelCelulaFormalizacao);
+        }
+
+        public static bool ECriadorProposta(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.CriadorProposta);
+        }
+
+        public static bool EAnalistaSureg(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.AnalistaSureg);
+        }
+
+        public static bool EResponsavelAlcadaCoordenador(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.Coordenador);
+        }
+
+        /// <summary>
+        /// The plain manager is the service unit's manager (TipoColaborador.Gerente).
+        /// </summary>
+        public static bool EGerente(this IColaborador colaborador)
+        {
+            return colaborador.EGerenteUnidadeAtendimento();
+        }
+
+        public static bool EGerenteUnidadeAtendimento(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.GerenteUnidadeAtendimento);
+        }
+
+        public static bool EGerenteAdministrativoFinanceiro(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.GerenteAdministrativoFinanceiro);
+        }
+
+        public static bool EAssessorDeSeguros(this IColaborador colaborador)
+        {
+            return colaborador.PossuiPerfil(TipoDeUsuario.AssessorDeSeguros);
         }
 
         /// <summary>

@@ -6,20 +6,14 @@ using IronBug.Mappers;
 using ParceiroRural.Domain;
 using DraleVel.Domain.Pessoas;
 using DraleVel.Enumeradores;
-using DraleVel.Enumeradores.Capacidades;
 using DraleVel.Models;
-using DraleVelApi.Domain.Captacoes.Indices.Exceptions;
 using TelroZa.Components;
 using TelroZa.Context;
 using TelroZa.Domain.AnalisesSureg;
 using TelroZa.Domain.CapacidadesDePagameto;
-using TelroZa.Domain.FluxoDaProposta.Precisao;
-using TelroZa.Domain.Propostas.DelegacaoDeReanalise;
-using TelroZa.Domain.Propostas.Exceptions;
 using PrivatraUtil3;
 using PrivatraUtil3.Datas;
 using PrivatraUtil3.Linq;
-using ConfiguracaoLimiteCreditoBLL = TelroZa.LimitesDeCredito.ConfiguracaoLimiteCreditoBLL;
 
 namespace TelroZa.BLL
 {
@@ -449,7 +443,7 @@ namespace TelroZa.BLL
                 locaisDeUsoPeriitidos.Add(LocalUsoAnexo.Tecnico);
             }
 
-            return proposta.AnaliseSureg.AnaliseSuregAnexos.Where(a => locaisDeUsoPeriitidos.Select(l => (int)l).Contains(a.Anexo.AnexoNecessario.LocalUso) && (a.Status == (int)StatusDaAnaliseSureg.Reprovado || a.Status == (int)StatusDaAnaliseSureg.Devolvido)).ToList();
+            return proposta.AnaliseSureg.AnaliseSuregAnexos.Where(a => locaisDeUsoPeriitidos.Select(l => (int)l).Contains(a.Anexo.AnexoNecessario.LocalUso) && (a.Status == (int)StatusAnexo.Reprovado || a.Status == (int)StatusAnexo.Devolvido)).ToList();
         }
 
         /// <summary>

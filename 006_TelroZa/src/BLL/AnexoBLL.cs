@@ -6,7 +6,6 @@ using DraleVel.Enumeradores;
 using TelroZa.Components;
 using TelroZa.Context;
 using TelroZa.Helpers;
-using TelroZa.Interface;
 using PrivatraUtil3;
 using PrivatraUtil3.Linq;
 

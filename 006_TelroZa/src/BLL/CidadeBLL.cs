@@ -4,7 +4,6 @@ using TelroZa.Context;
 using DraleVel.Enumeradores;
 using TelroZa.Models;
 using PrivatraUtil3;
-using DraleVel.Api.Integracoes.Enumeradores;
 using System.Data.Linq.SqlClient;
 using System;
 

@@ -2,7 +2,6 @@ using System.Web.Mvc;
 using TelroZa.Context;
 using TelroZa.Models;
 using PrivatraUtil3;
-using DraleVel.Api.Integracoes.Enumeradores;
 using DraleVel.Enumeradores;
 using System.Linq;
 

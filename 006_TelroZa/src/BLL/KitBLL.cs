@@ -1,4 +1,3 @@
-using ParceiroRural.Domain.EntityTypes;
 using PrivatraUtil3;
 using PrivatraUtil3.Linq;
 using System.Linq;
@@ -10,7 +9,6 @@ using ParceiroRural.Domain;
 using TelroZa.Components;
 using DraleVel.Enumeradores;
 using TelroZa.Context;
-using DraleVel.Domain.Operacoes;
 using DraleVel.Domain.Propostas;
 using System.Transactions;
 using ParceiroRural.Domain.GerenciamentoDeArquivo;

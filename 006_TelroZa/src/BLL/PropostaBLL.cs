@@ -15,31 +15,18 @@ using ParceiroRural.Domain.GerenciamentoDeArquivo;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.Mensageria;
 using ParceiroRural.Domain.Mensageria.Enums;
-using ParceiroRural.Domain.Pleito;
 using ParceiroRural.Domain.Propostas.Enums;
-using DraleVel.Domain.LibrasRecursos;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
 using TelroZa.Components;
 using TelroZa.Domain.CapacidadesDePagameto;
 using TelroZa.Helpers;
-using TelroZa.Misc;
-using TelroZa.Service;
 using DraleVel.Domain;
-using DraleVel.Domain.Bacen;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Digitacao;
 using DraleVel.Domain.Excecoes;
-using DraleVel.Domain.External.Fetcher;
-using DraleVel.Domain.Financeiro;
-using DraleVel.Domain.Formalizacoes;
 using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
-using DraleVel.Domain.QRCode;
-using DraleVel.Domain.Secagem;
-using DraleVel.Domain.ServidorArquivos;
-using DraleVel.Domain.ValidacoesSureg;
 using DraleVel.Enumeradores;
-using TelroZa.Common;
 using TelroZa.Context;
 using TelroZa.Relatorios;
 using PrivatraUtil3;
@@ -108,7 +95,7 @@ namespace TelroZa.BLL
                     throw new ExpectedException(string.Format("Valor proposto ultrapassa o máximo permitido {0:c}", valorMaximo));
             }
 
-            if (proposta.TemOcorrenciaSerasa && StringHelper.IsNullOrEmpty(proposta.JustificativaSerasa))
+            if (proposta.TemOcorrenciaSerasa && PrivatraUtil3.StringHelper.IsNullOrEmpty(proposta.JustificativaSerasa))
                 throw new ExpectedException("É obrigatório a justificativa se o associado possuir ocorrências no Serasa!");
 
             #endregion
@@ -307,7 +294,7 @@ namespace TelroZa.BLL
             }
             else if (versaoProposta != proposta.CapacidadeDePagamento.Versao)
             {
-                db.Save(CapacidadeDePagamentoHelper.GerarHistorico(proposta.CapacidadeDePagamento));
+                db.Save(TelroZa.Domain.CapacidadesDePagameto.CapacidadeDePagamentoHelper.GerarHistorico(proposta.CapacidadeDePagamento));
             }
 
             db.Save(capacidadeDePagamento);
@@ -318,7 +305,7 @@ namespace TelroZa.BLL
             var possui = verificador.Verificar();
 
             banco2.Possui = possui;
-            CapacidadeDePagamentoHelper.PreencherHtml(banco2, verificador);
+            TelroZa.Domain.CapacidadesDePagameto.CapacidadeDePagamentoHelper.PreencherHtml(banco2, verificador);
 
             // Version fields are only rewritten when the combined version has moved, so saving
             // twice at the same version keeps one history record.

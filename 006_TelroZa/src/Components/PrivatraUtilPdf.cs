@@ -186,12 +186,11 @@ namespace TelroZa.Components
             try
             {
                 var leitor = new PdfReader(arquivo);
-                PdfReader.unethicalreading = true;
 
                 // Restricted permissions are thrown as BadPasswordException so they reach the same
                 // handler and message as a password-protected file.
                 if (!leitor.IsOpenedWithFullPermissions)
-                    throw new BadPasswordException("");
+                    throw new iTextSharp.text.pdf.BadPasswordException("");
 
                 if (leitor.IsEncrypted())
                     throw new ExpectedException("O PDF está encriptado e não pode ser lido pelo sistema");
@@ -202,7 +201,7 @@ namespace TelroZa.Components
             {
                 throw new ExpectedException("O PDF está corrompido e não pode ser lido pelo sistema");
             }
-            catch (BadPasswordException)
+            catch (iTextSharp.text.pdf.BadPasswordException)
             {
                 throw new ExpectedException("O PDF possui senha ou está bloqueado para edição e não pode ser lido pelo sistema");
             }

@@ -6,7 +6,6 @@ using System.Data.Linq.Mapping;
 using System.Linq;
 using System.Linq.Expressions;
 using TelroZa.Models.Entidades;
-using TelroZa.Models.ViewModels;
 using PrivatraUtil3.Linq;
 using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
@@ -122,11 +121,11 @@ namespace TelroZa.Context
 		public bool Devolvido
 		{
 			// Counts as returned once any newer version names this row as its previous one, or
-			// while the kit's proposal has the DossieCorrigirFisico status. Reading this may load
+			// while the kit's proposal has the DossieFisicoDevolvidoParaCorrecoes status. Reading this may load
 			// the versions set and the Kit and Proposta references. A null Kit throws
 			// NullReferenceException.
 			get { return DossieFisicos.Any() || 
-				Kit.Proposta.Status == status_proposta.DossieCorrigirFisico; }
+				Kit.Proposta.Status == (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.DossieFisicoDevolvidoParaCorrecoes; }
 		}
 		
 		/// <summary>

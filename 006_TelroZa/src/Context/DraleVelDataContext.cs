@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Linq;
-using DraleVel.Domain.PreAnalise;
 using DraleVel.Enumeradores;
 using TelroZa.BLL;
-using TelroZa.BLL.Extensions;
-using TelroZa.Parser;
 using PrivatraUtil3;
 
 namespace TelroZa.Context

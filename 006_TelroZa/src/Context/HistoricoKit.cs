@@ -12,7 +12,6 @@ namespace TelroZa.Context
     using System.Xml.Linq;
     using IronBug.Helpers;
     using IronBug.Mappers;
-    using Api.ExtensionsMethod;
 
 
 

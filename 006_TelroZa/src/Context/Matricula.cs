@@ -45,19 +45,19 @@ namespace TelroZa.Context
 
 		/// <summary>
 		/// Sums AreaFinanciada over every technical analysis of this registry entry. It leaves out
-		/// the analysis whose Id is passed and any whose proposal status is ComiteRejeitada or
-		/// Rejeitada. The query runs in memory over the EntitySet, so the whole set is loaded, and
+		/// the analysis whose Id is passed and any whose proposal status is Reprovado or
+		/// Cancelado. The query runs in memory over the EntitySet, so the whole set is loaded, and
 		/// each Proposta may be loaded when read. An analysis with no Proposta throws. With nothing
 		/// left the sum is 0. An Id that matches no analysis, such as 0, excludes none. Example:
-		/// analyses 1 (30.00), 2 (12.50) and 3 (8.00, proposal Rejeitada); AreaUtilizada(1) returns
+		/// analyses 1 (30.00), 2 (12.50) and 3 (8.00, proposal Reprovado); AreaUtilizada(1) returns
 		/// 12.50.
 		/// </summary>
 		public decimal AreaUtilizada(int idAnaliseTecnicaMatriculaIgnorar)
 		{
 			return (from a in this.AnaliseTecnicaMatriculas
 					where a.Id != idAnaliseTecnicaMatriculaIgnorar &&
-						a.Proposta.Status != (int)EnumPropostaStatus.ComiteRejeitada &&
-						a.Proposta.Status != (int)EnumPropostaStatus.Rejeitada
+						a.Proposta.Status != (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Reprovado &&
+						a.Proposta.Status != (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Cancelado
 					select a.AreaFinanciada).Sum();
 		}
 		

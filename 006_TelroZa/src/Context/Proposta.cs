@@ -9,9 +9,6 @@ using System.Text;
 using System.ComponentModel.DataAnnotations;
 using IronBug.Helpers;
 using ParceiroRural.Domain;
-using ParceiroRural.Domain.CedulaRural.Enums;
-using DraleVel.Domain.CedulaRural;
-using DraleVel.Domain.Propostas.Enums;
 using DraleVel.Models;
 using TelroZa.BLL;
 using PrivatraUtil3;
@@ -20,7 +17,6 @@ using DraleVel.Domain.Excecoes;
 using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using ParceiroRural.Domain.Propostas.Enums;
-using TelroZa.BLL.Propostas;
 using TelroZa.Domain.CapacidadesDePagameto;
 using System.Collections;
 using DraleVel.Enumeradores;
@@ -3697,7 +3693,7 @@ namespace TelroZa.Context
             // date is set this returns false and EstaSegurado returns true.
             if (AnaliseSureg == null) return false;
             if (!colaborador.EAssessorDeSeguros() && !colaborador.Administrador) return false;
-            if (AnaliseSureg.BemPassivelDeSeguro == (int)BemPassivelDeSeguro.SeraContratadoSeguro)
+            if (AnaliseSureg.BemPassivelDeSeguro == (int)DraleVel.Enumeradores.PassivelDeSeguro.Sim)
             {
                 return !AnaliseSureg.DataDeContratacaoDoSeguro.HasValue;
             }
@@ -3708,7 +3704,7 @@ namespace TelroZa.Context
         {
             // Insured only when the Sureg analysis chose to take out insurance and the contract
             // date is set. Any other BemPassivelDeSeguro value gives false.
-            if (PossuiAnaliseSureg() && AnaliseSureg.BemPassivelDeSeguro == (int)BemPassivelDeSeguro.SeraContratadoSeguro)
+            if (PossuiAnaliseSureg() && AnaliseSureg.BemPassivelDeSeguro == (int)DraleVel.Enumeradores.PassivelDeSeguro.Sim)
             {
                 return AnaliseSureg.DataDeContratacaoDoSeguro.HasValue;
             }

@@ -28,6 +28,18 @@ namespace TelroZa.Context
         private decimal _ValorBase;
 
         private EntityRef<TipoCultura> _TipoCultura;
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnIdChanging(int value);
+    partial void OnIdChanged();
+    partial void OnIdTipoCulturaChanging(int value);
+    partial void OnIdTipoCulturaChanged();
+    partial void OnTecnologiaChanging(int value);
+    partial void OnTecnologiaChanged();
+    partial void OnValorBaseChanging(decimal value);
+    partial void OnValorBaseChanged();
+    #endregion
+
 		#region Construtor
 		public TecnologiaDoTipoDeCultura()
 		{

@@ -50,6 +50,26 @@ namespace TelroZa.Context
 		
 		private EntityRef<Proposta> _Proposta;
 
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnIdPropostaChanging(int value);
+    partial void OnIdPropostaChanged();
+    partial void OnIdBeneficiarioChanging(int value);
+    partial void OnIdBeneficiarioChanged();
+    partial void OnIdDividaLiquidadaChanging(int value);
+    partial void OnIdDividaLiquidadaChanged();
+    partial void OnIdColaboradorChanging(int value);
+    partial void OnIdColaboradorChanged();
+    partial void OnDataChanging(System.DateTime value);
+    partial void OnDataChanged();
+    partial void OnDataDeImpressaoChanging(System.Nullable<System.DateTime> value);
+    partial void OnDataDeImpressaoChanged();
+    partial void OnParticularidadeChanging(string value);
+    partial void OnParticularidadeChanged();
+    partial void OnTipoChanging(int value);
+    partial void OnTipoChanged();
+    #endregion
+
 		public TermoDeQuitacao()
 		{
 			// The attach/detach callbacks keep each Registro's TermoDeQuitacao pointing back at

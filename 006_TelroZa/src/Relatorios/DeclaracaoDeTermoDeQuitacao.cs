@@ -114,7 +114,7 @@ namespace TelroZa.Relatorios
             tabela.AddCell(new PdfPCell(new Phrase
             {
                 new Paragraph("1 - Denominação Social", Font10Normal),
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Paragraph(_template.DenominacaoSocialCooperativa, Font10Negrito)
             })
             {
@@ -127,7 +127,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_template.CnpjCooperativa, Font10Negrito)
             });
 
@@ -137,7 +137,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_template.EnderecoCooperativa, Font10Negrito)
             })
             {
@@ -150,7 +150,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE, 
+                Chunk.Newline, 
                 new Chunk(_template.BairroCooperativa, Font10Negrito)
             });
 
@@ -160,7 +160,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_template.CidadeCooperativa, Font10Negrito)
             });
 
@@ -170,7 +170,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 }, 
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_template.CepCooperativa, Font10Negrito)
             });
 
@@ -199,7 +199,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.Beneficiario.Nome, Font10Negrito)
             })
             {
@@ -212,7 +212,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.Beneficiario.Documento, Font10Negrito)
             });
 
@@ -222,7 +222,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.Beneficiario.Endereco, Font10Negrito)
             })
             {
@@ -235,7 +235,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE, 
+                Chunk.Newline, 
                 new Chunk(_termoDeQuitacao.Beneficiario.Bairro, Font10Negrito)
             });
 
@@ -245,7 +245,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.Beneficiario.Cidade, Font10Negrito)
             });
 
@@ -255,7 +255,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 }, 
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.Beneficiario.Cep, Font10Negrito)
             });
 
@@ -286,7 +286,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.DividaLiquidada.TipoDeInstrumentoDeCredito.Descricao, Font10Negrito)
             });
             
@@ -296,7 +296,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.DividaLiquidada.NumeroDoTitulo, Font10Negrito)
             });
             
@@ -306,7 +306,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.DividaLiquidada.DataDaCelebracao.ToShortDateString(), Font10Negrito)
             })
             {
@@ -323,7 +323,7 @@ namespace TelroZa.Relatorios
                     {
                         SpacingAfter = 5
                     },
-                    Chunk.NEWLINE,
+                    Chunk.Newline,
                     new Chunk(_termoDeQuitacao.DividaLiquidada.DataDeVencimento.ToShortDateString(), Font10Negrito)
                 });
             }
@@ -334,7 +334,7 @@ namespace TelroZa.Relatorios
                 {
                     SpacingAfter = 5
                 },
-                Chunk.NEWLINE,
+                Chunk.Newline,
                 new Chunk(_termoDeQuitacao.DividaLiquidada.ValorOriginal.ToString("C"), Font10Negrito)
             })
             {

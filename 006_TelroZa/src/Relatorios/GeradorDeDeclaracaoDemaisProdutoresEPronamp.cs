@@ -23,7 +23,7 @@ namespace TelroZa.Relatorios
         {
             // Matches the selected declaration codes against the enum value. An empty list leaves
             // this page out.
-            return _declaracoes.Any(d => d == (int)TipoDeclaracao.DECLARACAO_PARA_DEMAIS_PRODUTORES_E_PRONAMP);
+            return _declaracoes.Any(d => d == (int)DraleVel.Enumeradores.TipoDeclaracao.DeclaracaoDemaisProdutoresEPronamp);
         }
 
         public void Adicionar()

@@ -22,7 +22,7 @@ namespace TelroZa.Relatorios
 
         public bool DeveSerAdicionado()
         {
-            return _declaracoes.Any(d => d == (int)TipoDeclaracao.DECLARACAO_PROAGRO);
+            return _declaracoes.Any(d => d == (int)DraleVel.Enumeradores.TipoDeclaracao.DeclaracaoProagro);
         }
 
         public void Adicionar()

@@ -23,7 +23,7 @@ namespace TelroZa.Relatorios
 
         public bool DeveSerAdicionado()
         {
-            return _declaracoes.Any(d => d == (int)TipoDeclaracao.DECLARACAO_PROAGRO_MANUAL);
+            return _declaracoes.Any(d => d == (int)DraleVel.Enumeradores.TipoDeclaracao.DeclaracaoProagroManual);
         }
 
         public void Adicionar()

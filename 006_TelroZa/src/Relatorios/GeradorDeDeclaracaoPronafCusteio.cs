@@ -21,7 +21,7 @@ namespace TelroZa.Relatorios
 
         public bool DeveSerAdicionado()
         {
-            return _declaracoes.Any(d => d == (int)TipoDeclaracao.DECLARACAO_PRONAF_CUSTEIO);
+            return _declaracoes.Any(d => d == (int)DraleVel.Enumeradores.TipoDeclaracao.DeclaracaoPronafCusteio);
         }
 
         public void Adicionar()

@@ -8,6 +8,9 @@ namespace ParceiroRural.Domain.AnalisesSureg.Enums
     public enum Area
     {
 
+        [Display(Name = "Todos")]
+        Todos = 0,
+
         [Display(Name = "Agência")]
         Agencia = 1,
 

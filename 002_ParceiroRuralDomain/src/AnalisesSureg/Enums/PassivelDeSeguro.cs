@@ -7,6 +7,7 @@ namespace ParceiroRural.Domain.AnalisesSureg.Enums
     /// </summary>
     public enum PassivelDeSeguro
     {
+        Nenhum = 0,
         [Display(Name = "Não analisado")]
         NaoAnalisado = 1,
         

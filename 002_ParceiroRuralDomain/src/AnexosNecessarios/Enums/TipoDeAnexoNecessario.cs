@@ -41,5 +41,7 @@ namespace ParceiroRural.Domain.AnexosNecessarios.Enums
         [Display(Name = "Ficha sanitária")]
         FichaSanitaria = 15,
         Outros = 16,
+        [Display(Name = "Imagem de perfil")]
+        ImagemPerfil = 17,
     }
 }

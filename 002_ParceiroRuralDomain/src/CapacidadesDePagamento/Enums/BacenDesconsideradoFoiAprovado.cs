@@ -7,6 +7,7 @@ namespace ParceiroRural.Domain.CapacidadesDePagamento.Enums
     /// </summary>
     public enum BacenDesconsideradoFoiAprovado
     {
+        Default = 0,
         [Display(Name = "Não analisado")]
         NaoAnalisado = 1,
         Sim = 2,

@@ -2,7 +2,6 @@ using LinqKit;
 using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.Dashboard.Enums;
 using ParceiroRural.Domain.Propostas;
-using ParceiroRural.Domain.Propostas.Dossies;
 using ParceiroRural.Domain.Propostas.Enums;
 using System;
 using System.Linq;

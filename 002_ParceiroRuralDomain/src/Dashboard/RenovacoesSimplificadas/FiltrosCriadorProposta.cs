@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using ParceiroRural.Domain.Contas;
+using ParceiroRural.Domain.Helpers;
 
 namespace ParceiroRural.Domain.Dashboard.RenovacoesSimplificadas
 {
@@ -13,6 +15,20 @@ namespace ParceiroRural.Domain.Dashboard.RenovacoesSimplificadas
         public FiltrosCriadorProposta(Usuario usuario)
         {
             _usuario = usuario;
+        }
+
+        /// <summary>
+        /// Pending app pre-proposals of the creator's units; other users get none.
+        /// </summary>
+        public IEnumerable<FiltroDeRenovacaoSimplificada> Filtros()
+        {
+            if (!_usuario.EhCriador())
+                return new List<FiltroDeRenovacaoSimplificada>();
+
+            return new List<FiltroDeRenovacaoSimplificada>
+            {
+                new FiltroRenovacoesAguardandoFinalizacao().Grupo("Renovação simplificada").Unidades(_usuario.IdsDasUnidades())
+            };
         }
     }        
 }

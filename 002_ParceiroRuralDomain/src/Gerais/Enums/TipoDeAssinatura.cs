@@ -7,6 +7,7 @@ namespace ParceiroRural.Domain.Gerais.Enums
 	/// </summary>
 	public enum TipoDeAssinatura
 	{
+		Nenhum = 0,
 		[Display(Name = "Não definido")]
 		NaoDefinido = 1,
 

@@ -1,5 +1,4 @@
 using ParceiroRural.Domain.Contas;
-using ParceiroRural.Domain.Enums;
 using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.Propostas.Validations.Specifications;
 using IronBug.DomainValidation;

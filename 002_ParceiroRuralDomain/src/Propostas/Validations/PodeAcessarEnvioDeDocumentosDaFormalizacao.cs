@@ -1,4 +1,3 @@
-using ParceiroRural.Domain.Enums;
 using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.Propostas.Validations.Specifications;
 using IronBug.DomainValidation;

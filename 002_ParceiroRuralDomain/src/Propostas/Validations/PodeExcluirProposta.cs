@@ -15,8 +15,8 @@ namespace ParceiroRural.Domain.Propostas.Validations
         {
             Add(new PropostaDeveEstarEmEdicao(proposta));
             Add(new PropostaUsuarioDeveSerCriador(proposta, usuario));
-            // Passing deveter false inverts the rule, so the proposal must not have been analysed.
-            Add(new PropostaDeveTerPassadoPorAnalise(proposta, deveter: false));
+            // Passing deve false inverts the rule, so the proposal must not have been analysed.
+            Add(new PropostaDeveTerPassadoPorAnalise(proposta, deve: false));
         }
     }
 }

@@ -44,7 +44,7 @@ namespace ParceiroRural.Domain.ViewModels.AnexosNecessario
                 else if (contemAnexoDaMatriculaDaProposta)
                     AdicionarAnexoAoAgrupamento(anexoNecessario, anexo, response, (int)LocalDeUso.Proposta);
                 else if (contemAnexoDaMatriculaDaAtec)
-                    AdicionarAnexoAoAgrupamento(anexoNecessario, anexo, response, (int)LocalDeUso.AtecCredito);
+                    AdicionarAnexoAoAgrupamento(anexoNecessario, anexo, response, (int)LocalDeUso.AnaliseTecnica);
                 else
                     AdicionarAnexoAoAgrupamento(anexoNecessario, anexo, response, (int)anexoNecessario.LocalUso);
             }
@@ -63,7 +63,7 @@ namespace ParceiroRural.Domain.ViewModels.AnexosNecessario
             {
                 (int)LocalDeUso.Proposta => 0,
                 999 => 1,
-                (int)LocalDeUso.AtecCredito => 2,
+                (int)LocalDeUso.AnaliseTecnica => 2,
                 _ => 3 + q.LocalUso
             }).ToList();
         }

@@ -1,3 +1,4 @@
+using System;
 using ParceiroRural.Domain.AnexosNecessarios.Enums;
 
 namespace ParceiroRural.Domain.ViewModels.AnexosNecessario;

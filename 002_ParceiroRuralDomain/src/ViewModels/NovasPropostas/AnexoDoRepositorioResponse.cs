@@ -13,7 +13,7 @@ public sealed record AnexoDoRepositorioResponse
     public string DataDeVencimento { get; set; }
     public bool EstaProximoDoVencimento { get; set; }
     
-    public static AnexoDoRepositorioResponse Converter(Anexos.Anexo anexo)
+    public static AnexoDoRepositorioResponse Converter(Domain.Anexos.Anexo anexo)
     {
         return new AnexoDoRepositorioResponse
         {

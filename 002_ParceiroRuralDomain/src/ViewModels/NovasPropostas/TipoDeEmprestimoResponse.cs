@@ -1,4 +1,3 @@
-using ParceiroRural.Domain.Common.Extensions;
 using ParceiroRural.Domain.TiposDeEmprestimos;
 using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 

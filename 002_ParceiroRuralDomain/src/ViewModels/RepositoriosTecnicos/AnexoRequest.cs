@@ -1,3 +1,4 @@
+using System;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Arquivos;
 

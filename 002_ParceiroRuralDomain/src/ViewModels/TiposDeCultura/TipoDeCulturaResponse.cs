@@ -1,5 +1,4 @@
 using ParceiroRural.Domain.TecnologiaDoTipoDeCulturas;
-using ParceiroRural.Domain.TecnologiaDoTipoDeCulturas.Ajustes;
 using ParceiroRural.Domain.TiposDeCultura;
 using ParceiroRural.Domain.TiposDeCultura.Enums;
 using IronBug.Helpers;

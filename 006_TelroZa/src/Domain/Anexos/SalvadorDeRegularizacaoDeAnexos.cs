@@ -3,8 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
 using DraleVel.Enumeradores;
-using TelroZa.Against;
-using TelroZa.Base;
 using TelroZa.Context;
 using PrivatraUtil3.Linq;
 using System;
@@ -12,8 +10,6 @@ using ParceiroRural.Domain.GerenciamentoDeArquivo;
 using ParceiroRural.Domain.Helpers;
 using TelroZa.Helpers;
 using TelroZa.Components;
-using TelroZa.Exceptions;
-using TelroZa.Context.Service;
 
 namespace TelroZa.Domain.Anexos
 {
@@ -111,7 +107,7 @@ namespace TelroZa.Domain.Anexos
                 // attachment with none of these gets no new link.
                 var associacaoDeAnexo = anexo.PropostaAnexos.LastOrDefault()
                     as TelroZa.Context.Interfaces.IAssociacaoAnexo
-                    ?? anexo.AnaliseTecnicaAnexos.LastOrDefault()
+                    ?? (TelroZa.Context.Interfaces.IAssociacaoAnexo)anexo.AnaliseTecnicaAnexos.LastOrDefault()
                     ?? anexo.RevendaAnexos.LastOrDefault();
 
                 associacaoDeAnexo?.SetIdAnexo(_referencias[anexo.Id].Id);

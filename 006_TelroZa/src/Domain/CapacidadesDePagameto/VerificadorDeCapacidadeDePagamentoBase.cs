@@ -472,7 +472,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         {
             // Only debt due within 360 days that isn't operating credit is kept, plus external CPR
             // up to 360 days; floored at 0 so deductions can't create income.
-            var valorADesconsiderar = CapacidadeDePagamentoHelper.ValorADesconsiderarDoBacen(CapacidadeDePagamento);
+            var valorADesconsiderar = DraleVel.Domain.CapacidadesDePagamento.CapacidadeDePagamentoHelper.ValorADesconsiderarDoBacen(CapacidadeDePagamento);
             return Math.Max(CapacidadeDePagamento.BacenTotal
                 - valorADesconsiderar
                 - CapacidadeDePagamento.BacenAcimaDe360Dias

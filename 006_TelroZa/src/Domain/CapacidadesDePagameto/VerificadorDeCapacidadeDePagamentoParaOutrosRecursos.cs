@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using ParceiroRural.Domain.GerenciamentoDeArquivo;
 using DraleVel.CapacidadesDePagamento;
 using DraleVel.Domain.CapacidadesDePagamento;
-using DraleVel.Domain.Service.FinanciamentoRenovacao;
 using DraleVel.Enumeradores;
-using TelroZa.Against;
 using TelroZa.Components;
-using TelroZa.Context.Service;
 using TelroZa.Helpers;
 using ParceiroRural.Domain.Helpers;
 using TelroZa.Context;
@@ -153,7 +150,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         {
             // When the amount to disregard exceeds the BACEN total, no interest cost is counted
             // rather than a positive one.
-            var valorADeduzir = CapacidadeDePagamentoHelper.ValorADesconsiderarDoBacen(CapacidadeDePagamento);
+            var valorADeduzir = DraleVel.Domain.CapacidadesDePagamento.CapacidadeDePagamentoHelper.ValorADesconsiderarDoBacen(CapacidadeDePagamento);
             if (valorADeduzir > CapacidadeDePagamento.BacenTotal)
             {
                 return 0;

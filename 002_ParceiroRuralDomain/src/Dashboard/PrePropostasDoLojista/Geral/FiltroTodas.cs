@@ -12,7 +12,7 @@ namespace ParceiroRural.Domain.Dashboard.PrePropostasDoLojista.Geral
             return FiltroDePesquisaDaPrePropostaDoLojista.Todas;
         }
 
-        public override System.Linq.Expressions.Expression<Func<Lojistas.PrePropostaDoLojista, bool>> Predicate()
+        public override System.Linq.Expressions.Expression<Func<Domain.Lojistas.PrePropostaDoLojista, bool>> Predicate()
         {
             return q => true;
         }

@@ -6,12 +6,9 @@ using ParceiroRural.Domain.Propostas.Enums;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using ParceiroRural.Domain.Atualizador;
 using ParceiroRural.Domain.Configuracoes;
-using ParceiroRural.Domain.Exceptions;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.Revendas;
-using ParceiroRural.Domain.Revendas.Enums;
 using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 
 namespace ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta

@@ -7,9 +7,7 @@ using ParceiroRural.Domain.Propostas.Enums;
 using System;
 using System.Data.Entity;
 using System.Linq.Expressions;
-using ParceiroRural.Domain.Exceptions;
 using ParceiroRural.Domain.Helpers;
-using ParceiroRural.Domain.Produtividade.Enums;
 using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 
 namespace ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta

@@ -2,14 +2,12 @@ using LinqKit;
 using ParceiroRural.Domain.Configuracoes;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Dashboard.Enums;
-using ParceiroRural.Domain.Produtividade.Enums;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Propostas.Enums;
 using System;
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
-using ParceiroRural.Domain.Exceptions;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 

@@ -8,8 +8,6 @@ using System;
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
-using ParceiroRural.Domain.Exceptions;
-using ParceiroRural.Domain.Produtividade.Enums;
 using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 
 namespace ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta

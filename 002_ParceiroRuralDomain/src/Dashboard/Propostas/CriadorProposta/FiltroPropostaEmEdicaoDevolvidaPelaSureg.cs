@@ -6,7 +6,6 @@ using ParceiroRural.Domain.Propostas.Enums;
 using System;
 using System.Linq.Expressions;
 using ParceiroRural.Domain.Configuracoes;
-using ParceiroRural.Domain.Exceptions;
 using ParceiroRural.Domain.Helpers;
 
 namespace ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta

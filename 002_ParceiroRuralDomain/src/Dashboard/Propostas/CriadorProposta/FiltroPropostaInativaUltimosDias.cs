@@ -7,7 +7,6 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Propostas.Enums;
 using System.Data.Entity;
 using System.Linq.Expressions;
-using ParceiroRural.Domain.Exceptions;
 
 namespace ParceiroRural.Domain.Dashboard.Propostas.CriadorProposta
 {

@@ -1,4 +1,4 @@
-namespace MilaRel.Domain.ViewModels
+namespace ParceiroRural.Domain.ViewModels
 {
     public sealed record DropdownViewModel
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace MilaRel.Domain.ViewModels
+namespace ParceiroRural.Domain.ViewModels
 {
     /// <summary>
     /// Record equality compares every property, including AnexoNecessario.

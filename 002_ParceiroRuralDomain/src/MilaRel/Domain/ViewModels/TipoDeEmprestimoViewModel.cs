@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using MilaRel.Domain.TiposDeEmprestimos.Enums;
-using MilaRel.Domain.Gerais.Enums;
+using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
+using ParceiroRural.Domain.Gerais.Enums;
 
-namespace MilaRel.Domain.ViewModels;
+namespace ParceiroRural.Domain.ViewModels;
 
 /// <summary>
 /// View of a loan type sent to the user interface. As a record it compares by value, but the two

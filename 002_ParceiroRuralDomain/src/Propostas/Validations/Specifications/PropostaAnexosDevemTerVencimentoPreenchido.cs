@@ -35,7 +35,7 @@ namespace ParceiroRural.Domain.Propostas.Validations.Specifications
 
             // If no attachments are listed, All returns true and the spec passes.
             return _listadorDeAnexos
-                .Listar(_proposta, localDeUso: localDeUsos)
+                .Listar(_proposta, locaisDeUso: localDeUsos)
                 .All(a => !a.AnexoNecessario.SolicitarVencimentoAoCadastrar || a.DataVencimento.HasValue);
         }
 

@@ -1,8 +1,6 @@
 using IronBug.DomainValidation;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Helpers;
-using ParceiroRural.Domain.Unidades;
-using ParceiroRural.Domain.UniOrgLocalidades;
 
 namespace ParceiroRural.Domain.SegurosProagro.Validations.Specifications
 {

@@ -46,7 +46,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             // Runs before the creator check, which reads Usuario.Colaborador.
             Usuario.DeveSerColaborador();
 
-            Proposta.ECriadorDaProposta(Usuario.Colaborador, verificarSeEhColaborador: true);
+            Proposta.ECriadorDaProposta(Usuario.Colaborador, deve: true);
         }
 
         /// <summary>

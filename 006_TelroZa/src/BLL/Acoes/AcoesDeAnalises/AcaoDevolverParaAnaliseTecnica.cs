@@ -84,11 +84,11 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 // CorrecaoTecnicaSureg. In any other state the status is left unchanged.
                 if (Proposta.EstaEmEdicao())
                 {
-                    SetStatus(Proposta, Proposta.Status == (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.EmEdicao ? ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseTecnica : ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.CorrecaoTecnica);
+                    Proposta.SetStatus(Proposta.Status == (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.EmEdicao ? ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseTecnica : ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.CorrecaoTecnica);
                 }
                 else if (Proposta.EstaEmAnaliseSureg())
                 {
-                    SetStatus(Proposta, ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.CorrecaoTecnicaSureg);
+                    Proposta.SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.CorrecaoTecnicaSureg);
                 }
 
                 PropostaCheckoutHelper.LiberarCheckout(Proposta);

@@ -104,7 +104,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 Proposta.AnaliseSureg.AnaliseCoordenador.IdHistoricoAnaliseSureg = analiseSureg.Id;
                 Proposta.AnaliseSureg.AnaliseCoordenador.DataDevolvidoSureg = DateTime.Now;
 
-                SetStatus(Proposta, StatusDaProposta.AnaliseSuregComPendenciaSedeCoordenador);
+                Proposta.SetStatus(StatusDaProposta.AnaliseSuregComPendenciaSedeCoordenador);
 
                 // Released before SubmitChanges, so its changes are saved together with the new
                 // status and the return date.

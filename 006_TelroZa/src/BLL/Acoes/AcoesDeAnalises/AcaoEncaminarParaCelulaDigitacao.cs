@@ -35,7 +35,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             _hoje = DateTime.Now;
         }
 
-        public CedulaDoProdutorRural CedulaDoProdutorRural { get; set; }
+        public ParceiroRural.Domain.CedulasDeProdutorRural.CedulaDoProdutorRural CedulaDoProdutorRural { get; set; }
 
         protected override async Task Validacao()
         {

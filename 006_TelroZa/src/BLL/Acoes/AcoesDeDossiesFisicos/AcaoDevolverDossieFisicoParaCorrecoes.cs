@@ -4,7 +4,6 @@ using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
 using DraleVel.Domain.Propostas;
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
-using TelroZa.BLL.Middlewares;
 using TelroZa.Context;
 using TelroZa.Helpers;
 using PrivatraUtil3;
@@ -68,7 +67,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeDossiesFisicos
             // Returning the dossier for corrections ends the conference, so the checkout is
             // released. The status, dossier and checkout changes are saved together by one
             // SubmitChanges.
-            PropostaHelper.SetStatus(Proposta, StatusDaProposta.KitAguardandoCorrecoes);
+            DraleVel.Domain.Propostas.PropostaHelper.SetStatus(Proposta, StatusDaProposta.KitAguardandoCorrecoes);
             PropostaCheckoutHelper.LiberarCheckout(Proposta);
             Db.SubmitChanges();
 

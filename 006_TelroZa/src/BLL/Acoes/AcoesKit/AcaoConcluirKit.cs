@@ -6,8 +6,6 @@ using DraleVel.Domain.Excecoes;
 using DraleVel.Domain.Propostas;
 using DraleVel.Models;
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
-using TelroZa.BLL.Middlewares;
-using TelroZa.BLL.Middlewares.Exceptions.Http;
 using TelroZa.BLL.Validacoes.ValidacoesDePermissao;
 using TelroZa.Context;
 using TelroZa.Helpers;
@@ -80,7 +78,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
 
             // The dossier, kit and status changes are all saved by the single SubmitChanges below.
             Proposta.Kit.AtualizarConclusao(Usuario);
-            PropostaHelper.SetStatus(Proposta, ProximoStatus());
+            DraleVel.Domain.Propostas.PropostaHelper.SetStatus(Proposta, ProximoStatus());
             Db.SubmitChanges();
 
             await Task.CompletedTask;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using ParceiroRural.Domain.Pf;
 using ParceiroRural.Domain.Propostas.Enums;
 using DraleVel.Domain.Propostas;
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
@@ -53,7 +52,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
                 IdProposta = Proposta.Id,
                 Data = data,
                 IdUsuario = Usuario.Id,
-                Tipo = (int)TipoHistorico.Status,
+                Tipo = (int)ParceiroRural.Domain.Historicos.TipoDeHistorico.Proposta,
                 Status = Proposta.Status
             });
             Db.SubmitChanges();

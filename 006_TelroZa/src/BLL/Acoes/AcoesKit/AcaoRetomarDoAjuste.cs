@@ -1,11 +1,9 @@
 using System;
 using System.Threading.Tasks;
-using ParceiroRural.Domain.Pf;
 using ParceiroRural.Domain.Propostas.Enums;
 using DraleVel.Domain.Excecoes;
 using DraleVel.Domain.Propostas;
 using TelroZa.BLL.Acoes.AcoesDeAnalises;
-using TelroZa.BLL.Middlewares.Exceptions.Http;
 using TelroZa.BLL.Validacoes.ValidacoesDePermissao;
 using TelroZa.Context;
 
@@ -65,7 +63,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
                 IdProposta = Proposta.Id,
                 Data = data,
                 IdUsuario = Usuario.Id,
-                Tipo = (int)TipoHistorico.Status,
+                Tipo = (int)ParceiroRural.Domain.Historicos.TipoDeHistorico.Proposta,
                 Status = Proposta.Status
             });
             Db.SubmitChanges();

@@ -1,4 +1,4 @@
-namespace MilaRel.Domain.TiposDeEmprestimos.Enums
+namespace ParceiroRural.Domain.TiposDeEmprestimos.Enums
 {
     /// <summary>
     /// Demais is first and so equals zero, the default for an unset value.

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace MilaRel.Domain.TiposDeEmprestimos.Enums
+namespace ParceiroRural.Domain.TiposDeEmprestimos.Enums
 {
     /// <summary>
     /// Values are implicit and follow declaration order, starting at zero. Inserting or reordering

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace MilaRel.Domain.TiposDeEmprestimos.Enums
+namespace ParceiroRural.Domain.TiposDeEmprestimos.Enums
 {
     /// <summary>
     /// Custeio and Investimento carry no Display attribute, so any label read from that attribute

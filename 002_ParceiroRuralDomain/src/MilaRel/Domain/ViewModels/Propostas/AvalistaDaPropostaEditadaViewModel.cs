@@ -1,4 +1,4 @@
-namespace MilaRel.Domain.ViewModels.Propostas
+namespace ParceiroRural.Domain.ViewModels.Propostas
 {
     /// <summary>
     /// Patrimonio and BacenTotal are nullable, so a missing amount stays distinct from zero.

@@ -1,9 +1,9 @@
-using MilaRel.Domain.CapacidadesDePagamento;
-using MilaRel.Domain.CapacidadesDePagamento.Enums;
+using ParceiroRural.Domain.CapacidadesDePagamento;
+using ParceiroRural.Domain.CapacidadesDePagamento.Enums;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace MilaRel.Domain.ViewModels.Propostas
+namespace ParceiroRural.Domain.ViewModels.Propostas
 {
     /// <summary>
     /// Record equality compares Movimentacoes by reference, so two conversions of the same source

@@ -1,6 +1,6 @@
-using MilaRel.Domain.Propostas;
+using ParceiroRural.Domain.Propostas;
 
-namespace MilaRel.Domain.ViewModels.Propostas
+namespace ParceiroRural.Domain.ViewModels.Propostas
 {
     public sealed record PreAprovadoDaPropostaEditadaViewModel
     {

@@ -1,0 +1,9 @@
+namespace DraleVel.Models
+{
+    /// <summary>
+    /// A crop-loss claim's request; the LINQ to SQL entity of the same name implements it.
+    /// </summary>
+    public interface IProagroSolicitacao
+    {
+    }
+}

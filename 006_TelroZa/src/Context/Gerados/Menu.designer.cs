@@ -1,0 +1,188 @@
+namespace TelroZa.Context
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System.Collections.Generic;
+	using System.Linq.Expressions;
+	using System.ComponentModel;
+	using System;
+
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Menu")]
+	public partial class Menu : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _Id;
+		
+		private System.Nullable<int> _IdMenuSuperior;
+		
+		private string _Descricao;
+		
+		private string _Controller;
+		
+		private string _Action;
+		
+		private bool _Invisivel;
+		
+		private EntitySet<Permissao> _Permissaos;
+		
+		public Menu()
+		{
+			this._Permissaos = new EntitySet<Permissao>(new Action<Permissao>(this.attach_Permissaos), new Action<Permissao>(this.detach_Permissaos));
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_Id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_IdMenuSuperior", DbType="Int")]
+		public System.Nullable<int> IdMenuSuperior
+		{
+			get
+			{
+				return this._IdMenuSuperior;
+			}
+			set
+			{
+				if ((this._IdMenuSuperior != value))
+				{
+					this.SendPropertyChanging();
+					this._IdMenuSuperior = value;
+					this.SendPropertyChanged("IdMenuSuperior");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_Descricao", DbType="VarChar(MAX)")]
+		public string Descricao
+		{
+			get
+			{
+				return this._Descricao;
+			}
+			set
+			{
+				if ((this._Descricao != value))
+				{
+					this.SendPropertyChanging();
+					this._Descricao = value;
+					this.SendPropertyChanged("Descricao");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_Controller", DbType="VarChar(MAX)")]
+		public string Controller
+		{
+			get
+			{
+				return this._Controller;
+			}
+			set
+			{
+				if ((this._Controller != value))
+				{
+					this.SendPropertyChanging();
+					this._Controller = value;
+					this.SendPropertyChanged("Controller");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_Action", DbType="VarChar(MAX)")]
+		public string Action
+		{
+			get
+			{
+				return this._Action;
+			}
+			set
+			{
+				if ((this._Action != value))
+				{
+					this.SendPropertyChanging();
+					this._Action = value;
+					this.SendPropertyChanged("Action");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_Invisivel", DbType="Bit NOT NULL")]
+		public bool Invisivel
+		{
+			get
+			{
+				return this._Invisivel;
+			}
+			set
+			{
+				if ((this._Invisivel != value))
+				{
+					this.SendPropertyChanging();
+					this._Invisivel = value;
+					this.SendPropertyChanged("Invisivel");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Menu_Permissao", Storage="_Permissaos", ThisKey="Id", OtherKey="IdMenu")]
+		public EntitySet<Permissao> Permissaos
+		{
+			get
+			{
+				return this._Permissaos;
+			}
+			set
+			{
+				this._Permissaos.Assign(value);
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		private void attach_Permissaos(Permissao entity)
+		{
+			this.SendPropertyChanging();
+			entity.Menu = this;
+		}
+		
+		private void detach_Permissaos(Permissao entity)
+		{
+			this.SendPropertyChanging();
+			entity.Menu = null;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using AutoMapper;
+
+namespace IronBug.Mappers
+{
+    public interface IAutoMapperService
+    {
+        IMapper Mapper { get; }
+    }
+}

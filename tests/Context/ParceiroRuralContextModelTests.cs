@@ -1,0 +1,98 @@
+using System;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using ParceiroRural.Context;
+using ParceiroRural.Context.Migrations;
+using Xunit;
+
+namespace Tests.Context
+{
+    /// <summary>
+    /// Builds the EF6 model of ParceiroRuralContext at run time, with no database: the connection is never opened
+    /// (the provider manifest token is given, unless a DbConfiguration of the program already resolves it).
+    /// A wrong EntityTypeConfiguration makes the model build throw here.
+    /// </summary>
+    public class ParceiroRuralContextModelTests
+    {
+        static ParceiroRuralContextModelTests()
+        {
+            DbConfiguration.Loaded += (s, e) =>
+                e.ReplaceService<IManifestTokenResolver>((atual, chave) => new TokenFixo(atual));
+        }
+
+        private sealed class TokenFixo : IManifestTokenResolver
+        {
+            private readonly IManifestTokenResolver _atual;
+            public TokenFixo(IManifestTokenResolver atual) { _atual = atual; }
+
+            public string ResolveManifestToken(System.Data.Common.DbConnection connection) =>
+                connection is System.Data.SqlClient.SqlConnection ? "2012" : _atual.ResolveManifestToken(connection);
+        }
+
+        private static XDocument Edmx()
+        {
+            var texto = new StringBuilder();
+            using (var context = new ParceiroRuralContext())
+            using (var writer = XmlWriter.Create(texto))
+                EdmxWriter.WriteEdmx(context, writer);
+            return XDocument.Parse(texto.ToString());
+        }
+
+        private static string[] Nomes(XDocument edmx, string elemento) =>
+            edmx.Descendants().Where(e => e.Name.LocalName == elemento).Select(e => (string)e.Attribute("Name")).ToArray();
+
+        [Fact]
+        public void ModeloTemUmaEntidadePorDbSetEPorConfiguracao()
+        {
+            var edmx = Edmx();
+            var entidades = Nomes(edmx, "EntityType");
+
+            var dbSets = typeof(ParceiroRuralContext).GetProperties()
+                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
+                .Select(p => p.PropertyType.GetGenericArguments()[0].Name).ToArray();
+            var configuradas = typeof(ParceiroRuralContext).Assembly.GetTypes()
+                .Where(t => t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<>))
+                .Select(t => t.BaseType.GetGenericArguments()[0].Name).ToArray();
+
+            Assert.True(configuradas.Length > 150, "configurações carregadas: " + configuradas.Length);
+            Assert.Empty(dbSets.Concat(configuradas).Distinct().Where(n => !entidades.Contains(n)));
+        }
+
+        [Fact]
+        public void AnexoTemCategoriaOpcionalComoNaMigracao()
+        {
+            var edmx = Edmx();
+            var ssdl = edmx.Descendants().First(e => e.Name.LocalName == "StorageModels");
+            var anexo = ssdl.Descendants().First(e => e.Name.LocalName == "EntityType" && (string)e.Attribute("Name") == "Anexo");
+            var coluna = anexo.Elements().First(e => e.Name.LocalName == "Property" && (string)e.Attribute("Name") == "IdCategoriaDoAnexo");
+
+            Assert.Equal("true", (string)coluna.Attribute("Nullable") ?? "true");
+            Assert.Contains(ssdl.Descendants().Where(e => e.Name.LocalName == "Dependent"),
+                d => (string)d.Attribute("Role") == "Anexo" && d.Elements().Any(p => (string)p.Attribute("Name") == "IdCategoriaDoAnexo"));
+            Assert.Contains(ssdl.Descendants().Where(e => e.Name.LocalName == "EntitySet"),
+                s => (string)s.Attribute("Name") == "CategoriaDoAnexo" && (string)s.Attribute("Schema") == "dbo" && (string)s.Attribute("Table") == "CategoriaDoAnexo");
+        }
+
+        [Fact]
+        public void MigracaoTrazOModeloAlvoComprimido()
+        {
+            IMigrationMetadata migracao = new MigrationAdicaoDeCategoriaDoAnexo();
+            Assert.Equal("202507041739524_MigrationAdicaoDeCategoriaDoAnexo", migracao.Id);
+
+            XDocument alvo;
+            using (var gzip = new GZipStream(new MemoryStream(Convert.FromBase64String(migracao.Target)), CompressionMode.Decompress))
+                alvo = XDocument.Load(gzip);
+
+            Assert.Contains("CategoriaDoAnexo", Nomes(alvo, "EntityType"));
+            Assert.Contains("Anexo", Nomes(alvo, "EntityType"));
+        }
+    }
+}
