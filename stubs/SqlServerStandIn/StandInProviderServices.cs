@@ -1,11 +1,14 @@
 // Stands in for EF6's SQL Server provider (System.Data.Entity.SqlServer.SqlProviderServices) on PostgreSQL: EF's own
 // SqlProviderServices writes the T-SQL and gives the manifest (token "2012"); the commands run through StandInCommand.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
 using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure.DependencyResolution;
 using System.Data.Entity.SqlServer;
 using System.Data.SqlClient;
 
@@ -65,6 +68,25 @@ namespace SqlServerStandIn
         {
             SetProviderFactory(StandInProviderFactory.InvariantName, StandInProviderFactory.Instance);
             SetProviderServices(StandInProviderFactory.InvariantName, StandInProviderServices.Instance);
+            AddDependencyResolver(new SemInicializador());
+        }
+
+        /// <summary>
+        /// The database comes from the schema file, never from EF: every context gets the NullDatabaseInitializer (EF's
+        /// default one would probe dbo.__MigrationHistory, and a failed statement aborts a PostgreSQL transaction).
+        /// </summary>
+        private sealed class SemInicializador : IDbDependencyResolver
+        {
+            public object GetService(Type type, object key) =>
+                type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IDatabaseInitializer<>)
+                    ? Activator.CreateInstance(typeof(NullDatabaseInitializer<>).MakeGenericType(type.GetGenericArguments()))
+                    : null;
+
+            public IEnumerable<object> GetServices(Type type, object key)
+            {
+                var servico = GetService(type, key);
+                return servico == null ? Enumerable.Empty<object>() : new[] { servico };
+            }
         }
     }
 }

@@ -38,8 +38,12 @@ namespace SqlServerStandIn
         private static readonly Regex SelectAfterDml = new Regex(@"^(?<dml>\s*(?:INSERT|UPDATE)\b.*?)\s*\bSELECT\s+(?<cols>.*?)\s+FROM\s+(?:\[[^\]]+\]\.)?\[[^\]]+\](?:\s+AS\s+(?<al>\[[^\]]+\]|\w+))?\s+WHERE\s+(?<cond>.*(?:@@ROWCOUNT|SCOPE_IDENTITY).*)$", Op);
         private static readonly Regex ScopeIdentityValue = new Regex(@"^(?<dml>\s*INSERT\b.*?)\s*SELECT\s+CONVERT\s*\(\s*(?<tipo>\w+)\s*,\s*SCOPE_IDENTITY\s*\(\s*\)\s*\)\s+AS\s+(?<al>\[value\]|value)\s*;?\s*$", Op);
 
+        private static readonly Regex Truncate = new Regex(@"^\s*TRUNCATE\s+TABLE\s+[^\s;]+\s*;?\s*$", Op);
+
         private static string IdentityBatch(string sql)
         {
+            // SQL Server's TRUNCATE TABLE also starts the identity over.
+            if (Truncate.IsMatch(sql)) return sql.Trim().TrimEnd(';') + " RESTART IDENTITY";
             var m = OutputKeys.Match(sql);
             if (m.Success)
                 return m.Groups["ins"].Value + " " + m.Groups["vals"].Value + " RETURNING " + Regex.Replace(m.Groups["cols"].Value, @"\b\w+\.(?=\[)", "");
@@ -155,7 +159,7 @@ namespace SqlServerStandIn
                 return r;
             }
 
-            private string Raw(int i, int j) => string.Concat(_t.Skip(i).Take(j - i).Select(x => x.K == K.Ident ? x.S : x.S)).Trim();
+            private string Raw(int i, int j) => string.Concat(_t.Skip(i).Take(j - i).Select(x => x.S)).Trim();
 
             public string Emit(int i, int j)
             {
@@ -259,7 +263,7 @@ namespace SqlServerStandIn
                             string fmt = null;
                             if (a.Count > 3 && int.TryParse(Raw(a[2], a[3] - 1), out var estilo)) Estilos.TryGetValue(estilo, out fmt);
                             if (fmt != null && tipo == "citext") sb.Append("to_char(").Append(expr).Append(", '").Append(fmt).Append("')");
-                            else if (fmt != null && (tipo == "timestamp" || tipo == "date")) sb.Append("CAST(to_timestamp(").Append(expr).Append(", '").Append(fmt).Append("') AS ").Append(tipo).Append(')');
+                            else if (fmt != null && fmt[0] != 'Y' && (tipo == "timestamp" || tipo == "date")) sb.Append("CAST(to_timestamp(").Append(expr).Append(", '").Append(fmt).Append("') AS ").Append(tipo).Append(')');
                             else sb.Append("CAST(").Append(expr).Append(" AS ").Append(tipo).Append(')');
                             return c;
                         }

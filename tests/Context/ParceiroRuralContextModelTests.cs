@@ -5,7 +5,6 @@ using System.Data.Entity.Migrations.Infrastructure;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
@@ -17,24 +16,20 @@ namespace Tests.Context
 {
     /// <summary>
     /// Builds the EF6 model of ParceiroRuralContext at run time, with no database: the connection is never opened
-    /// (the provider manifest token is given, unless a DbConfiguration of the program already resolves it).
+    /// (the provider manifest token is given, so EF doesn't ask the server for its version).
     /// A wrong EntityTypeConfiguration makes the model build throw here.
     /// </summary>
     public class ParceiroRuralContextModelTests
     {
         static ParceiroRuralContextModelTests()
         {
-            DbConfiguration.Loaded += (s, e) =>
-                e.ReplaceService<IManifestTokenResolver>((atual, chave) => new TokenFixo(atual));
+            DbConfiguration.Loaded += (s, e) => e.ReplaceService<IManifestTokenResolver>((atual, chave) => new TokenFixo());
         }
 
+        /// <summary>SQL Server 2012, the token the program's provider (and its stand-in) uses; asking the connection would open it.</summary>
         private sealed class TokenFixo : IManifestTokenResolver
         {
-            private readonly IManifestTokenResolver _atual;
-            public TokenFixo(IManifestTokenResolver atual) { _atual = atual; }
-
-            public string ResolveManifestToken(System.Data.Common.DbConnection connection) =>
-                connection is System.Data.SqlClient.SqlConnection ? "2012" : _atual.ResolveManifestToken(connection);
+            public string ResolveManifestToken(System.Data.Common.DbConnection connection) => "2012";
         }
 
         private static XDocument Edmx()

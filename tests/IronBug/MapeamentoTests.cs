@@ -5,7 +5,7 @@ using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.ViewModels;
 using Xunit;
 
-namespace Tests.IronBug
+namespace Tests.Framework
 {
     /// <summary>
     /// A profile written as the application's (Map&lt;A&gt;().To&lt;B&gt;().Member(...).Ignore(), and a (source, destination) method run after the map).

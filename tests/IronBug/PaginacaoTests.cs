@@ -3,7 +3,7 @@ using IronBug.Pagination;
 using ParceiroRural.Domain.Gerais;
 using Xunit;
 
-namespace Tests.IronBug
+namespace Tests.Framework
 {
     /// <summary>
     /// The paging of the API List actions: query.Paginate(filter), then AddSorterField for the columns a client may sort by.

@@ -5,7 +5,7 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Propostas.Validations;
 using Xunit;
 
-namespace Tests.IronBug
+namespace Tests.Framework
 {
     /// <summary>
     /// Validation results through a first-commit validator (PodeSolicitarOfertaPronta: proposal exists, ready offer

@@ -85,7 +85,7 @@ namespace Tests.SqlServerStandIn
             var amanha = Dia.AddDays(1);
             using (var ctx = new ContextoEf())
             {
-                Assert.Contains(id, ctx.Pedidos.Where(p => DbFunctions.TruncateTime(p.Data) == dia).Select(p => p.Id).ToList());
+                Assert.Contains(id, ctx.Pedidos.Where(p => DbFunctions.TruncateTime(p.Data) == dia && p.Data > new DateTime(2024, 3, 10, 22, 59, 59)).Select(p => p.Id).ToList());
                 Assert.Contains(id, ctx.Pedidos.Where(p => DbFunctions.AddDays(p.Data, 1) > amanha && DbFunctions.DiffDays(dia, p.Data) == 0 && p.Data.Day == 10).Select(p => p.Id).ToList());
             }
         }
@@ -100,6 +100,8 @@ namespace Tests.SqlServerStandIn
                 Assert.Equal("feito", ctx.Pedidos.AsNoTracking().Single(p => p.Id == id && p.Ativo).Observacao);
                 ctx.Database.ExecuteSqlCommand("INSERT INTO StandInItem (IdPedido, Descricao) VALUES (@p0, @p1),(@p2, @p3)", id, "a", id, "b");
                 Assert.Equal(2, ctx.Itens.Count(i => i.IdPedido == id));
+                ctx.Database.ExecuteSqlCommand("TRUNCATE TABLE StandInItem");
+                Assert.False(ctx.Itens.Any());
             }
         }
 

@@ -17,7 +17,7 @@ namespace Tests.SqlServerStandIn
                 Assert.Equal("SELECT \"order\", \"user\" FROM \"dbo\".\"menu\"", R("SELECT [Order], [User] FROM [dbo].[Menu]"));
 
             [Fact] public void NomeNaoDelimitadoFicaComoEsta() =>
-                Assert.Equal("TRUNCATE TABLE Comprometimento", R("TRUNCATE TABLE Comprometimento"));
+                Assert.Equal("UPDATE Associado SET Celular = @p0 WHERE ContaCorrente = @p1", R("UPDATE Associado SET Celular = @p0 WHERE ContaCorrente = @p1"));
 
             [Fact] public void AliasComAspasSimplesEntreColchetes() =>
                 Assert.Equal("select count(1) as \"'empty'\" from \"dbo\".\"anexo\"", R("select count(1) as ['EMPTY'] from [dbo].[Anexo]"));
@@ -66,7 +66,13 @@ namespace Tests.SqlServerStandIn
                 Assert.Equal("SELECT CAST(\"t0\".\"id\" AS integer), CAST(\"t0\".\"n\" AS citext)", R("SELECT CONVERT(Int,[t0].[Id]), CONVERT(NVarChar(MAX),[t0].[N])"));
 
             [Fact] public void ConvertComEstiloDeDataViraToChar() =>
-                Assert.Equal("CAST(to_timestamp(to_char(\"e\".\"d\", 'YYYY.MM.DD'), 'YYYY.MM.DD') AS timestamp)", R("convert (datetime2, convert(varchar(255), [e].[D], 102) ,  102)"));
+                Assert.Equal("CAST(to_char(\"e\".\"d\", 'YYYY.MM.DD') AS timestamp)", R("convert (datetime2, convert(varchar(255), [e].[D], 102) ,  102)"));
+
+            [Fact] public void ConvertDeTextoComDiaPrimeiroViraToTimestamp() =>
+                Assert.Equal("CAST(to_timestamp('10/03/2024', 'DD/MM/YYYY') AS timestamp)", R("CONVERT(datetime, '10/03/2024', 103)"));
+
+            [Fact] public void DataLiteralDoEfViraCast() =>
+                Assert.Equal("\"d\" > CAST('2024-03-10 00:00:00.0000000' AS timestamp)", R("[D] > convert(datetime2, '2024-03-10 00:00:00.0000000', 121)"));
 
             [Fact] public void CastComoBitViraSmallint() =>
                 Assert.Equal("CASE WHEN 1 = 1 THEN cast(1 AS smallint) ELSE cast(0 AS smallint) END", R("CASE WHEN 1 = 1 THEN cast(1 as bit) ELSE cast(0 as bit) END"));
@@ -112,6 +118,9 @@ namespace Tests.SqlServerStandIn
 
             [Fact] public void InsertIntoEDeleteFromFicamComoEstao() =>
                 Assert.Equal("INSERT INTO CienteDoRepositorio (IdUsuario) VALUES (@p0); DELETE FROM \"t\"", R("INSERT INTO CienteDoRepositorio (IdUsuario) VALUES (@p0); DELETE FROM [t]"));
+
+            [Fact] public void TruncateReiniciaAIdentidade() =>
+                Assert.Equal("TRUNCATE TABLE Comprometimento RESTART IDENTITY", R("TRUNCATE TABLE Comprometimento"));
 
             [Fact] public void FuncoesDoSqlServerComOutroNome() =>
                 Assert.Equal("SELECT COALESCE(\"a\", 0), gen_random_uuid(), COUNT(*)", R("SELECT ISNULL([a], 0), NEWID(), COUNT_BIG(*)"));

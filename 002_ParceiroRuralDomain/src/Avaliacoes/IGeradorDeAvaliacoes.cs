@@ -10,7 +10,10 @@ namespace ParceiroRural.Domain.Avaliacoes
         [Display(Name = "Agência")]
         Agencia = 1,
         [Display(Name = "Sede")]
-        Sureg = 2
+        Sureg = 2,
+
+        [Display(Name = "Cliente")]
+        Cliente = 60
     }
 
     /// <summary>

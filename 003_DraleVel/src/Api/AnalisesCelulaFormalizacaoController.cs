@@ -109,8 +109,8 @@ namespace DraleVel.Api
                 return Error(result.Message);
             }
             proposta.DataDoUltimoStatus = _data;
-            proposta.Status = StatusDaProposta.DevolveParaCelulaCorrigirDocumentosDaFormalizacao;
-            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.ExigirCorrecaoPosFormalizacaoCelula });
+            proposta.Status = StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao;
+            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao });
             _context.SaveChanges();
             return Success("Proposta encaminhada para aguardando envio de documentos da formalização!");
         }
@@ -127,8 +127,8 @@ namespace DraleVel.Api
                 return Error(result.Message);
             }
             proposta.DataDoUltimoStatus = _data;
-            proposta.Status = StatusDaProposta.FormalizacaoBanco;
-            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.EnviarFormalizacaoBndes });
+            proposta.Status = StatusDaProposta.AnaliseDeDocumentosDaFormalizacao;
+            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.AnaliseDeDocumentosDaFormalizacao });
             _context.SaveChanges();
             return Success("Proposta encaminhada para análise de documentos da formalização!");
         }
@@ -139,8 +139,8 @@ namespace DraleVel.Api
         {
             var proposta = _context.Propostas.First(q => q.Id == id);
             proposta.DataDoUltimoStatus = _data;
-            proposta.Status = StatusDaProposta.DevolveParaCelulaCorrigirDocumentosDaFormalizacao;
-            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.ExigirCorrecaoPosFormalizacaoCelula });
+            proposta.Status = StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao;
+            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao });
             _context.SaveChanges();
             _enviadorDeEmail.DevolverParaAgenciaReferenteAjustesParaFormalizacao(proposta);
             return Success("Proposta devolvida para agência");
@@ -152,8 +152,8 @@ namespace DraleVel.Api
         {
             var proposta = _context.Propostas.First(q => q.Id == id);
             proposta.DataDoUltimoStatus = _data;
-            proposta.Status = StatusDaProposta.JatoEmComiteBNDES;
-            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.CelulaEncaminharParaAnalistaDaGop2 });
+            proposta.Status = StatusDaProposta.BndesSegundaAnaliseNaGop;
+            _context.Historicos.Add(new Historico { IdProposta = id, Data = _data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.BndesSegundaAnaliseNaGop });
             _context.SaveChanges();
             return Success("Proposta encaminhada para segunda análise da GOP!");
         }

@@ -32,7 +32,7 @@ namespace DraleVel.Api
         public IHttpActionResult Analisado(int id)
         {
             var statusValidos = new[] { StatusDaProposta.AguardandoEnvioDoChecklistPosFormalizacao };
-            return AtualizarProposta(id, StatusDaProposta.FormalizacaoPosRealizada, "Marcado como analisado e aguardando envio a GOP", statusValidos, "Essa proposta não está aguardando envio do checklist pós");
+            return AtualizarProposta(id, StatusDaProposta.AnalisadoEAguardandoEnvioAGop, "Marcado como analisado e aguardando envio a GOP", statusValidos, "Essa proposta não está aguardando envio do checklist pós");
         }
 
         private IHttpActionResult AtualizarProposta(int id, StatusDaProposta status, string mensagem, StatusDaProposta[] statusValidos, string mensagemDeErro)
@@ -64,8 +64,8 @@ namespace DraleVel.Api
             {
                 case StatusDaProposta.DevolvidaPelaGOP:
                     return AcaoDaProposta.DevolverParaAgenciaChecklistPosCelula;
-                case StatusDaProposta.FormalizacaoPosRealizada:
-                    return AcaoDaProposta.EnviarParaGopChecklistPosCelula;
+                case StatusDaProposta.AnalisadoEAguardandoEnvioAGop:
+                    return AcaoDaProposta.PropostaEncaminhadaParaAnalisadoEAguardandoEnvioAGop;
                 case StatusDaProposta.DevolveChecklistPosFormalizacao:
                     return AcaoDaProposta.DevolverParaCelulaChecklistPosCelula;
             }

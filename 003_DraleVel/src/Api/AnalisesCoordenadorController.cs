@@ -67,7 +67,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.DevolvidoDaCelulaCreditoRuralParaSURegPeloCoordenador
+                AcaoDaProposta = AcaoDaProposta.RetornoDoCoordenador
             });
 
             _context.AnalisesCoordenador.AddOrUpdate(analiseCoordenador);

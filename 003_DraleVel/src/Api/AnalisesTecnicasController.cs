@@ -81,8 +81,8 @@ namespace DraleVel.Api
                 return Error(result.Message.Nl2Br());
             }
             _devolucaoParaCriador.Devolver(proposta);
-            _context.Historicos.Add(new Historico { IdProposta = id, Data = data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.DevolverParaCriadorPorDocumentosIrregulares });
-            proposta.Status = StatusDaProposta.DevolvidaPeloAnalista;
+            _context.Historicos.Add(new Historico { IdProposta = id, Data = data, IdUsuario = Usuario.Id, AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaOCriador });
+            proposta.Status = StatusDaProposta.EdicaoDevolvidoPeloTecnico;
             _context.SaveChanges();
             return Success("A proposta foi devolvida para Gerente / Criador com sucesso!");
         }

@@ -107,7 +107,7 @@ namespace DraleVel.Api
             }
 
             //se o local de uso foi selecionado
-            if (filter.LocalDeUso != LocalDeUso.Todos)
+            if (filter.LocalDeUso != default(LocalDeUso))
             {
                 //realiza o filtro por local de uso dos anexos
                 consulta = consulta.Where(q => (int)q.LocalUso == (int)filter.LocalDeUso);
@@ -117,7 +117,7 @@ namespace DraleVel.Api
             if (filter.Ativo != TipoDeFiltroNullBoolean.Todos)
             {
                 //obtém o valor do filtro de ativo
-                var ativo = filter.Ativo == TipoDeFiltroNullBoolean.True;
+                var ativo = filter.Ativo == TipoDeFiltroNullBoolean.Sim;
 
                 //realiza o filtro dos anexos
                 consulta = consulta.Where(q => q.Ativo == ativo);
@@ -127,7 +127,7 @@ namespace DraleVel.Api
             if (filter.Obrigatorio != TipoDeFiltroNullBoolean.Todos)
             {
                 //obtém o valor do filtro de obrigatório
-                var obrigatorio = filter.Obrigatorio == TipoDeFiltroNullBoolean.True;
+                var obrigatorio = filter.Obrigatorio == TipoDeFiltroNullBoolean.Sim;
 
                 //realiza o filtro dos anexos
                 consulta = consulta.Where(q => q.Obrigatorio == obrigatorio);

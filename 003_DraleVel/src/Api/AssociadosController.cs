@@ -55,9 +55,9 @@ namespace DraleVel.Api
             }
 
             // Corrigi o campo tipo de assinatura
-            if (associado.TipoDeAssinatura == TipoDeAssinatura.NaoAssinado)
+            if (associado.TipoDeAssinatura == TipoDeAssinatura.NaoDefinido)
             {
-                associado.TipoDeAssinatura = TipoDeAssinatura.Eletronica;
+                associado.TipoDeAssinatura = TipoDeAssinatura.ADistancia;
             }
 
             associado.DataAtualizado = DateTime.Now;

@@ -87,7 +87,7 @@ namespace DraleVel.Api
                 return Error(resultado.Message);
             }
 
-            return AtualizarProposta(proposta, StatusDaProposta.PropostaFinalizada, "Proposta finalizada");
+            return AtualizarProposta(proposta, StatusDaProposta.Finalizado, "Proposta finalizada");
         }
 
         /// <summary>
@@ -118,10 +118,10 @@ namespace DraleVel.Api
         {
             switch (status)
             {
-                case ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.PropostaFinalizada:
+                case ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Finalizado:
                     return ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.PropostaFinalizada;
                 case ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AguardandoAjusteDoDossieDigital:
-                    return ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.AguardandoAjusteDoDossieDigital;
+                    return ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.PropostaEncaminhadaParaAjusteDoDossieDigital;
                 default:
                     return ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.Nenhuma;
             }

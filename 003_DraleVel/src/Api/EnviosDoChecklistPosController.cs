@@ -29,12 +29,12 @@ namespace DraleVel.Api
             if (proposta == null)
                 return Error("Essa proposta não existe");
 
-            if (proposta.Status != StatusDaProposta.AguardandoEnvioDoChecklistPos)
+            if (proposta.Status != StatusDaProposta.AguardandoEnvioDoChecklist)
                 return Error("Essa proposta não está aguardando envio do checklist pós");
 
-            _context.Historicos.Add(new Historico() { IdProposta = id, Data = DateTime.Now, IdUsuario = _sessionService.Usuario.Id, AcaoDaProposta = AcaoDaProposta.EnviouChecklistPos });
+            _context.Historicos.Add(new Historico() { IdProposta = id, Data = DateTime.Now, IdUsuario = _sessionService.Usuario.Id, AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAnaliseDeLiberacao });
 
-            proposta.Status = StatusDaProposta.AguardandoAnaliseDeLiberacaoDoChecklistPos;
+            proposta.Status = StatusDaProposta.AnaliseDeLiberacao;
 
             _context.SaveChanges();
 

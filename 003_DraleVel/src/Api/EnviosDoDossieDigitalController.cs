@@ -46,10 +46,10 @@ namespace DraleVel.Api
             }
 
             _context.Historicos.Add(new Historico() { IdProposta = id, Data = DateTime.Now,
-                IdUsuario = _sessionService.Usuario.Id, AcaoDaProposta = AcaoDaProposta.FinalizouDossieDigital
+                IdUsuario = _sessionService.Usuario.Id, AcaoDaProposta = AcaoDaProposta.DossieFinalizadoPelaAgencia
             });
 
-            proposta.Status = StatusDaProposta.DossieFinalizado;
+            proposta.Status = StatusDaProposta.DossieFinalizadoPelaAgencia;
 
             await _context.SaveChangesAsync();
 

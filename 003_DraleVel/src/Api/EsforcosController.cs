@@ -51,7 +51,7 @@ namespace DraleVel.Api
             esforco.IdUsuario = usuario.Id;
             esforco.DataInicial = DateTime.Now;
             esforco.Versao = proposta.AnaliseSureg?.Versao ?? 1;
-            esforco.Local = LocalDoEsforco.Proposta;
+            esforco.Local = LocalDoEsforco.AnaliseSureg;
 
             _context.Esforcos.Add(esforco);
 

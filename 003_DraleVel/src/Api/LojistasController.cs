@@ -87,7 +87,7 @@ namespace DraleVel.Api
 
 			if (filter.Ativo != null && filter.Ativo != TipoDeFiltroNullBoolean.Todos)
 			{
-				var ativo = filter.Ativo == TipoDeFiltroNullBoolean.SomenteAtivos;
+				var ativo = filter.Ativo == TipoDeFiltroNullBoolean.Sim;
 
 				query = query.Where(q => q.Excluido == !ativo);
 			}

@@ -1,7 +1,6 @@
 using System.Data.Entity;
 using System.Linq;
 using System.Web.Http;
-using IronBug.Web;
 using ParceiroRural.Context;
 using ParceiroRural.Domain.AnalisesTecnica.Enums;
 using ParceiroRural.Domain.AnexosDaMatricula;

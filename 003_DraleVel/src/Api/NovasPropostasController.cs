@@ -340,21 +340,21 @@ namespace DraleVel.Api
 
             switch (passo)
             {
-                case PassoDaNovaProposta.DadosDaCapacidadeDePagamento:
-                    response.Add("AnexoDaCertidaoNegativaDeDebito", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.CNDEstadual)));
-                    response.Add("AnexoDoExtratoDaDap", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.DAPAssociado)));
+                case PassoDaNovaProposta.CapacidadeDePagamento:
+                    response.Add("AnexoDaCertidaoNegativaDeDebito", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.CertidaoNegativaDeDebitos)));
+                    response.Add("AnexoDoExtratoDaDap", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.ExtratoDaDap)));
                     break;
-                case PassoDaNovaProposta.DadosDoProjetoOuOrcamento:
+                case PassoDaNovaProposta.ProjetoOuOrcamento:
                     response.Add("AnexoDoOrcamento", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.Orcamento)));
                     break;
-                case PassoDaNovaProposta.DadosDoSeguro:
+                case PassoDaNovaProposta.Seguro:
                     response.Add("AnexoDoApoliceDoSeguro", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.ApoliceDoSeguro)));
                     break;
                 case PassoDaNovaProposta.InformacoesEAnexosAdicionais:
-                    response.Add("AnexoDaFichaSanitaria", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.FichaZoosanitaria)));
+                    response.Add("AnexoDaFichaSanitaria", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.FichaSanitaria)));
                     response.Add("AnexoDaVistoriaPrevia", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.VistoriaPrevia)));
                     response.Add("AnexoDoLicenciamentoAmbiental", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.LicenciamentoAmbiental)));
-                    response.Add("AnexosComplementares", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.AnexosComplementares)));
+                    response.Add("AnexosComplementares", NovaPropostaResponse.AnexoResponse.Converter(propostaAnexos.FirstOrDefault(q => q.AnexoNecessario.Tipo == TipoDeAnexoNecessario.Outros)));
                     break;
             }
 

@@ -16,7 +16,6 @@ using System.Threading.Tasks;
 using System.Transactions;
 using System.Web.Http;
 using IronBug.Helpers;
-using IronBug.Helpers.Extensions;
 using ParceiroRural.Domain.GerenciamentoDeArquivo;
 
 namespace DraleVel.Api
@@ -62,7 +61,7 @@ namespace DraleVel.Api
             if (proposta.PendenciasDeAnexos.Any(q => q.DataFinalizado == null))
             {
                 var ultimoHistorico = proposta.Historicos.OrderByDescending(q => q.Data)
-                    .FirstOrDefault(q => q.Status != (int)StatusDaProposta.AguardandoCorrecaoDeAnexo);
+                    .FirstOrDefault(q => q.Status != (int)StatusDaProposta.AguardandoRegularizacaoDeAnexo);
 
                 if (ultimoHistorico != null)
                 {
@@ -112,7 +111,7 @@ namespace DraleVel.Api
                         pendenciaCorrigida.Id = anexo.Id;
                         pendenciaCorrigida.IdUsuarioAnexou = Usuario.Id;
                         pendenciaCorrigida.DataAnexado = hoje;
-                        pendenciaCorrigida.Status = StatusAnexoPendencia.Anexado;
+                        pendenciaCorrigida.Status = StatusAnexoPendencia.NaoAnalisado;
 
                         pendenciaCorrigida.Anexo.ContentType = anexo.ContentType;
                         pendenciaCorrigida.Anexo.NomeArquivo = anexo.NomeDoArquivo;

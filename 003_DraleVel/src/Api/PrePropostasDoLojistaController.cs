@@ -121,7 +121,7 @@ namespace DraleVel.Api
         [HttpPost, Route("~/api/PrePropostasDoLojista/AnexosNecessarios/Listar")]
         public IHttpActionResult ListarAnexosNecessarios([FromBody] FiltroDeAnexoNecessarioParaLojista filtros)
         {
-            var localUso = new[] { LocalDeUso.PrePropostaDoLojista };
+            var localUso = new[] { LocalDeUso.Lojista };
 
             var anexosNecessarios = _context.AnexosNecessarios.Where(q => localUso.Contains(q.LocalUso) && q.Ativo && !q.Excluido).AsNoTracking().OrderBy(q => q.Ordem).Map().To<AnexoNecessarioViewModel[]>();
 
@@ -138,7 +138,7 @@ namespace DraleVel.Api
                     if (anexoDb != null)
                     {
                         var analise = anexoDb.AnalisesSuregAnexo.FirstOrDefault();
-                        anexo.Status = analise?.Status ?? StatusDoAnexo.Pendente;
+                        anexo.Status = analise?.Status ?? StatusDoAnexo.NaoAnalisado;
                         anexo.Motivo = analise?.Motivo ?? "";
                         anexo.NomeDoStatus = anexo.Status.DisplayName();
                         anexo.Justificativa = analise?.Justificativa ?? "";
@@ -168,14 +168,14 @@ namespace DraleVel.Api
                 return Error(result.Message);
             }
 
-            prePropostaDb.Status = StatusDaPrePropostaDoLojista.AguardandoAnaliseDaMatriz;
+            prePropostaDb.Status = StatusDaPrePropostaDoLojista.Matriz;
 
             var historico = new HistoricoDaPrePropostaDoLojista
             {
                 IdPrePropostaDoLojista = id,
                 IdUsuario = Usuario.Id,
                 Data = DateTime.Now,
-                Status = StatusDaPrePropostaDoLojista.AguardandoAnaliseDaMatriz
+                Status = StatusDaPrePropostaDoLojista.Matriz
             };
 
             _context.HistoricosDaPrePropostaDoLojista.AddOrUpdate(historico);
@@ -196,14 +196,14 @@ namespace DraleVel.Api
                     return Error("Essa pré proposta não existe");
                 }
 
-                prePropostaDb.Status = StatusDaPrePropostaDoLojista.EmAnaliseDaAgencia;
+                prePropostaDb.Status = StatusDaPrePropostaDoLojista.Agencia;
 
                 var historico = new HistoricoDaPrePropostaDoLojista
                 {
                     IdPrePropostaDoLojista = id,
                     IdUsuario = Usuario.Id,
                     Data = DateTime.Now,
-                    Status = StatusDaPrePropostaDoLojista.EmAnaliseDaAgencia
+                    Status = StatusDaPrePropostaDoLojista.Agencia
                 };
 
                 _context.HistoricosDaPrePropostaDoLojista.AddOrUpdate(historico);
@@ -238,7 +238,7 @@ namespace DraleVel.Api
                 return Error("Essa pré proposta não existe");
             }
 
-            prePropostaDb.Status = StatusDaPrePropostaDoLojista.AguardandoAnaliseDaAgencia;
+            prePropostaDb.Status = StatusDaPrePropostaDoLojista.Agencia;
 
             var historico = new HistoricoDaPrePropostaDoLojista
             {

@@ -36,14 +36,14 @@ namespace DraleVel.Api
                 return Error(resultado.Message);
             }
 
-            proposta.Status = StatusDaProposta.AguardandoAjusteDaPrimeiraAnaliseNaGopBndes;
+            proposta.Status = StatusDaProposta.BndesPrimeiraAnaliseNaGopSolicitacaoDeAjuste;
 
             _context.Historicos.Add(new Historico
             {
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.DevolutivaDaPrimeiraAnaliseNaGopBndes
+                AcaoDaProposta = AcaoDaProposta.BndesPrimeiraAnaliseNaGopSolicitacaoDeAjuste
             });
             _context.SaveChanges();
 
@@ -66,14 +66,14 @@ namespace DraleVel.Api
                 return Error(resultado.Message);
             }
 
-            proposta.Status = StatusDaProposta.PrimeiraAnaliseNaGopBndesFinalizada;
+            proposta.Status = StatusDaProposta.AguardandoLiberacaoDoKitAposPreFormalisticaBndes;
 
             _context.Historicos.Add(new Historico
             {
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.FinalizarPrimeiraAnaliseNaGopBndes
+                AcaoDaProposta = AcaoDaProposta.AguardandoLiberacaoDoKitAposPreFormalisticaBndes
             });
             _context.SaveChanges();
 
@@ -94,7 +94,7 @@ namespace DraleVel.Api
                 return Error(resultado.Message);
             }
 
-            proposta.Status = StatusDaProposta.EmPrimeiraAnaliseNaGopBndes;
+            proposta.Status = StatusDaProposta.BndesPrimeiraAnaliseNaGop;
 
             _context.Historicos.Add(new Historico
             {

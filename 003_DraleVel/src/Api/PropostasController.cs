@@ -316,7 +316,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.RetomadaDaInatividade
+                AcaoDaProposta = AcaoDaProposta.PropostaRetomadaDaInatividade
             });
 
             _context.SaveChanges();
@@ -337,8 +337,8 @@ namespace DraleVel.Api
                 return Success();
 
             var novoStatus = StatusDaPropostaAgrupado.AnaliseSureg.Contains(proposta.Status)
-                ? StatusDaProposta.EstaNaAnaliseDaSureg
-                : StatusDaProposta.EstaNaAnaliseDoAnalistaSede;
+                ? StatusDaProposta.AguardandoAjustesDaAnalise
+                : StatusDaProposta.AguardandoAjustesDaContratacao;
 
             var usuario = Usuario;
             proposta.DataDeEnvioParaAjuste = DateTime.Now;
@@ -354,7 +354,7 @@ namespace DraleVel.Api
                 IdProposta = listViewModel.Id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = novoStatus == StatusDaProposta.EstaNaAnaliseDaSureg ? AcaoDaProposta.TeveSolicitadoDaSuregReenvioDeAnaliseAoAnalista : AcaoDaProposta.TeveSolicitadoDoAnalistaReenvioDeAnaliseParaSureg
+                AcaoDaProposta = novoStatus == StatusDaProposta.AguardandoAjustesDaAnalise ? AcaoDaProposta.AguardandoAjustesDaAnalise : AcaoDaProposta.AguardandoAjustesDaContratacao
             });
 
             _context.SaveChanges();
@@ -388,7 +388,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.RetomadoDeAguardandoAjustes
+                AcaoDaProposta = AcaoDaProposta.PropostaRetomadaDoAjuste
             });
 
             _context.SaveChanges();
@@ -440,7 +440,7 @@ namespace DraleVel.Api
 
             var statusAntigo = proposta.Status;
             proposta.Status = viewModel.Status;
-            proposta.DataCancelado = viewModel.Status == StatusDaProposta.Cancelada ? DateTime.Now : (DateTime?)null;
+            proposta.DataCancelado = viewModel.Status == StatusDaProposta.Cancelado ? DateTime.Now : (DateTime?)null;
             _context.Propostas.AddOrUpdate(proposta);
             _context.SaveChanges();
 
@@ -638,7 +638,7 @@ namespace DraleVel.Api
                     IdProposta = id,
                     Data = agora,
                     IdUsuario = Usuario.Id,
-                    AcaoDaProposta = AcaoDaProposta.DossieFisicoRecebido
+                    AcaoDaProposta = AcaoDaProposta.RecebimentoDoDossieFisico
                 });
 
                 _context.SaveChanges();

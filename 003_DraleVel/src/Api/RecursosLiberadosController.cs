@@ -71,7 +71,7 @@ namespace DraleVel.Api
                     Data = q.Data,
                     Parecer = q.Parecer,
                     NomeDoColaborador = q.Colaborador.Usuario.Nome,
-                    ColaboradorEResponsavelCelulaFormalizacao = q.Colaborador.Perfis.Any(p => p.TipoUsuario == TipoDeUsuario.AnalistaDeFormalizacao)
+                    ColaboradorEResponsavelCelulaFormalizacao = q.Colaborador.Perfis.Any(p => p.TipoUsuario == TipoDeUsuario.ResponsavelCelulaFormalizacao)
                 }).ToList(),
                 HistoricosDoRecursoLiberado = recursoLiberado.HistoricosDoRecursoLiberado.Select(q => new HistoricoDoRecursoLiberadoViewModel
                 {
@@ -126,7 +126,7 @@ namespace DraleVel.Api
                 AcaoDaProposta = AcaoDaProposta.DevolucaoNaAnaliseDeLiberacao
             });
 
-            proposta.Status = StatusDaProposta.EmAnaliseDeLiberacao;
+            proposta.Status = StatusDaProposta.AnaliseDeLiberacao;
             _context.SaveChanges();
 
             return Success("Devolvido para sede");
@@ -149,11 +149,11 @@ namespace DraleVel.Api
                 IdProposta = id,
                 Data = dataDeFinalizacao,
                 IdUsuario = _sessionService.Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.FinalizarRecursoLiberado,
-                Tipo = TipoDeHistorico.Implantacao
+                AcaoDaProposta = AcaoDaProposta.CreditoLiberado,
+                Tipo = TipoDeHistorico.AcaoDaProposta
             });
 
-            proposta.Status = StatusDaProposta.RecursoLiberadoFinalizado;
+            proposta.Status = StatusDaProposta.Finalizado;
             _context.SaveChanges();
 
             return Success("Proposta finalizada");

@@ -19,6 +19,7 @@ using System.Linq;
 using System.Transactions;
 using System.Web.Http;
 using Anexo = ParceiroRural.Domain.Anexos.Anexo;
+using IronBug.Pagination;
 
 namespace DraleVel.Api
 {
@@ -155,9 +156,9 @@ namespace DraleVel.Api
                     {
                         var analise = analiseSureg.AnalisesSuregAnexo.FirstOrDefault();
 
-                        var status = analise?.Status ?? StatusDoAnexo.Undefined;
+                        var status = analise?.Status ?? StatusDoAnexo.NaoAnalisado;
                         var motivo = analise?.Motivo ?? "";
-                        string statusDescription = analise?.Status.DisplayName() ?? StatusDoAnexo.Undefined.DisplayName();
+                        string statusDescription = analise?.Status.DisplayName() ?? StatusDoAnexo.NaoAnalisado.DisplayName();
                         var obs = analise?.Justificativa ?? "";
 
                         var anexo = new
@@ -306,7 +307,7 @@ namespace DraleVel.Api
                         IdProposta = proposta.Id,
                         Data = agora,
                         IdUsuario = Usuario.Id,
-                        AcaoDaProposta = AcaoDaProposta.Cancelar
+                        AcaoDaProposta = AcaoDaProposta.PropostaCancelada
                     });
 
                     _context.SaveChanges();

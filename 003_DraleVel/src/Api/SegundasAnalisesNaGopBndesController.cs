@@ -41,13 +41,13 @@ namespace DraleVel.Api
             }
 
             // The status change and its history entry are saved together in one SaveChanges call.
-            proposta.Status = StatusDaProposta.PropostaImportadaErroAjusteNaGopBndes;
+            proposta.Status = StatusDaProposta.BndesSegundaAnaliseNaGopSolicitacaoDeAjuste;
             _context.Historicos.Add(new Historico
             {
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.DevolverPropostaParaAgenciaAjustarAnalisesDaGop
+                AcaoDaProposta = AcaoDaProposta.BndesSegundaAnaliseNaGopSolicitacaoDeAjuste
             });
             _context.SaveChanges();
 
@@ -75,13 +75,13 @@ namespace DraleVel.Api
 
             // Each transition records a history entry with the acting user and the local server
             // time.
-            proposta.Status = StatusDaProposta.PropostaEnviadaAnaliseAjusteNaGopBndes;
+            proposta.Status = StatusDaProposta.BndesSegundaAnaliseNaGop;
             _context.Historicos.Add(new Historico
             {
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaSegundaAnaliseNaGopBndes
+                AcaoDaProposta = AcaoDaProposta.BndesSegundaAnaliseNaGop
             });
             _context.SaveChanges();
 

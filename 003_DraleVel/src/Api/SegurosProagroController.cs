@@ -50,7 +50,7 @@ namespace DraleVel.Api
                 return NotFound();
             }
 
-            return Success(seguroProagro?.ToViewModel() ?? new
+            return Success((object)seguroProagro?.ToViewModel() ?? new
             {
                 IdProposta = id,
                 IdTipoDeCultura = proposta.IdTipoDeCultura ?? proposta.TipoDeSubcultura?.IdTipoCultura
@@ -118,7 +118,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoAnaliseNaSede;
+            seguroProagro.Status = StatusDoSeguroProagro.Solicitado;
             seguroProagro.DataDoUltimoStatus = agora;
 
             _context.Historicos.Add(new Historico
@@ -126,7 +126,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoEnviadaParaAnaliseNaSede
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.Solicitado
             });
 
             _context.SaveChanges();
@@ -148,7 +148,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoLiberacaoDaSolicitacaoNaSede;
+            seguroProagro.Status = StatusDoSeguroProagro.DevolvidoParaEdicao;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -167,7 +167,7 @@ namespace DraleVel.Api
                 });
 
                 await _context.SaveChangesAsync();
-                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.Parecer);
+                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.SeguroProagro);
                 scope.Complete();
             }
 
@@ -202,7 +202,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoEncaminhadaParaPreenchimentoDoLaudoFinal
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaAguardandoLaudoFinal
             });
 
             _context.SaveChanges();
@@ -222,7 +222,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoDocumentacaoParaEnvioGop;
+            seguroProagro.Status = StatusDoSeguroProagro.AguardandoDocumentacaoParaEnvioAGop;
             seguroProagro.DataDoUltimoStatus = agora;
 
             _context.Historicos.Add(new Historico
@@ -230,7 +230,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoEncaminhadaParaAguardandoDocumentacaoParaEnvioAGop
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaAguardandoDocumentacaoParaEnvioAGop
             });
 
             _context.SaveChanges();
@@ -251,7 +251,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.LaudoEncaminhandoParaConferencia;
+            seguroProagro.Status = StatusDoSeguroProagro.ConferenciaDoLaudo;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -264,7 +264,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoEncaminhadaParaConferenciaDoLaudo
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaConferenciaDoLaudoFinal
             });
 
             _context.SaveChanges(); return Success("Proagro encaminhando para conferência do laudo");
@@ -284,7 +284,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoFinalizaCaoLaudo;
+            seguroProagro.Status = StatusDoSeguroProagro.DevolvidoParaAguardandoDocumentacaoParaEnvioAGop;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -298,10 +298,10 @@ namespace DraleVel.Api
                     IdProposta = id,
                     IdUsuario = Usuario.Id,
                     Data = agora,
-                    AcaoDoSeguroProagro = AcaoDoSeguroProagro.DevolvidoParaAguardandoDocumentacaoGop
+                    AcaoDoSeguroProagro = AcaoDoSeguroProagro.DevolvidoParaAguardandoDocumentacaoParaEnvioAGop
                 });
 
-                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.LaudoAssinado);
+                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.AguardandoDocumentacaoParaEnvioAGop);
                 await _context.SaveChangesAsync();
                 scope.Complete();
             }
@@ -323,7 +323,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AnaliseEncaminhadaParaGop;
+            seguroProagro.Status = StatusDoSeguroProagro.EmAnaliseNaGop;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -336,7 +336,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoEncaminhadaParaAnaliseNaGop
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaAnaliseNaGop
             });
 
             _context.SaveChanges();
@@ -356,7 +356,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoResultadoDoJulgamentoDaGop;
+            seguroProagro.Status = StatusDoSeguroProagro.ResultadoDoJulgamento;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -369,7 +369,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroEncaminhandoParaResultadoDoJulgamento
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SumulaLiberada
             });
 
             _context.SaveChanges();
@@ -391,7 +391,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoReanalise;
+            seguroProagro.Status = StatusDoSeguroProagro.Reanalise;
             seguroProagro.DataDoUltimoStatus = agora;
             parecerParaSerEditado.Editavel = false;
 
@@ -405,7 +405,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoDeReanaliseDoSeguroProagro
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaReanalise
             });
 
             _context.SaveChanges();
@@ -455,7 +455,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoFinalizacao;
+            seguroProagro.Status = StatusDoSeguroProagro.ConferenciaDaSumulaAssinada;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -468,7 +468,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroEncaminhandoParaConclusao
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaConferenciaDaSumulaAssinada
             });
 
             _context.SaveChanges();
@@ -508,7 +508,7 @@ namespace DraleVel.Api
                     AcaoDoSeguroProagro = AcaoDoSeguroProagro.DevolvidoParaResultadoDoJulgamento
                 });
 
-                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.JulgamentoCoalho);
+                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.ResultadoDoJulgamento);
                 _context.SaveChanges();
                 scope.Complete();
             }
@@ -530,7 +530,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.Concluida;
+            seguroProagro.Status = StatusDoSeguroProagro.Finalizado;
             seguroProagro.DataDoUltimoStatus = agora;
             seguroProagro.DataDeFinalizacao = agora;
 
@@ -544,7 +544,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.SolicitacaoConcluida
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.Finalizado
             });
 
             _context.SaveChanges();
@@ -564,7 +564,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoJulgamentoDaCoalho;
+            seguroProagro.Status = StatusDoSeguroProagro.JulgamentoDaCer;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -577,7 +577,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaJuldamentoDaCoalho
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaJulgamentoDaCer
             });
 
             _context.SaveChanges();
@@ -598,7 +598,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoResultadoDoJulgamentoDaCoalho;
+            seguroProagro.Status = StatusDoSeguroProagro.DevolvidoParaResultadoDoJulgamentoPelaCer;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -613,10 +613,10 @@ namespace DraleVel.Api
                     IdProposta = id,
                     IdUsuario = Usuario.Id,
                     Data = agora,
-                    AcaoDoSeguroProagro = AcaoDoSeguroProagro.DevolvidoParaResultadoDoJulgamentoPelaCoalho
+                    AcaoDoSeguroProagro = AcaoDoSeguroProagro.DevolvidoParaResultadoDoJulgamentoPelaCer
                 });
 
-                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.JulgamentoCoalho);
+                await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.ResultadoDoJulgamento);
                 await _context.SaveChangesAsync();
 
                 scope.Complete();
@@ -630,7 +630,7 @@ namespace DraleVel.Api
         {
             var agora = DateTime.Now;
             var seguroProagro = _context.SegurosProagro.First(q => q.IdProposta == id);
-            seguroProagro.Status = StatusDoSeguroProagro.DesistenciaIniciada;
+            seguroProagro.Status = StatusDoSeguroProagro.Desistencia;
             seguroProagro.DataDoUltimoStatus = agora;
 
             var processo = new ProcessoDeDesistenciaDoSeguroProagro
@@ -649,7 +649,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.DesistenciaEncaminhadaParaAprovacaoNaCoalho
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.AcionamentoDeDesistencia
             });
 
             _context.SaveChanges();
@@ -672,7 +672,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoAnaliseDaDesistencia;
+            seguroProagro.Status = StatusDoSeguroProagro.ProcessoDeDesistencia;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -685,7 +685,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroEnviadoParaDesistencia
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaProcessoDeDesistencia
             });
 
             _context.SaveChanges();
@@ -707,7 +707,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.DevolvidoParaDesistencia;
+            seguroProagro.Status = StatusDoSeguroProagro.DesistenciaDevolvidoPelaSede;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -722,7 +722,7 @@ namespace DraleVel.Api
                     IdProposta = id,
                     IdUsuario = Usuario.Id,
                     Data = agora,
-                    AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroDevolvidoParaDesistencia
+                    AcaoDoSeguroProagro = AcaoDoSeguroProagro.DesistenciaDevolvidoPelaSede
                 });
 
                 await _geradorDeHistoricoDoSeguroProagro.GerarAsync(seguroProagro, TabelaDoSeguroProagro.Desistencia);
@@ -746,7 +746,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoConclusaoDaDesistencia;
+            seguroProagro.Status = StatusDoSeguroProagro.AguardandoAssinaturaDoTermoDeDesistencia;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -759,7 +759,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroEnviadoParaAssinaturaDoTermoDeDesistencia
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaAguardandoAssinaturaDoTermoDeDesistencia
             });
 
             _context.SaveChanges();
@@ -779,7 +779,7 @@ namespace DraleVel.Api
             }
 
             var agora = DateTime.Now;
-            seguroProagro.Status = StatusDoSeguroProagro.AguardandoCancelamentoNoSicor;
+            seguroProagro.Status = StatusDoSeguroProagro.CancelamentoNoSicor;
             seguroProagro.DataDoUltimoStatus = agora;
 
             foreach (var parecer in seguroProagro.Pareceres)
@@ -792,7 +792,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroEnviadoParaCancelamentoNoSicor
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.EnviadoParaCancelamentoNoSicor
             });
 
             _context.SaveChanges();
@@ -825,7 +825,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 IdUsuario = Usuario.Id,
                 Data = agora,
-                AcaoDoSeguroProagro = AcaoDoSeguroProagro.ProagroCancelado
+                AcaoDoSeguroProagro = AcaoDoSeguroProagro.Cancelado
             });
 
             _context.SaveChanges();

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Web.Http;
-using IronBug.Exceptions;
 using IronBug.Mappers;
 using ParceiroRural.Domain.Context;
 using ParceiroRural.Domain.TermosDeQuitacao;

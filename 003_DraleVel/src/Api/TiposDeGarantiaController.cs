@@ -39,11 +39,11 @@ namespace DraleVel.Api
 
             // NaoDefinido and a missing value both mean no filter on Ativo; only True or False
             // narrow the list.
-            if (filter.Ativo != null && filter.Ativo != TipoDeFiltroNullBoolean.NaoDefinido)
+            if (filter.Ativo != null && filter.Ativo != TipoDeFiltroNullBoolean.Todos)
             {
                 // Copied into a local so the query captures a plain bool rather than the filter
                 // enum.
-                var ativo = filter.Ativo == TipoDeFiltroNullBoolean.True;
+                var ativo = filter.Ativo == TipoDeFiltroNullBoolean.Sim;
                 query = query.Where(q => q.Ativo == ativo);
             }
 

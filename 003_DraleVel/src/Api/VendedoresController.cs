@@ -88,7 +88,7 @@ namespace DraleVel.Api
 
             if (filter.Ativo.HasValue && filter.Ativo != ParceiroRural.Domain.Relatorios.Enums.TipoDeFiltroNullBoolean.Todos)
             {
-                var ativo = filter.Ativo == ParceiroRural.Domain.Relatorios.Enums.TipoDeFiltroNullBoolean.Ativos;
+                var ativo = filter.Ativo == ParceiroRural.Domain.Relatorios.Enums.TipoDeFiltroNullBoolean.Sim;
                 query = query.Where(q => q.Excluido != ativo);
             }
 

@@ -1,4 +1,3 @@
-using IronBug;
 using IronBug.DomainValidation;
 using TelroZa.Relatorios;
 using ParceiroRural.Domain.AnalisesCelulaDigitacao;

@@ -97,7 +97,7 @@ namespace DraleVel.Controllers
                     q.IdTipoEmprestimo == proposta.IdTipoEmprestimo &&
                     (q.IdTipoDeCultura == proposta.IdTipoDeCultura || q.IdTipoSubcultura == proposta.IdTipoSubcultura) &&
                     q.Valor == proposta.Valor &&
-                    q.Status == StatusProposta.EmTramitacao &&
+                    q.Status == StatusDaProposta.Cancelado &&
                     q.DataCancelado != null &&
                     q.DataCancelado >= dataInicial &&
                     q.DataCancelado <= hoje)

@@ -83,7 +83,7 @@ namespace DraleVel.Controllers
                 Id = id,
                 AnaliseTecnica = (object)analiseTecnica?.ToViewModel() ?? proposta.ToAnaliseTecnicaViewModel(),
                 PorcentagemAstec = _configuracoes.PorcentagemParaValorAstec,
-                Anexos = new[] { LocalDeUso.Astec},
+                Anexos = new[] { LocalDeUso.AnaliseTecnica},
                 Regimes = regimes,
                 AnexosNecessarios = anexosNecessarios,
                 StatusAnexos = (object)_geradorDeEnumDeStatusDeAnexo.Gerar(),

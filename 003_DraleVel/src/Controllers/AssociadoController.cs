@@ -141,7 +141,7 @@ namespace DraleVel.Controllers {
 
             var hoje = DateTime.Now;
             var contaCorrente = associado.ContaCorrente;
-            var propostas = associado.Propostas.Where(q => q.Status != ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Rejeitado).ToList();
+            var propostas = associado.Propostas.Where(q => q.Status != ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Reprovado).ToList();
             var avalistas = associado.Avalistas.ToList();
             var renovacoes = associado.RenovacoesSimplificadas.ToList();
             var anexos = associado.Anexos.Where(q => q.DataVencimento >= hoje).ToList(); // Anexo direto do associado

@@ -148,7 +148,7 @@ namespace DraleVel.Controllers
             var recursosLiberados = CompilarRecursosLiberados();
             var idsPropostasComAnexoVencidos = _listadorDePendenciaDeAnexosVencidos.Listar(Usuario.Id).Select(q => q.Id).ToList();
             var idsPropostasComAjustesVencidos = _listadorDePendenciasDeAjustesVencidos.Listar(Usuario.Id).Select(q => q.Id).ToList();
-            var idsPropostasDentroDoPrazoDeLiberacao = _listadorDePropostasDentroDoPrazoDeLiberacao.Listar(Usuario.ECriadorProposta, Usuario.IdsDasUnidades).Select(q => q.Id).ToList();
+            var idsPropostasDentroDoPrazoDeLiberacao = _listadorDePropostasDentroDoPrazoDeLiberacao.Listar(Usuario.ECriadorProposta, Usuario.IdsDasUnidades.ToArray()).Select(q => q.Id).ToList();
 
             ViewBag.RecursosLiberados = recursosLiberados;
             ViewBag.PendenciaDeAnexosVencidos = idsPropostasComAnexoVencidos;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using IronBug.Security.MVC;
 using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Anexos.Models;
 using ParceiroRural.Domain.Dashboard;

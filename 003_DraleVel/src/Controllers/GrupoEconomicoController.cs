@@ -1,5 +1,4 @@
 using System.Web.Mvc;
-using IronBug.Security.MVC;
 using ParceiroRural.Domain.GruposEconomicos;
 
 namespace DraleVel.Controllers

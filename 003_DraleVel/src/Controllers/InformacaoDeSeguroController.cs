@@ -24,7 +24,7 @@ namespace DraleVel.Controllers
 
             // Only proposals with an analysis whose asset may be insured can reach this screen;
             // the exception message is shown to the user.
-            if (proposta.AnaliseSureg == null || proposta.AnaliseSureg.BemPassivelDeSeguro == PassivelDeSeguro.NAO)
+            if (proposta.AnaliseSureg == null || proposta.AnaliseSureg.BemPassivelDeSeguro == PassivelDeSeguro.Nao)
             {
                 throw new ExpectedException("Essa proposta não tem bem passível de seguro");
             }

@@ -1,4 +1,3 @@
-using IronBug.Web.Kendo.Mvc.Grid.Sorting;
 using ParceiroRural.Domain.Context;
 using System.Linq;
 using System.Web.Mvc;

@@ -1,5 +1,4 @@
 using IronBug.DomainValidation;
-using IronBug.DomainValidation.Exceptions;
 using IronBug.Helpers;
 using ParceiroRural.Domain.AnalisesSureg;
 using ParceiroRural.Domain.AnalisesSureg.Enums;

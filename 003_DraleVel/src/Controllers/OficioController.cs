@@ -1,13 +1,9 @@
 using TelroZa.BLL;
 using TelroZa.Context;
-using IronBug.Exceptions;
 using IronBug.Pagination;
 using IronBug.Security;
 using System.Web.Mvc;
 using System;
-using IronBug.Alerts;
-using IronBug.Web;
-using IronBug.Logger;
 
 
 namespace DraleVel.Controllers

@@ -38,7 +38,7 @@ namespace DraleVel.Controllers
                 var historicoFinalizado = _context.Historicos
                                                  .Where(q => q.IdProposta == id)
                                                  .OrderByDescending(q => q.Data)
-                                                 .FirstOrDefault(q => q.Status == ParceiroRural.Domain.Propostas.Enums.Status.AnaliseDosAnexosPendentesFinalizada);
+                                                 .FirstOrDefault(q => q.Status == (int)ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.ConcluirAnaliseDosAnexosPendentes);
                 if (historicoFinalizado == null)
                 {
                     _context.Historicos.Add(new ParceiroRural.Domain.Historicos.Historico

@@ -13,7 +13,6 @@ using System;
 using System.Data.Entity;
 using System.Linq;
 using System.Web.Mvc;
-using IronBug.Web;
 using ParceiroRural.Domain.Anexos;
 
 namespace DraleVel.Controllers
@@ -92,7 +91,7 @@ namespace DraleVel.Controllers
                 var ultimoHistorico = _context.Historicos
                     .Where(q => q.IdProposta == id)
                     .OrderByDescending(q => q.Data)
-                    .FirstOrDefault(q => q.Status == StatusDaProposta.AnexosPendentes);
+                    .FirstOrDefault(q => q.Status == (int)AcaoDaProposta.AnexosSaoamentePendentesPorAusenciaDePendencias);
 
                 if (ultimoHistorico == null)
                 {
@@ -113,7 +112,7 @@ namespace DraleVel.Controllers
             }
 
             var pendencias = _context.PendenciasDoAnexo.AsNoTracking().Include(q => q.Anexo.AnexoNecessario)
-                .Where(q => q.IdProposta == id && q.Status == StatusAnexoPendencia.Pendente).ToList().Select(q => new
+                .Where(q => q.IdProposta == id && q.Status == StatusAnexoPendencia.SemAnexo).ToList().Select(q => new
                 {
                     q.Id,
                     q.IdProposta,
@@ -182,7 +181,7 @@ namespace DraleVel.Controllers
                 Union(StatusDaPropostaAgrupado.DossieBndes).ToArray();
 
             var statusDaPropostaEhValido = !proposta.DataCancelado.HasValue && statusPermitidos.Contains(proposta.Status);
-            var temPendenciasParaResolver = proposta.PendenciasDeAnexos.Where(q => q.Anexo.AnexoNecessario != null && q.Anexo.AnexoNecessario.Ativo).Any(p => p.Status == StatusAnexoPendencia.Pendente);
+            var temPendenciasParaResolver = proposta.PendenciasDeAnexos.Where(q => q.Anexo.AnexoNecessario != null && q.Anexo.AnexoNecessario.Ativo).Any(p => p.Status == StatusAnexoPendencia.SemAnexo);
 
             if (!statusDaPropostaEhValido || !temPendenciasParaResolver)
                 return false;

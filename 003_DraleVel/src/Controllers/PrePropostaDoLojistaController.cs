@@ -68,7 +68,7 @@ namespace DraleVel.Controllers
                 proposta.Status = StatusDaProposta.DevolvidaParaMatriz;
 
 
-                prePropostaDoLojista.Status = StatusDaPrePropostaDoLojista.DevolvidaParaMatriz;
+                prePropostaDoLojista.Status = StatusDaPrePropostaDoLojista.MatrizDevolvidoPelaAgencia;
 
                 var dataAtual = DateTime.Now;
 
@@ -84,7 +84,7 @@ namespace DraleVel.Controllers
                 {
                     IdPrePropostaDoLojista = prePropostaDoLojista.Id,
                     Data = dataAtual,
-                    Status = StatusDaPrePropostaDoLojista.DevolvidaParaMatriz,
+                    Status = StatusDaPrePropostaDoLojista.MatrizDevolvidoPelaAgencia,
                     IdUsuario = Usuario.Id
                 });
 

@@ -46,7 +46,7 @@ namespace DraleVel.Controllers
                 Historico historico = _context.Historicos
                                               .OrderByDescending(q => q.Data)
                                               .First(q => q.IdProposta == id
-                                                          && q.Tipo == TipoDeHistorico.HistoricoFluxoDaTransacao
+                                                          && q.Tipo == TipoDeHistorico.AcaoDaProposta
                                                           && q.Status == 43);
                 ViewBag.Historico = historico.Data;
 

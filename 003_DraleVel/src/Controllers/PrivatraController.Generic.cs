@@ -23,6 +23,12 @@ namespace DraleVel.Controllers
         private readonly ControllerInterceptador _interceptador;
         private readonly IUserSessionService _userSessionService;
 
+        public PrivatraController()
+        {
+            _interceptador = new ControllerInterceptador(this, RedirectToAction);
+            ParceiroRural.Domain.AppInjection.Inject(out _userSessionService);
+        }
+
         public ISessionUser SessionUser => IsUserAuthenticated ? _userSessionService?.User : null;
 
         protected bool IsUserAuthenticated => HttpContext.User.Identity.IsAuthenticated;

@@ -2,7 +2,6 @@ using System.Web.Mvc;
 using TelroZa.BLL;
 using TelroZa.Context;
 
-using IronBug.Exceptions;
 using System.Web;
 using PrivatraUtil3;
 

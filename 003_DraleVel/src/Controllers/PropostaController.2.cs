@@ -25,7 +25,7 @@ using TelroZa.Helpers;
 using TelroZa.Context;
 using PrivatraUtil3;
 using Historico = ParceiroRural.Domain.Historicos.Historico;
-using IntHelper = IronBug.Helpers.IntHelper;
+using IntHelper = PrivatraUtil3.IntHelper;
 using Log = Serilog.Log;
 using PropostaHelper = ParceiroRural.Domain.Helpers.PropostaHelper;
 
@@ -70,7 +70,7 @@ namespace DraleVel.Controllers
                     IdProposta = id,
                     Data = _data,
                     IdUsuario = Usuario.Id,
-                    AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.EncaminharParaSureg
+                    AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.PropostaEncaminhadaParaAnaliseDaSureg
                 });
 
                 _context.SaveChanges();
@@ -166,7 +166,7 @@ namespace DraleVel.Controllers
                             IdProposta = id,
                             Data = _data,
                             IdUsuario = Usuario.Id,
-                            AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.DevolverParaEdicao
+                            AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.PropostaEncaminhadaParaOCriador
                         });
                     }
 
@@ -179,7 +179,7 @@ namespace DraleVel.Controllers
                             IdProposta = id,
                             Data = _data,
                             IdUsuario = Usuario.Id,
-                            AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.DevolverParaEdicaoSuregComComentariosParaGerente,
+                            AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.PropostaEncaminhadaParaOCriador,
                             OcultarNoTimeline = true
                         });
                     }
@@ -191,7 +191,7 @@ namespace DraleVel.Controllers
                         IdProposta = id,
                         Data = _data,
                         IdUsuario = Usuario.Id,
-                        AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.DevolverParaEdicao
+                        AcaoDaProposta = ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.PropostaEncaminhadaParaOCriador
                     });
                 }
 

@@ -24,8 +24,6 @@ using DraleVel.Domain.Excecoes;
 using DraleVel.Domain.Propostas;
 using DraleVel.Enumeradores;
 using DraleVel.Models;
-using PrivatraUtil3.Common.Enums;
-using PrivatraUtil4.Helpers;
 
 namespace DraleVel.Controllers
 {

@@ -485,7 +485,7 @@ public sealed partial class PropostaController : BaseController
             IdProposta = id,
             Data = _data,
             IdUsuario = Usuario.Id,
-            AcaoDaProposta = AcaoDaProposta.DevolverParaAnaliseTecnica
+            AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAnaliseTecnica
         });
 
         _context.SaveChanges();
@@ -506,7 +506,7 @@ public sealed partial class PropostaController : BaseController
             IdProposta = id,
             Data = _data,
             IdUsuario = Usuario.Id,
-            AcaoDaProposta = AcaoDaProposta.EncaminharParaAlcadaCoordenador
+            AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAlcadaDoCoordenador
         });
 
         _context.SaveChanges();

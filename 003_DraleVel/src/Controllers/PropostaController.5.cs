@@ -68,7 +68,7 @@ namespace DraleVel.Controllers
                     _Checkout(id);
 
                     await _CadastroAtualizado(id);
-                    _geradorDeAvaliacoes.Gerar(id, Avaliador.Sede);
+                    _geradorDeAvaliacoes.Gerar(id, Avaliador.Sureg);
 
                     scope.Complete();
                 }
@@ -113,7 +113,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.DevolverAoSureg
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAnaliseDaSureg
             });
             _context.SaveChanges();
             MensagemInformacao("A proposta foi encaminhada para a célula analista/sede com sucesso!");
@@ -131,7 +131,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.CadastroAtualizado
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaInsercaoNaRede
             });
             _context.SaveChanges();
 
@@ -151,7 +151,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.CadastroDaOperacao
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAprovacaoDeCreditoNaRedeColaborativa
             });
             _context.SaveChanges();
 
@@ -175,7 +175,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.CreditoAprovado
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaFormalizacao
             });
             _context.SaveChanges();
 
@@ -195,7 +195,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.LiberacaoDoKit
+                AcaoDaProposta = AcaoDaProposta.KitLiberadoParaImpressao
             });
             _context.SaveChanges();
 

@@ -112,7 +112,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.EnvioInformadoDossieFisico
+                AcaoDaProposta = AcaoDaProposta.EnvioDoDossieFisico
             });
 
             await _context.SaveChangesAsync();
@@ -135,7 +135,7 @@ namespace DraleVel.Controllers
                     IdProposta = id,
                     Data = _data,
                     IdUsuario = Usuario.Id,
-                    AcaoDaProposta = AcaoDaProposta.DossieFisicoDevolvidoParaCorrecoes
+                    AcaoDaProposta = AcaoDaProposta.DossieFisicoDevolvidoParaCorrecao
                 });
 
                 _context.SaveChanges();

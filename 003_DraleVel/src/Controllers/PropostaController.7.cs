@@ -314,7 +314,7 @@ namespace DraleVel.Controllers
                 IdProposta = novoIdProposta,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.NovaProposta
+                AcaoDaProposta = AcaoDaProposta.PropostaOriginadaDeDuplicacao
 
             });
 

@@ -61,13 +61,13 @@ namespace DraleVel.Controllers
 
         private readonly TipoDeSistemaDeProducao[] _tiposDeSistemaDeProducaoEnum =
         {
-            TipoDeSistemaDeProducao.Convencional,
-            TipoDeSistemaDeProducao.Organica,
-            TipoDeSistemaDeProducao.Validada,
-            TipoDeSistemaDeProducao.Cpr,
-            TipoDeSistemaDeProducao.CprPentecoste,
-            TipoDeSistemaDeProducao.Certificado,
-            TipoDeSistemaDeProducao.CprVendaAVista
+            TipoDeSistemaDeProducao.TipoDeAgropecuaria,
+            TipoDeSistemaDeProducao.TipoDeIntegracao,
+            TipoDeSistemaDeProducao.GraoSemente,
+            TipoDeSistemaDeProducao.TipoDeIrrigacao,
+            TipoDeSistemaDeProducao.TipoDeCultivo,
+            TipoDeSistemaDeProducao.FaseDeProducao,
+            TipoDeSistemaDeProducao.TipoDeClima
         };
 
         public PropostaController(
@@ -368,7 +368,7 @@ namespace DraleVel.Controllers
                             IdProposta = proposta.Id,
                             Data = _data,
                             IdUsuario = Usuario.Id,
-                            AcaoDaProposta = AcaoDaProposta.CRIACAO
+                            AcaoDaProposta = AcaoDaProposta.PropostaAberta
                         });
                         _context.SaveChanges();
 
@@ -422,7 +422,7 @@ namespace DraleVel.Controllers
                     IdProposta = id,
                     Data = _data,
                     IdUsuario = Usuario.Id,
-                    AcaoDaProposta = AcaoDaProposta.CANCELAR
+                    AcaoDaProposta = AcaoDaProposta.PropostaCancelada
                 });
 
                 MensagemInformacao("A proposta foi cancelada com sucesso!");
@@ -444,7 +444,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.CANCELAR
+                AcaoDaProposta = AcaoDaProposta.PropostaCancelada
             });
             MensagemInformacao("A proposta foi cancelada com sucesso!");
 
@@ -463,7 +463,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.ENVIAR_PARA_ANALISE_TECNICA
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAnaliseTecnica
             });
 
             // Saved before the reseller and shop-owner messages are sent, so the history entry is

@@ -1,3 +1,4 @@
+using IronBug.Helpers;
 namespace DraleVel.Controllers
 {
     using System.Linq;

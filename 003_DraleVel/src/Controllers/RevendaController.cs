@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data.Entity;
 using System.Web.Mvc;
 using DraleVel.Api;
-using IronBug.Extension;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Context;
 using PrivatraUtil3;
@@ -29,7 +28,7 @@ namespace DraleVel.Controllers
         {
             var perfisDeGerente = new TipoDeUsuario[]
             {
-                TipoDeUsuario.GerenteUnidade,
+                TipoDeUsuario.GerenteUnidadeAtendimento,
                 TipoDeUsuario.GerenteRegional
             };
 

@@ -44,7 +44,7 @@ namespace DraleVel.Controllers
             {
                 var historicoDeVoltarAjuste = _context.Historicos
                     .OrderByDescending(q => q.Data)
-                    .First(q => q.IdProposta == id && q.Tipo == ParceiroRural.Domain.Historicos.EHistoricoTipo.Analise && q.Status == ParceiroRural.Domain.Propostas.EPropostaStatus.AguardandoAprovacaoBNDES);
+                    .First(q => q.IdProposta == id && q.Tipo == ParceiroRural.Domain.Historicos.TipoDeHistorico.AcaoDaProposta && q.Status == (int)ParceiroRural.Domain.Propostas.Enums.AcaoDaProposta.BndesSegundaAnaliseNaGopSolicitacaoDeAjuste);
 
                 ViewBag.Historico = historicoDeVoltarAjuste.Data;
 

@@ -1,5 +1,4 @@
 using IronBug.Helpers;
-using IronBug.Web.Mvc;
 using ParceiroRural.Domain.Relatorios.Enums;
 using System;
 using System.Linq;

@@ -28,7 +28,7 @@ namespace DraleVel.Controllers
                     q.Nome
                 }).ToList();
 
-            ViewBag.EmpresasDeRevenda = Json(result, false);
+            ViewBag.EmpresasDeRevenda = Json(result, JsonRequestBehavior.DenyGet);
             ViewBag.TipoDeFiltro = EnumHelper.ToViewModel<TipoDeFiltroNullBoolean>();
 
             return View();

@@ -250,7 +250,7 @@ public sealed class HistoricoKitController : PrivatraController<TelroZa.Context.
 		TelroZa.Context.HistoricoKit historicoKit = HistoricoKitBLL.Selecionar(id);
 		if (historicoKit != null)
 		{
-			return File(ArquivoDeReferenciaHelper.FilePath(historicoKit, virtualize: true), historicoKit.ContentType, historicoKit.NomeArquivo);
+			return File(ArquivoDeReferenciaHelper.FilePath(historicoKit, true), historicoKit.ContentType, historicoKit.NomeArquivo);
 		}
 		return new EmptyResult();
 	}
@@ -282,7 +282,7 @@ public sealed class KitController : BaseController
 		Kit kit = _context.Kits.FirstOrDefault((Kit q) => q.IdProposta == id);
 		if (((kit != null) ? kit.ArquivoKit : null) != null)
 		{
-			return File(ArquivoDeReferenciaHelper.FilePath(kit.ArquivoKit, virtualize: true), kit.ContentType, kit.NomeArquivo);
+			return File(ArquivoDeReferenciaHelper.FilePath(kit.ArquivoKit, true), kit.ContentType, kit.NomeArquivo);
 		}
 		return new EmptyResult();
 	}

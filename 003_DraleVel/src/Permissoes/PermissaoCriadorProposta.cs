@@ -9,7 +9,7 @@ namespace DraleVel.Permissoes
     public sealed class PermissaoCriadorProposta : PermissaoTipoUsuario
     {
         public PermissaoCriadorProposta()
-            : base(TipoDeUsuario.CriadorDeProposta)
+            : base(TipoDeUsuario.CriadorProposta)
         { }
     }
 }

@@ -89,7 +89,7 @@ namespace TelroZa.BLL
 
         public static List<AnexoNecessario> AnexosNecessarios()
         {
-            return AnexoNecessarioBLL.ListarPorLocalUso(LocalUsoAnexo.Admissional);
+            return AnexoNecessarioBLL.ListarPorLocalUso(LocalUsoAnexo.CelulaDigitacao);
         }
     }
 }

@@ -435,12 +435,12 @@ namespace TelroZa.BLL
 
             if (usuario.Id == proposta.IdColaborador)
             {
-                locaisDeUsoPeriitidos.Add(LocalUsoAnexo.Matricula);
-                locaisDeUsoPeriitidos.Add(LocalUsoAnexo.Analise);
+                locaisDeUsoPeriitidos.Add(LocalUsoAnexo.Proposta);
+                locaisDeUsoPeriitidos.Add(LocalUsoAnexo.Garantia);
             }
             else if (usuario.ETecnico())
             {
-                locaisDeUsoPeriitidos.Add(LocalUsoAnexo.Tecnico);
+                locaisDeUsoPeriitidos.Add(LocalUsoAnexo.AnaliseTecnica);
             }
 
             return proposta.AnaliseSureg.AnaliseSuregAnexos.Where(a => locaisDeUsoPeriitidos.Select(l => (int)l).Contains(a.Anexo.AnexoNecessario.LocalUso) && (a.Status == (int)StatusAnexo.Reprovado || a.Status == (int)StatusAnexo.Devolvido)).ToList();
@@ -490,7 +490,7 @@ namespace TelroZa.BLL
             LocalDeUsoAgrupado local1 = new LocalDeUsoAgrupado
             {
                 LocalDeUso = 1,
-                Nome = LocalUsoAnexo.Analise.Description()
+                Nome = LocalUsoAnexo.Garantia.Description()
             };
             LocalDeUsoAgrupado local999 = new LocalDeUsoAgrupado
             {
@@ -500,7 +500,7 @@ namespace TelroZa.BLL
             LocalDeUsoAgrupado local3 = new LocalDeUsoAgrupado
             {
                 LocalDeUso = 2,
-                Nome = LocalUsoAnexo.Matricula.Description()
+                Nome = LocalUsoAnexo.Proposta.Description()
             };
 
             List<LocalDeUsoAgrupado> locaisAgrupadosNormais = new List<LocalDeUsoAgrupado>();
@@ -531,8 +531,8 @@ namespace TelroZa.BLL
                 {
                     switch (anexo.AnexoNecessario.LocalUso)
                     {
-                        case (int)LocalUsoAnexo.Analise: AdicionarAnexoAgrupado(local1, anexo); continue;
-                        case (int)LocalUsoAnexo.Matricula: AdicionarAnexoAgrupado(local3, anexo); continue;
+                        case (int)LocalUsoAnexo.Garantia: AdicionarAnexoAgrupado(local1, anexo); continue;
+                        case (int)LocalUsoAnexo.Proposta: AdicionarAnexoAgrupado(local3, anexo); continue;
                     }
 
                     local = locaisAgrupadosNormais.FirstOrDefault(q => q.LocalDeUso == anexo.AnexoNecessario.LocalUso);

@@ -72,7 +72,7 @@ namespace TelroZa.BLL
         public static LocalUsoAnexo[] LocaisDeUso()
         {
             // Technical analysis attachments are only those used by the agronomist.
-            return new[] { LocalUsoAnexo.TecnicoAgronomo };
+            return new[] { LocalUsoAnexo.AnaliseTecnica };
         }
 
         /// <summary>

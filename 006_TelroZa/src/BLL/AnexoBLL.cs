@@ -46,11 +46,11 @@ namespace TelroZa.BLL
             // links for client and bank, analysis links for the agronomist.
             switch (anexoNecessario.LocalUsoAnexo)
             {
-                case LocalUsoAnexo.Cliente:
-                case LocalUsoAnexo.BancoCooperativo:
+                case LocalUsoAnexo.Proposta:
+                case LocalUsoAnexo.Garantia:
                     idsAnexosIgnorar = db.PropostaAnexos.Where(p => p.IdProposta == idProposta).Select(p => p.IdAnexo);
                     break;
-                case LocalUsoAnexo.TecnicoAgronomo:
+                case LocalUsoAnexo.AnaliseTecnica:
                     analiseTecnica = true;
                     idsAnexosIgnorar = db.AnaliseTecnicaAnexos.Where(a => a.AnaliseTecnica.IdProposta == idProposta).Select(a => a.IdAnexo);
                     break;

@@ -3,6 +3,7 @@ using PrivatraUtil3.Linq;
 using System.Linq;
 using System.Linq.Expressions;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using System;
 using System.Collections.Generic;
 using ParceiroRural.Domain;
@@ -76,7 +77,7 @@ namespace TelroZa.BLL
                     // A finalized kit is archived to history and reset before new attachments are
                     // added, and the proposal returns to DocumentosValidados.
                     await Versionar(kit, db, usuario);
-                    kit.Proposta.SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.DocumentosValidados);
+                    kit.Proposta.SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AguardandoLiberacaoDoKitAdicional);
                     PropostaBLL.Checkout(kit.Proposta, usuario, db);
                 }
                 else
@@ -88,9 +89,9 @@ namespace TelroZa.BLL
 
                 // Any attachment tied to the administrative analysis screen puts the proposal into
                 // AnaliseComPendencia.
-                if (db.AnexoNecessarios.Any(q => idsAnexosNecessarios.Contains(q.Id) && q.LocalUso == (int)LocalUsoAnexo.TelaAnaliseAdministrativa))
+                if (db.AnexoNecessarios.Any(q => idsAnexosNecessarios.Contains(q.Id) && q.LocalUso == (int)LocalUsoAnexo.KitAdicional))
                 {
-                    (kit.Proposta ?? db.Propostas.Find(idKit)).SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseComPendencia);
+                    (kit.Proposta ?? db.Propostas.Find(idKit)).SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.KitAdicionalLiberado);
                 }
 
                 await AdicionarAnexos(kit, db, anexos);
@@ -279,7 +280,7 @@ namespace TelroZa.BLL
         /// </summary>
         public static List<AnexoNecessario> AnexosNecessarios(Proposta proposta)
         {
-            return AnexoNecessarioBLL.ListarPorLocalUso(LocalUsoAnexo.TelaEmissaoKit, LocalUsoAnexo.TelaAnaliseAdministrativa);
+            return AnexoNecessarioBLL.ListarPorLocalUso(LocalUsoAnexo.Kit, LocalUsoAnexo.KitAdicional);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace TelroZa.BLL
 
                 pendenciaParaAtualizar.IdUsuarioAnexou = usuario.Id;
                 pendenciaParaAtualizar.DataAnexado = DateTime.Now;
-                pendenciaParaAtualizar.Status = (int)StatusAnexoPendencia.Reanexado;
+                pendenciaParaAtualizar.Status = (int)StatusAnexoPendencia.NaoAnalisado;
 
                 ObjectReflection.MergeOnly(pendenciaParaAtualizar.Anexo, pendenciaCorrigida.Anexo, a => new { a.ContentType, a.NomeArquivo, a.Arquivo.Binario });
 
@@ -115,11 +115,11 @@ namespace TelroZa.BLL
                 {
                     // SemPendencia on a new or already concluded item changes nothing, so no empty
                     // row is created.
-                    if (pendenciaEhNova || pendenciaEditada.Status == (int)StatusAnexoPendencia.Concluido)
+                    if (pendenciaEhNova || pendenciaEditada.Status == (int)StatusAnexoPendencia.Finalizado)
                     {
                         continue;
                     }
-                    pendenciaEditada.SetStatus(StatusAnexoPendencia.Concluido);
+                    pendenciaEditada.SetStatus(StatusAnexoPendencia.Finalizado);
                     pendenciaEditada.DataFinalizado = DateTime.Now;
                 }
                 else
@@ -128,7 +128,7 @@ namespace TelroZa.BLL
                     pendenciaEditada.IdColaboradorMarcouComoPendencia = usuario.Id;
                     pendenciaEditada.Motivo = pendenciaMarcada.Motivo;
                     pendenciaEditada.IdTipoPendencia = pendenciaMarcada.IdTipoPendencia;
-                    pendenciaEditada.SetStatus(StatusAnexoPendencia.Pendente);
+                    pendenciaEditada.SetStatus(StatusAnexoPendencia.SemAnexo);
                     // Marking as pending again clears any earlier finish date.
                     pendenciaEditada.DataFinalizado = null;
                 }

@@ -55,7 +55,7 @@ namespace TelroZa.BLL
             {
                 proposta.DataCriacao = DateTime.Now;
                 proposta.Versao = 1;
-                proposta.SetStatus(StatusDaProposta.EmEdicao);
+                proposta.SetStatus(StatusDaProposta.Edicao);
                 proposta.IdColaborador = usuario.Id;
                 propostaBanco = null;
             }
@@ -120,7 +120,7 @@ namespace TelroZa.BLL
             // justifications are not processed on this call.
             if (Salvar(proposta, usuario, capacidadeDePagamento, preAprovado, idRevenda, idRenovacaoSimplificada, idPrePropostaDoLojista, db, out propostaBanco))
             {
-                DependencyResolver.Current.GetService<IEnviadorDeSms>().Enviar(TipoDeMensagemSms.PropostaNova, proposta.Id);
+                DependencyResolver.Current.GetService<IEnviadorDeSms>().Enviar(TipoDeMensagemSms.CriadorAoSalvarAPropostaPelaPrimeiraVez, proposta.Id);
                 return;
             }
 
@@ -370,7 +370,7 @@ namespace TelroZa.BLL
             usuario.DeveSerColaborador().DeveSerResponsavelCelulaDigitacao();
 
             var db = BancoDados.GetDataContext();
-            var proposta = DeveExistirProposta(id, db).DeveEstarEmAnaliseCelulaDigitacao().DeveEstarEmCheckout().DeveSerColaboradorEfetuouCheckout(usuario.Colaborador);
+            var proposta = ((Proposta)DeveExistirProposta(id, db).DeveEstarEmAnaliseCelulaDigitacao()).DeveEstarEmCheckout().DeveSerColaboradorEfetuouCheckout(usuario.Colaborador);
 
             // Suppress keeps this work out of any ambient transaction. The forward step afterwards
             // runs after the scope, on the same context.
@@ -409,7 +409,7 @@ namespace TelroZa.BLL
 
             // A proposal waiting for the note's conclusion moves to waiting for kit finalization.
             // Any other status moves to waiting for kit release.
-            proposta.SetStatus(proposta.Status == (int)StatusDaProposta.AguardandoConclusaoCedula ? StatusDaProposta.AguardandoFinalizacaoKit : StatusDaProposta.AguardandoLiberacaoDoKit);
+            proposta.SetStatus(proposta.Status == (int)StatusDaProposta.AguardandoLiberacaoDoKit ? StatusDaProposta.KitLiberado : StatusDaProposta.AguardandoLiberacaoDoKit);
             proposta.LiberarCheckout();
             db.SubmitChanges();
 
@@ -420,7 +420,7 @@ namespace TelroZa.BLL
                 DependencyResolver.Current.GetService<IEnviadorDeEmail>().LiberacaoDoKit(idProposta);
             }
             catch { }
-            DependencyResolver.Current.GetService<IEnviadorDeSms>().Enviar(TipoDeMensagemSms.KitAprovado, proposta.Id);
+            DependencyResolver.Current.GetService<IEnviadorDeSms>().Enviar(TipoDeMensagemSms.SuregAoLiberarOKit, proposta.Id);
         }
 
         private static async Task<Proposta> ValidarPropostaParaLiberarKit(ParceiroRuralDataContext db, int idProposta, Usuario usuario)
@@ -509,7 +509,7 @@ namespace TelroZa.BLL
         private static void EncaminarParaCelulaDigitacaoCadastrarOperacao(int id, ParceiroRuralDataContext db)
         {
             var proposta = DeveExistirProposta(id, db);
-            proposta.SetStatus(StatusDaProposta.AguardandoCadastroDaOperacao);
+            proposta.SetStatus(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
             proposta.DataEnviadoCelulaDigitacaoOperacaoCadastrada = DateTime.Now;
             proposta.LiberarCheckout();
             db.SubmitChanges();
@@ -871,7 +871,7 @@ namespace TelroZa.BLL
         public static Proposta DeveExistirProposta(int id, ParceiroRuralDataContext db = null)
         {
             db = db ?? BancoDados.GetDataContext();
-            return db.Propostas.DeveExistir(id);
+            return (Proposta)db.Propostas.DeveExistir(id);
         }
 
         /// <summary>
@@ -1060,7 +1060,7 @@ namespace TelroZa.BLL
 
         public static LocalUsoAnexo[] LocaisDeUso()
         {
-           return new[] { LocalUsoAnexo.Proposta, LocalUsoAnexo.AmbosOsLocais };
+           return new[] { LocalUsoAnexo.Proposta, LocalUsoAnexo.Garantia };
         }
 
         public static List<AnexoNecessario> AnexosNecessarios()

@@ -282,7 +282,7 @@ namespace TelroZa.Context
 			// Distinct uses the type's default equality. It does not merge the same record
 			// obtained by separate queries, which is why the final pass groups by Id.
 			var anexosNecessarios = this.AnexoDaPrePropostaDoLojistas.Select(a => a.Anexo.AnexoNecessario).Distinct().ToList();
-			anexosNecessarios.AddRange(AnexoNecessarioBLL.ListarPorLocalUso(LocalUsoAnexo.DeclaracaoDoCliente));
+			anexosNecessarios.AddRange(AnexoNecessarioBLL.ListarPorLocalUso(LocalUsoAnexo.Lojista));
 			// The result has one entry per Id, with the attachment-derived entries first. For
 			// example, attachments pointing at kinds 3, 3 and 5, plus declaration kinds 5 and 7,
 			// give 3, 5, 7. With no attachments, only the declaration kinds remain.

@@ -18,8 +18,8 @@ namespace TelroZa.Context
         /// so queries and objects agree on what each flag means.
         /// </summary>
         static readonly CompiledExpression<PendenciaAnexo, bool> SemAnexoExpression = DefaultTranslationOf<PendenciaAnexo>.Property(p => p.SemAnexo).Is(p => (StatusAnexoPendencia)p.Status == StatusAnexoPendencia.SemAnexo);
-        static readonly CompiledExpression<PendenciaAnexo, bool> NaoAnalisadaExpression = DefaultTranslationOf<PendenciaAnexo>.Property(p => p.NaoAnalisada).Is(p => (StatusAnexoPendencia)p.Status == StatusAnexoPendencia.NaoAnalisada);
-        static readonly CompiledExpression<PendenciaAnexo, bool> FinalizadaExpression = DefaultTranslationOf<PendenciaAnexo>.Property(p => p.Finalizada).Is(p => (StatusAnexoPendencia)p.Status == StatusAnexoPendencia.Finalizada);
+        static readonly CompiledExpression<PendenciaAnexo, bool> NaoAnalisadaExpression = DefaultTranslationOf<PendenciaAnexo>.Property(p => p.NaoAnalisada).Is(p => (StatusAnexoPendencia)p.Status == StatusAnexoPendencia.NaoAnalisado);
+        static readonly CompiledExpression<PendenciaAnexo, bool> FinalizadaExpression = DefaultTranslationOf<PendenciaAnexo>.Property(p => p.Finalizada).Is(p => (StatusAnexoPendencia)p.Status == StatusAnexoPendencia.Finalizado);
 
         /// <summary>
         /// Computed from the current Status value and never stored. The flag changes as soon as

@@ -58,32 +58,32 @@ namespace TelroZa.Context
 
         public bool EstaEmAnaliseTecnica(bool deveEstar = false)
         {
-            return EstaNoStatus(StatusProagro.EmAnaliseNoAstec, deveEstar, "em análise da ASTEC");
+            return EstaNoStatus(StatusProagro.AnaliseTecnica, deveEstar, "em análise da ASTEC");
         }
 
         public bool EstaEmAnaliseSolicitacao(bool deveEstar = false)
         {
-            return EstaNoStatus(StatusProagro.EmAnaliseDaSolicitacao, deveEstar, "em análise da solicitação");
+            return EstaNoStatus(StatusProagro.AnaliseSolicitacao, deveEstar, "em análise da solicitação");
         }
 
         internal bool EstaEmAnaliseFinalSolicitacao(bool deveEstar = false)
         {
-            return EstaNoStatus(StatusProagro.EmAnaliseFinalDaSolicitacao, deveEstar, "em análise final da solicitação");
+            return EstaNoStatus(StatusProagro.AnaliseFinalSolicitacao, deveEstar, "em análise final da solicitação");
         }
 
         internal bool EstaEmComplementoGerenteTecnico(bool deveEstar = false)
         {
-            return EstaNoStatus(StatusProagro.ComplementoGerenteTecnico, deveEstar, "disponível para o complemento do gerente técnico");
+            return EstaNoStatus(StatusProagro.AnaliseGerenteTecnico, deveEstar, "disponível para o complemento do gerente técnico");
         }
 
         internal bool EstaEmLaudoAssinado(bool deveEstar = false)
         {
-            return EstaNoStatus(StatusProagro.EmalaudoDoTecnicoAssinado, deveEstar, "pendente de reenvio do laudo");
+            return EstaNoStatus(StatusProagro.LaudoAssinado, deveEstar, "pendente de reenvio do laudo");
         }
 
         internal bool EstaEmConferenciaDoLaudoAssinado(bool deveEstar = false)
         {
-            return EstaNoStatus(StatusProagro.EmanaliseDoLaudoAssinado, deveEstar, "pendente de conferência de laudo assinado");
+            return EstaNoStatus(StatusProagro.ConferenciaLaudoAssinado, deveEstar, "pendente de conferência de laudo assinado");
         }
 
         /// <summary>

@@ -3368,7 +3368,7 @@ namespace TelroZa.Context
         /// </summary>
         private bool PodeEncaminharParaSureg(Colaborador colaborador)
         {
-            return PodeEditar(colaborador) && Status == (int)StatusDaProposta.AguardandoEncaminhamentoParaAnaliseSureg;
+            return PodeEditar(colaborador) && Status == (int)StatusDaProposta.EdicaoDevolvidoPelaSureg;
         }
         /// <summary>
         /// Route to the technician: the creator, with the request already printed, a technician
@@ -3469,6 +3469,25 @@ namespace TelroZa.Context
             return colaborador.EAnalistaSureg() && EstaEmAnaliseSureg() && (!PropostaCheckoutHelper.EstaEmCheckout(this) || PropostaCheckoutHelper.EstaEmCheckoutCom(this, colaborador));
         }
 
+        /// <summary>
+        /// True when an attachment still needs fixing (one attachment's Sureg analysis is returned,
+        /// pending or rejected, some analysis is not approved, and every one has been analysed) or a
+        /// required attachment requested by Sureg has not been uploaded; the proposal must also be
+        /// directed, open to this Sureg analyst, checked out and have a Sureg analysis.
+        /// </summary>
+        public bool PodeEncaminharParaAguardandoRegularizacao(Colaborador colaborador)
+        {
+            if (!PossuiAnaliseSureg()) return false;
+            if (!Direcionada()) return false;
+            var statuses = new[] { (int)StatusAnexo.Devolvido, (int)StatusAnexo.Pendencia, (int)StatusAnexo.Reprovado };
+            var temAnexoParaRegularizar = Anexos().Any(a => a.AnaliseSuregAnexos.Any(asa => statuses.Contains(asa.Status)));
+            var temPendenciaDeAnexoNaoRegularizadaOuAnalisada = AnaliseSureg.AnaliseSuregAnexos.Any(q => q.Status != (int)StatusAnexo.Aprovado);
+            var todosAnexosForamAnalisados = AnaliseSureg.AnaliseSuregAnexos.All(q => q.Status != (int)StatusAnexo.NaoAnalisado);
+            var possuiPendenciaDoSureg = PendenciaDeAnexoNecessarios.Any(q => q.DataAnexado == null);
+            return ((temAnexoParaRegularizar && temPendenciaDeAnexoNaoRegularizadaOuAnalisada && todosAnexosForamAnalisados) || possuiPendenciaDoSureg)
+                && PodeEfetuarAnaliseSureg(colaborador) && PropostaCheckoutHelper.EstaEmCheckout(this) && PossuiAnaliseSureg();
+        }
+
         public bool PossuiAnaliseSureg()
         {
             return AnaliseSureg != null;
@@ -3498,8 +3517,8 @@ namespace TelroZa.Context
             // PodeEncaminharParaSureg(Usuario) refuses proposals waiting for their creator's
             // adjustment.
             var status = StatusDaPropostaAgrupado.AnaliseSureg.ToList();
-            status.Add(StatusDaProposta.EnviandoParaSureg);
-            status.Add(StatusDaProposta.AguardandoAjusteDoCriador);
+            status.Add(StatusDaProposta.DevolvidoDaRegularizacaoDeAnexo);
+            status.Add(StatusDaProposta.AguardandoAjustesDaContratacao);
             return status.Contains((StatusDaProposta)Status);
         }
 
@@ -3525,7 +3544,7 @@ namespace TelroZa.Context
 
         public bool EstaEmAnaliseAlcadaCoordenador()
         {
-            return Status == (int) StatusDaProposta.EmAnaliseAlcadaCoordenador;
+            return Status == (int) StatusDaProposta.AlcadaCoordenador;
         }
 
         public bool PodeEfetuarIntegracao(Colaborador colaborador)
@@ -3572,7 +3591,7 @@ namespace TelroZa.Context
             // With forcarImpressao left at true, the Kit's single file must have been printed. Kit
             // is read only after the role and the KitAdicionalEmElaboracao status have matched,
             // and it must not be null at that point.
-            return colaborador.EResponsavelCelulaFormalizacao() && this.Status == (int)StatusDaProposta.KitAdicionalEmElaboracao && (!forcarImpressao || this.Kit.ArquivoUnicoImpresso);
+            return colaborador.EResponsavelCelulaFormalizacao() && this.Status == (int)StatusDaProposta.KitAdicionalLiberado && (!forcarImpressao || this.Kit.ArquivoUnicoImpresso);
         }
 
         public bool PodeFinalizarKit(Colaborador colaborador)
@@ -3625,23 +3644,23 @@ namespace TelroZa.Context
         public bool EstaNaFaseDeDossieDigital()
         {
             // Status is an int, so the enum values are cast before the comparison.
-            return new[] { StatusDaProposta.AguardandoDefinicaoDoDossieDigital, StatusDaProposta.AguardandoLiberarRecurso }.Cast<int>().Contains(this.Status);
+            return new[] { StatusDaProposta.AguardandoAjusteDoDossieDigital, StatusDaProposta.AguardandoLiberarRecurso }.Cast<int>().Contains(this.Status);
         }
 
         public bool FluxoPreFormalisticaBndes()
         {
             // The pre-formalisation flow covers exactly AguardandoCredito and
             // AguardandoConclusaoDaFormalizacao.
-            return new[] {StatusDaProposta.AguardandoCredito, StatusDaProposta.AguardandoConclusaoDaFormalizacao}.Cast<int>().Contains(this.Status);
+            return new[] {StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao, StatusDaProposta.AnaliseDeDocumentosDaFormalizacao}.Cast<int>().Contains(this.Status);
         }
 
         public bool EstaAguardandoEnvioDeDocumentosDaFormalizacao()
         {
-            return this.Status == (int)StatusDaProposta.AguardandoCredito;
+            return this.Status == (int)StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao;
         }
         public bool EstaEmSegundaAnaliseNaGop()
         {
-            return this.Status == (int)StatusDaProposta.EmSegundaAnaliseNaGop;
+            return this.Status == (int)StatusDaProposta.BndesSegundaAnaliseNaGop;
         }
 
         public bool PodeInformarEnvioDoDossieFisico(Colaborador colaborador)
@@ -3673,17 +3692,17 @@ namespace TelroZa.Context
             // Two routes: a released kit whose single file was printed, or the explicit
             // AguardandoEnvioDoDossieFisico status. Kit is read only when the status is in the
             // KitLiberado group, and it must be present then.
-            return (EstaComKitLiberado() && Kit.ArquivoUnicoImpresso) || Status == (int)StatusDaProposta.AguardandoEnvioDoDossieFisico;
+            return (EstaComKitLiberado() && Kit.ArquivoUnicoImpresso) || Status == (int)StatusDaProposta.DossieFisicoDevolvidoParaCorrecoes;
         }
 
         public bool EstaAguardandoRecebimentoDoDossieFisico()
         {
-            return Status == (int)StatusDaProposta.AguardandoRecebimentoDoDossieFisico;
+            return Status == (int)StatusDaProposta.DossieFisicoEnviado;
         }
 
         public bool EstaAguardandoConferenciaDoDossieFisico()
         {
-            return Status == (int)StatusDaProposta.AguardandoConferenciaDoDossieFisico;
+            return Status == (int)StatusDaProposta.DossieFisicoRecebido;
         }
 
         public bool PodeContratarSeguro(Colaborador colaborador)
@@ -3715,12 +3734,12 @@ namespace TelroZa.Context
         {   
             // Any status other than AguardandoAjusteDoCriador qualifies. On status,
             // PodeRetomarDeAguardandoAjustes is its exact opposite.
-            return colaborador.EResponsavelCelulaFormalizacao() && Status != (int)StatusDaProposta.AguardandoAjusteDoCriador;
+            return colaborador.EResponsavelCelulaFormalizacao() && Status != (int)StatusDaProposta.AguardandoAjustesDaContratacao;
         }
 
         public bool PodeRetomarDeAguardandoAjustes(Colaborador colaborador)
         {
-            return colaborador.EResponsavelCelulaFormalizacao() && Status == (int)StatusDaProposta.AguardandoAjusteDoCriador;
+            return colaborador.EResponsavelCelulaFormalizacao() && Status == (int)StatusDaProposta.AguardandoAjustesDaContratacao;
         }
 
         public bool PodeEfetuarCheckout(Colaborador colaborador)
@@ -3766,7 +3785,7 @@ namespace TelroZa.Context
         {
             string status = null;
 
-            if (Status == (int) StatusDaProposta.Cancelada)
+            if (Status == (int) StatusDaProposta.Cancelado)
             {
                 // A cancellation made through a resale is labelled by the role of the first
                 // resale's user. Any other cancellation falls through to the role-based text
@@ -3826,7 +3845,7 @@ namespace TelroZa.Context
 
         private bool DevolvidaDaAnaliseTecnica()
         {
-            return this.Status == (int)StatusDaProposta.DevolvidaAnaliseTecnica;
+            return this.Status == (int)StatusDaProposta.EdicaoDevolvidoPeloTecnico;
         }
 
         private bool DevolvidaDaAnaliseSureg()
@@ -3838,7 +3857,7 @@ namespace TelroZa.Context
 
         private bool DevolvidaDaAnaliseCoordenador()
         {
-            return this.Status == (int) StatusDaProposta.AguardandoAjustesNaAnaliseCoordenador;
+            return this.Status == (int) StatusDaProposta.AnaliseSuregDevolvidoPeloCoordenador;
         }
 
         public bool TemHistoricoRetorno()
@@ -3941,7 +3960,7 @@ namespace TelroZa.Context
             // marked Possui, or a loan type whose TipoDeRecurso is AguardandoChegada.
             // ApresentarAbaDeCapacidadeDePagamento hides the tab for the first and third cases, so
             // keep both lists in step.
-            if ((PreAprovado?.Aprovado ?? false) || CapacidadeDePagamento?.Possui == true || this.TipoEmprestimo.TipoDeRecurso == (int)TipoDeRecurso.AguardandoChegada)
+            if ((PreAprovado?.Aprovado ?? false) || CapacidadeDePagamento?.Possui == true || this.TipoEmprestimo.TipoDeRecurso == (int)TipoDeRecurso.Comercializacao)
             {
                 return this;
             }
@@ -4005,7 +4024,7 @@ namespace TelroZa.Context
         {
             return UsuarioHelper.EColaborador(usuario) && 
                    usuario.Colaborador.EResponsavelCelulaFormalizacao() && 
-                   this.Status == (int)StatusDaProposta.KitAdicionalEmElaboracao;
+                   this.Status == (int)StatusDaProposta.KitAdicionalLiberado;
         }
 
         public List<AnexoNecessario> AnexosNecessarios()
@@ -4018,7 +4037,7 @@ namespace TelroZa.Context
             // attachments for this loan type are required as well.
             if (this.TecnicoAgronomo == null || this.PularFaseDoTecnico)
             {
-                list.AddRange(AnexoNecessarioBLL.ListarPorLocalUso(IdTipoEmprestimo, LocalUsoAnexo.FormalizacaoDeCredito));
+                list.AddRange(AnexoNecessarioBLL.ListarPorLocalUso(IdTipoEmprestimo, LocalUsoAnexo.AnaliseTecnica));
             }
             // The three sources can overlap, so the result keeps each Id once.
             return list.DistinctBy(a => a.Id).ToList();
@@ -4146,7 +4165,7 @@ namespace TelroZa.Context
             // awaiting resources. This matches the bypasses in DeveTerCapacidadeDePagamento.
             if (ENova()) return false;
             if (PreAprovado != null && PreAprovado?.Aprovado == true) return false;          
-            if (TipoEmprestimo.TipoDeRecurso == (int)TipoDeRecurso.AguardandoChegada) return false;
+            if (TipoEmprestimo.TipoDeRecurso == (int)TipoDeRecurso.Comercializacao) return false;
             return true;
         }
 

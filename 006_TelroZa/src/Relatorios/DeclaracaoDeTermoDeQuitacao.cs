@@ -26,7 +26,7 @@ namespace TelroZa.Relatorios
             var tipoDeTermoDeQuitacao = (TipoTermoDeQuitacao) _termoDeQuitacao.Tipo;
             switch (tipoDeTermoDeQuitacao)
             {
-                case TipoTermoDeQuitacao.Normal:
+                case TipoTermoDeQuitacao.Cooperativa:
                     _template = new TemplateNormalTermoQuitacao();
                     break;
                     

@@ -15,6 +15,21 @@ namespace ParceiroRural.Domain.AnalisesSureg.Enums
         Alcada = 4,
         Devolvido = 5,
         [Display(Name = "Pendência")]
-        Pendencia = 6
+        Pendencia = 6,
+
+        [Display(Name = "Inválido para a análise da sede")]
+        InvalidoParaAnaliseSureg = 60,
+
+        [Display(Name = "Pendência com assinatura")]
+        ExibindoPendenciaComAss = 61,
+
+        [Display(Name = "Compra listada")]
+        CompraListada = 62,
+
+        [Display(Name = "Refazer solicitado")]
+        RefazerSolicitado = 63,
+
+        [Display(Name = "Enviado")]
+        Enviado = 64
     }
 }

@@ -8,5 +8,7 @@ namespace ParceiroRural.Domain.AnalisesTecnica.Enums
         Beneficiada = 0,
         Garantia = 1,
         Ambos = 2,
+
+        Outros = 60
     }
 }

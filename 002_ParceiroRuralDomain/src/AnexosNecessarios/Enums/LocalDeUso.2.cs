@@ -96,5 +96,25 @@ namespace ParceiroRural.Domain.AnexosNecessarios.Enums
         [LocalDeUsoLojista]
         [Display(Name = "Lojista")]
         Lojista = 19,
+
+        [Display(Name = "Proposta na sede")]
+        [LocalDeUsoProposta]
+        SuregProposta = 60,
+
+        [Display(Name = "Análise de crédito")]
+        [LocalDeUsoProposta]
+        AnaliseDeCredito = 61,
+
+        [Display(Name = "Forma de anexar")]
+        [LocalDeUsoProposta]
+        FormaDeAnexar = 62,
+
+        [Display(Name = "Agroindústria")]
+        [LocalDeUsoProposta]
+        Agroindustria = 63,
+
+        [Display(Name = "Outros")]
+        [LocalDeUsoProposta]
+        Outros = 64
     }
 }

@@ -43,5 +43,8 @@ namespace ParceiroRural.Domain.AnexosNecessarios.Enums
         Outros = 16,
         [Display(Name = "Imagem de perfil")]
         ImagemPerfil = 17,
+
+        [Display(Name = "Proposta")]
+        Proposta = 60
     }
 }

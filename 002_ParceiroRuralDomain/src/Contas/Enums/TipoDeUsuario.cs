@@ -56,6 +56,12 @@ namespace ParceiroRural.Domain.Contas.Enums
         PodeVisualizarContadorGeral = 14,
 
         [Display(Name = "Lojista")]
-        Lojista = 15
+        Lojista = 15,
+
+        [Display(Name = "Gerente regional")]
+        GerenteRegional = 60,
+
+        [Display(Name = "Secretário")]
+        Secretario = 61
     }
 }

@@ -31,5 +31,8 @@ public enum TipoDeMensagemSms
     SuregDevolveAPropostaParaCorrecaoDoTecnico = 7,
 
     [Display(Name = "Nova renovação simplificada criada pelo aplicativo")]
-    NovaRenovacaoSimplificadaCriadaPeloAplicativo = 8
+    NovaRenovacaoSimplificadaCriadaPeloAplicativo = 8,
+
+    [Display(Name = "Sede devolve a proposta para a análise da ASTEC")]
+    AprovarNaFinca = 90
 }

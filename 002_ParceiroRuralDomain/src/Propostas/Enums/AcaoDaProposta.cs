@@ -181,5 +181,53 @@ public enum AcaoDaProposta
     PropostaEncaminhadaParaLojista = 301,
     
     [Display(Name = "Proposta reencaminhada para agência")]
-    PropostaReencaminhadaParaAgencia = 302
+    PropostaReencaminhadaParaAgencia = 302,
+
+    [Display(Name = "Nenhuma")]
+    Nenhuma = 0,
+
+    [Display(Name = "Kit impresso")]
+    KitImpresso = 60,
+
+    [Display(Name = "Liberação manual do kit")]
+    LiberacaoDoKitManual = 61,
+
+    [Display(Name = "Checklist pós devolvido para a agência pela célula")]
+    DevolverParaAgenciaChecklistPosCelula = 62,
+
+    [Display(Name = "Checklist pós devolvido para a célula")]
+    DevolverParaCelulaChecklistPosCelula = 63,
+
+    [Display(Name = "Oferta pronta efetivada")]
+    Efetivada = 64,
+
+    [Display(Name = "Devolvido para a matriz")]
+    DevolvidoParaMatriz = 65,
+
+    [Display(Name = "Enviada para análise após o lojista enviar para a agência")]
+    EnviadaParaAnalisePelaSuregAposLojistaEnviarParaAgencia = 66,
+
+    [Display(Name = "Proposta marcada como pendente de anexo")]
+    PropostaMarcadaComoPendenteDeAnexo = 67,
+
+    [Display(Name = "Sem pendências de anexo a resolver")]
+    AnexosSaoamentePendentesPorAusenciaDePendencias = 68,
+
+    [Display(Name = "Análise dos anexos pendentes concluída")]
+    ConcluirAnaliseDosAnexosPendentes = 69,
+
+    [Display(Name = "Devolução na análise de liberação")]
+    DevolucaoNaAnaliseDeLiberacao = 70,
+
+    [Display(Name = "Devolutiva da sede para o gerente")]
+    DevolutivaSuregParaGerentePj = 71,
+
+    [Display(Name = "Ajuste da 1ª análise na GOP")]
+    AjustarPrimeiraAnaliseNaGopBndes = 72,
+
+    [Display(Name = "Enviada para aguardando liberação por pré-formalística (carta)")]
+    EnviarPropostaParaAguardandoLiberacaoGirePorPreFormalisticaCarta = 73,
+
+    [Display(Name = "Anexos alterados")]
+    AnexosAlterados = 74
 }

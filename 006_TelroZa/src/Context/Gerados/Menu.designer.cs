@@ -25,11 +25,17 @@ namespace TelroZa.Context
 		
 		private bool _Invisivel;
 		
+		private EntitySet<Menu> _Menus;
+		
 		private EntitySet<Permissao> _Permissaos;
+		
+		private EntityRef<Menu> _Menu1;
 		
 		public Menu()
 		{
+			this._Menus = new EntitySet<Menu>(new Action<Menu>(this.attach_Menus), new Action<Menu>(this.detach_Menus));
 			this._Permissaos = new EntitySet<Permissao>(new Action<Permissao>(this.attach_Permissaos), new Action<Permissao>(this.detach_Permissaos));
+			this._Menu1 = default(EntityRef<Menu>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(UpdateCheck=UpdateCheck.Never, Storage="_Id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
@@ -61,6 +67,10 @@ namespace TelroZa.Context
 			{
 				if ((this._IdMenuSuperior != value))
 				{
+					if (this._Menu1.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.SendPropertyChanging();
 					this._IdMenuSuperior = value;
 					this.SendPropertyChanged("IdMenuSuperior");
@@ -140,6 +150,19 @@ namespace TelroZa.Context
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Menu_Menu", Storage="_Menus", ThisKey="Id", OtherKey="IdMenuSuperior")]
+		public EntitySet<Menu> Menus
+		{
+			get
+			{
+				return this._Menus;
+			}
+			set
+			{
+				this._Menus.Assign(value);
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Menu_Permissao", Storage="_Permissaos", ThisKey="Id", OtherKey="IdMenu")]
 		public EntitySet<Permissao> Permissaos
 		{
@@ -150,6 +173,40 @@ namespace TelroZa.Context
 			set
 			{
 				this._Permissaos.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Menu_Menu", Storage="_Menu1", ThisKey="IdMenuSuperior", OtherKey="Id", IsForeignKey=true)]
+		public Menu Menu1
+		{
+			get
+			{
+				return this._Menu1.Entity;
+			}
+			set
+			{
+				Menu previousValue = this._Menu1.Entity;
+				if (((previousValue != value) 
+							|| (this._Menu1.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Menu1.Entity = null;
+						previousValue.Menus.Remove(this);
+					}
+					this._Menu1.Entity = value;
+					if ((value != null))
+					{
+						value.Menus.Add(this);
+						this._IdMenuSuperior = value.Id;
+					}
+					else
+					{
+						this._IdMenuSuperior = default(System.Nullable<int>);
+					}
+					this.SendPropertyChanged("Menu1");
+				}
 			}
 		}
 		
@@ -171,6 +228,18 @@ namespace TelroZa.Context
 			{
 				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 			}
+		}
+		
+		private void attach_Menus(Menu entity)
+		{
+			this.SendPropertyChanging();
+			entity.Menu1 = this;
+		}
+		
+		private void detach_Menus(Menu entity)
+		{
+			this.SendPropertyChanging();
+			entity.Menu1 = null;
 		}
 		
 		private void attach_Permissaos(Permissao entity)

@@ -176,7 +176,7 @@ namespace TelroZa.Domain.Anexos
             switch (localUsoAnexo)
             {
                 case LocalUsoAnexo.Proposta:
-                case LocalUsoAnexo.PropostaEAnaliseTecnica:
+                case LocalUsoAnexo.Garantia:
                     var propostaAnexo = new PropostaAnexo
                     {
                         IdProposta = _idProposta,

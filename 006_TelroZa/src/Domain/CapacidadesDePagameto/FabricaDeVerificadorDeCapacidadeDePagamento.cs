@@ -21,7 +21,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
 				case TipoDeRecurso.Investimento:
 					verificador = AppInjection.Resolve<VerificadorDeCapacidadeDePagamentoParaRecursoDeCusteioOuInvestimento>();
 					break;
-				case TipoDeRecurso.DesenvolvimentoRenovavelPolo:
+				case TipoDeRecurso.Outros:
 					verificador = AppInjection.Resolve<VerificadorDeCapacidadeDePagamentoParaOutrosRecursos>();
 					break;
 			}

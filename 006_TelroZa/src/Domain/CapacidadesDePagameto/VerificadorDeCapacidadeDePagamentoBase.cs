@@ -492,7 +492,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
                 ? _statuses.Contains((StatusDaProposta)q.Status)
                 : _statuses.Contains((StatusDaProposta)q.Status) ||
                     (q.AnaliseCelulaDigitacao == null || q.AnaliseCelulaDigitacao.VencimentoCedulaSiac.HasValue && q.AnaliseCelulaDigitacao.VencimentoCedulaSiac > _dataAtual) &&
-                    q.Status != (int)StatusDaProposta.RegularizacaoDePendencia;
+                    q.Status != (int)StatusDaProposta.Cancelado;
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         {
             return _statuses.Contains((StatusDaProposta)q.Status) ||
                    (q.AnaliseCelulaDigitacao == null || q.AnaliseCelulaDigitacao.VencimentoCedulaSiac.HasValue && q.AnaliseCelulaDigitacao.VencimentoCedulaSiac > _dataAtual) &&
-                   q.Status != (int)StatusDaProposta.RegularizacaoDePendencia;
+                   q.Status != (int)StatusDaProposta.Cancelado;
         }
 
         private bool PredicateDePropostasAtivasParaAvalista(Proposta q)

@@ -141,8 +141,8 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         {
             // Negated so the compound total owed on the proposal counts as an outflow, spread per
             // period by a division that handles a zero period.
-            return (CalculosHelper.CalcularJurosComposto(CapacidadeDePagamento.Proposta.Valor, Proposta.Periodo, Proposta.Juros) * -1)
-                .SafeDivision(Proposta.Periodo);
+            return NumericHelper.SafeDivision(CalculosHelper.CalcularJurosComposto(CapacidadeDePagamento.Proposta.Valor, Proposta.Periodo, Proposta.Juros) * -1,
+                Proposta.Periodo);
         }
 
 

@@ -87,7 +87,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
         /// <returns></returns>
         protected override async Task Acao()
         {
-            PropostaHelper.SetStatus(Proposta, StatusDaProposta.Cancelada);
+            PropostaHelper.SetStatus(Proposta, StatusDaProposta.Cancelado);
 
             // Stamped with the server's local time, like the other actions.
             Proposta.DataCancelado = DateTime.Now;

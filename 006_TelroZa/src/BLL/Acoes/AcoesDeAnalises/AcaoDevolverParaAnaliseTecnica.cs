@@ -5,6 +5,7 @@ using System.Transactions;
 using System.Web.Mvc;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using TelroZa.Context;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
@@ -84,11 +85,11 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 // CorrecaoTecnicaSureg. In any other state the status is left unchanged.
                 if (Proposta.EstaEmEdicao())
                 {
-                    Proposta.SetStatus(Proposta.Status == (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.EmEdicao ? ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseTecnica : ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.CorrecaoTecnica);
+                    Proposta.SetStatus(Proposta.Status == (int)ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Edicao ? ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseTecnica : ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseTecnicaDevolvidoPeloCriador);
                 }
                 else if (Proposta.EstaEmAnaliseSureg())
                 {
-                    Proposta.SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.CorrecaoTecnicaSureg);
+                    Proposta.SetStatus(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseTecnicaDevolvidoPelaSureg);
                 }
 
                 PropostaCheckoutHelper.LiberarCheckout(Proposta);

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Mvc;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using DraleVel.Models;
 using TelroZa.Context;
@@ -100,7 +101,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             {
                 // Only motives from attachments still pending or not approved are carried into the
                 // observation; blank motives are dropped.
-                var statusDoAnexo = new[] { StatusDoAnexo.Pendente, StatusDoAnexo.NaoAprovado }.Cast<int>();
+                var statusDoAnexo = new[] { StatusDoAnexo.Pendencia, StatusDoAnexo.Reprovado }.Cast<int>();
                 string motivos = string.Join("\n", Proposta.AnaliseSureg.AnaliseSuregAnexos.Select(q => new { q.Status, q.Motivo }).
                                             Where(q => statusDoAnexo.Contains(q.Status)).Select(q => q.Motivo).Where(q => !string.IsNullOrWhiteSpace(q)));
 
@@ -138,16 +139,16 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             if (haveAnaliseSureg)
             {
                 IEnviadorDeSms enviadorDeSms = DependencyResolver.Current.GetService<IEnviadorDeSms>();
-                TipoDeMensagemSms TipoSms = TipoDeMensagemSms.MudancaProStatusDeOutroAnalistaSMS;
+                TipoDeMensagemSms TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao;
                 // Nulls become empty strings so the length checks below cannot throw.
                 if (Proposta.AnaliseSureg.Observacao == null) { Proposta.AnaliseSureg.Observacao = ""; }
                 if (Proposta.AnaliseSureg.ObservacaoParaOTecnico == null) { Proposta.AnaliseSureg.ObservacaoParaOTecnico = ""; }
                 // The SMS type depends on which observations are filled: both or neither keep the
                 // default, only the general one targets the technician, only the one for the
                 // technician targets the creator.
-                if (Proposta.AnaliseSureg.Observacao.Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.MudancaProStatusDeOutroAnalistaSMS; }
-                else if (Proposta.AnaliseSureg.Observacao.Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length == 0) { TipoSms = TipoDeMensagemSms.MudancaProStatusSuregParaTecnicoSMS; }
-                else if (Proposta.AnaliseSureg.Observacao.Length == 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.MudancaProStatusSuregParaCriadorSMS; }
+                if (Proposta.AnaliseSureg.Observacao.Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao; }
+                else if (Proposta.AnaliseSureg.Observacao.Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length == 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoNaAgencia; }
+                else if (Proposta.AnaliseSureg.Observacao.Length == 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoDoTecnico; }
                 // Without a registered sender no SMS is sent and no error is raised.
                 if (enviadorDeSms != null)
                 {
@@ -215,11 +216,11 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
 
             if (Proposta.EstaEmAnaliseTecnica())
             {
-                Proposta.SetStatus(StatusDaProposta.PendenciasTecnico);
+                Proposta.SetStatus(StatusDaProposta.EdicaoDevolvidoPeloTecnico);
             }
             else if (Proposta.EstaEmAnaliseSureg())
             {
-                Proposta.SetStatus(StatusDaProposta.PendenciadaParaTecnico);
+                Proposta.SetStatus(StatusDaProposta.EdicaoDevolvidoPelaSureg);
             }
 
             // Version goes up by one per return, e.g. 3 becomes 4 while the history keeps 3.

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Transactions;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using TelroZa.Context;
 using PrivatraUtil3;
@@ -104,7 +105,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 Proposta.AnaliseSureg.AnaliseCoordenador.IdHistoricoAnaliseSureg = analiseSureg.Id;
                 Proposta.AnaliseSureg.AnaliseCoordenador.DataDevolvidoSureg = DateTime.Now;
 
-                Proposta.SetStatus(StatusDaProposta.AnaliseSuregComPendenciaSedeCoordenador);
+                Proposta.SetStatus(StatusDaProposta.AnaliseSuregDevolvidoPeloCoordenador);
 
                 // Released before SubmitChanges, so its changes are saved together with the new
                 // status and the return date.

@@ -11,6 +11,7 @@ using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.Propostas.Validations.Specifications;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using DraleVel.Enumeradores;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
@@ -120,7 +121,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             // Loaded once and filtered per attachment in memory, so the database is queried for
             // the fields only once per call.
             var camposObrigatorios = BancoDados.GetDataContext().Campos
-                                        .Where(q => q.Obrigatorio && q.Ativo && q.TipoDeCampo == (int)TipoDeCampo.CheckBox)
+                                        .Where(q => q.Obrigatorio && q.Ativo && q.TipoDeCampo == (int)TipoDeCampo.CaixaDeSelecao)
                                         .ToList();
 
             foreach (var anexo in Proposta.Anexos())
@@ -133,7 +134,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 var erros = anexo.Respostas.Where(resposta => resposta.Campo.Obrigatorio 
                                                                     && camposObrigatoriosDoAnexo.Contains(resposta.IdCampo) 
                                                                     && resposta.Campo.Ativo 
-                                                                    && resposta.Campo.Tipo == TipoDeCampo.CheckBox 
+                                                                    && resposta.Campo.Tipo == TipoDeCampo.CaixaDeSelecao 
                                                                     && resposta.Descricao == "false")
                                                                     .ToList();
                 // Singular or plural wording is chosen from the error count; the label is built
@@ -305,7 +306,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             {
                 // Status, send date and checkout release are saved together by the single
                 // SubmitChanges below.
-                Proposta.SetStatus(StatusDaProposta.AnaliseCelulaDigitacao);
+                Proposta.SetStatus(StatusDaProposta.CelulaDigitacaoAguardandoAtualizacaoCadastro);
                 Proposta.AnaliseSureg.DataEnviadoCelulaDigitacao = _hoje;
                 PropostaCheckoutHelper.LiberarCheckout(Proposta);
                 Db.SubmitChanges();

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using ParceiroRural.Domain.Propostas.Enums;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
 using TelroZa.Context;
@@ -75,7 +76,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 }
 
                 Proposta.DataEnviadoCoordenador = DateTime.Now;
-                PropostaHelper.SetStatus(Proposta, StatusDaProposta.AguardandoCoordenador);
+                PropostaHelper.SetStatus(Proposta, StatusDaProposta.AlcadaCoordenador);
                 PropostaCheckoutHelper.LiberarCheckout(Proposta);
 
                 Db.SubmitChanges();

@@ -12,6 +12,7 @@ using ParceiroRural.Domain.Mensageria.Enums;
 using ParceiroRural.Domain.Propostas.Enums;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
 using TelroZa.Context;
@@ -70,10 +71,10 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 // gives AguardandoAnaliseTecnicaNovamente. If the proposal is in neither editing
                 // nor SUREG analysis, the status is left as it is.
                 if (Proposta.EstaEmEdicao()) {
-                    PropostaHelper.SetStatus(Proposta, Proposta.Status == (int)StatusDaProposta.EmElaboracao ? StatusDaProposta.AguardandoAnaliseTecnica : StatusDaProposta.AguardandoAnaliseTecnicaNovamente);
+                    PropostaHelper.SetStatus(Proposta, Proposta.Status == (int)StatusDaProposta.Edicao ? StatusDaProposta.AnaliseTecnica : StatusDaProposta.AnaliseTecnicaDevolvidoPeloCriador);
                 }
                 else if (Proposta.EstaEmAnaliseSureg()) {
-                    PropostaHelper.SetStatus(Proposta, StatusDaProposta.DevolvidaPelaSureg);
+                    PropostaHelper.SetStatus(Proposta, StatusDaProposta.AnaliseTecnicaDevolvidoPelaSureg);
                 }
 
                 // Clearing the inactivity date marks the proposal as active again.

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using TelroZa.Context;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
@@ -82,7 +83,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
         /// <returns></returns>
         protected override async Task Acao()
         {
-            PropostaHelper.SetStatus(Proposta, StatusDaProposta.EncaminhadaParaRegularizacaoDePendencias);
+            PropostaHelper.SetStatus(Proposta, StatusDaProposta.AguardandoRegularizacaoDeAnexo);
 
             Proposta.AnaliseSureg.DataEnviadoParaRegularizacaoDeAnexo = DateTime.Now;
 

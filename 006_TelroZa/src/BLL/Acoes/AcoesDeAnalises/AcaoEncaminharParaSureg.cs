@@ -103,18 +103,18 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
 
                 if (Proposta.EstaEmEdicao()) {
                     Proposta.DataEnviadoSureg = DateTime.Now;
-                    var statusCorrecao = new[] { (int)StatusDaProposta.EmElaboracao, (int)StatusDaProposta.AguardandoCorrecao };
+                    var statusCorrecao = new[] { (int)StatusDaProposta.Edicao, (int)StatusDaProposta.EdicaoDevolvidoPeloTecnico };
                     // A first submission goes to AguardandoAnaliseSureg. That means status
                     // EmElaboracao or AguardandoCorrecao and no SUREG analysis yet. Anything else
                     // goes to AguardandoAnaliseSuregNovamente.
-                    PropostaHelper.SetStatus(Proposta, statusCorrecao.Contains(Proposta.Status) && Proposta.AnaliseSureg == null ? StatusDaProposta.AguardandoAnaliseSureg : StatusDaProposta.AguardandoAnaliseSuregNovamente);
+                    PropostaHelper.SetStatus(Proposta, statusCorrecao.Contains(Proposta.Status) && Proposta.AnaliseSureg == null ? StatusDaProposta.AnaliseSureg : StatusDaProposta.AnaliseSuregDevolvidaPeloCriador);
                 }
                 else if (Proposta.EstaEmAnaliseTecnica(false)) {
-                    var statusAguardandoAnaliseTecnica = new[] { (int)StatusDaProposta.AguardandoAnaliseTecnica, (int)StatusDaProposta.AguardandoAnaliseTecnicaNovamente };
+                    var statusAguardandoAnaliseTecnica = new[] { (int)StatusDaProposta.AnaliseTecnica, (int)StatusDaProposta.AnaliseTecnicaDevolvidoPeloCriador };
                     analiseTecnica.DataEnviadoSureg = DateTime.Now;
                     // Coming from a first technical round goes to AguardandoAnaliseSureg. Other
                     // technical states go to AguardandoAnaliseIntegracao.
-                    PropostaHelper.SetStatus(Proposta, statusAguardandoAnaliseTecnica.Contains(Proposta.Status) ? StatusDaProposta.AguardandoAnaliseSureg : StatusDaProposta.AguardandoAnaliseIntegracao);
+                    PropostaHelper.SetStatus(Proposta, statusAguardandoAnaliseTecnica.Contains(Proposta.Status) ? StatusDaProposta.AnaliseSureg : StatusDaProposta.AnaliseSuregDevolvidoPeloTecnico);
                 }
 
                 Proposta.DataDeInatividade = null;
@@ -125,7 +125,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
 
             // The SMS and the economic-group update run only after the commit. If they fail, the
             // new status stays saved.
-            DependencyResolver.Current.GetService<IEnviadorDeSms>().Enviar(TipoDeMensagemSms.PropostaEncaminhadaAnaliseSureg, Proposta.Id);
+            DependencyResolver.Current.GetService<IEnviadorDeSms>().Enviar(TipoDeMensagemSms.CriadorAoEnviarAPropostaParaSureg, Proposta.Id);
 
             await DependencyResolver.Current.GetService<IJobAtualizarGrupoEconomico>().AtualizarAsync(Proposta.Associado.Documento);
         }

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using ParceiroRural.Domain.Propostas.Enums;
 using DraleVel.Domain.Checkout;
 using DraleVel.Domain.Excecoes;
+using DraleVel.Domain.Pessoas;
 using DraleVel.Domain.Propostas;
 using TelroZa.Context;
 
@@ -52,7 +53,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             Proposta.Kit.IdColaboradorFinalizou = Usuario.Id;
             // Coming from AguardandoAnaliseKit gives KitFinalizado. Any other state gives
             // KitFinalizadoNovamente.
-            PropostaHelper.SetStatus(Proposta, Proposta.Status == (int)StatusDaProposta.AguardandoAnaliseKit ? StatusDaProposta.KitFinalizado : StatusDaProposta.KitFinalizadoNovamente);
+            PropostaHelper.SetStatus(Proposta, Proposta.Status == (int)StatusDaProposta.KitConcluido ? StatusDaProposta.KitFinalizado : StatusDaProposta.KitAdicionalFinalizado);
             PropostaCheckoutHelper.LiberarCheckout(Proposta);
             Db.SubmitChanges();
             await Task.CompletedTask;

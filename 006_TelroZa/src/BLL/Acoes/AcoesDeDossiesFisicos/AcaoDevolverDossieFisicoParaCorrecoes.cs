@@ -67,7 +67,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeDossiesFisicos
             // Returning the dossier for corrections ends the conference, so the checkout is
             // released. The status, dossier and checkout changes are saved together by one
             // SubmitChanges.
-            DraleVel.Domain.Propostas.PropostaHelper.SetStatus(Proposta, StatusDaProposta.KitAguardandoCorrecoes);
+            DraleVel.Domain.Propostas.PropostaHelper.SetStatus(Proposta, StatusDaProposta.DossieFisicoDevolvidoParaCorrecoes);
             PropostaCheckoutHelper.LiberarCheckout(Proposta);
             Db.SubmitChanges();
 

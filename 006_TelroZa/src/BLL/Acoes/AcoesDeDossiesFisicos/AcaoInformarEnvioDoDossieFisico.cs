@@ -84,7 +84,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeDossiesFisicos
             // Only the latest dossier version records who reported the shipment and when.
             var dossieFisicoMaisRecente = EntidadeHelper.UltimaVersao(Proposta.Kit.DossieFisicos);
 
-            DraleVel.Domain.Propostas.PropostaHelper.SetStatus(Proposta, StatusDaProposta.EmDossieFisico);
+            DraleVel.Domain.Propostas.PropostaHelper.SetStatus(Proposta, StatusDaProposta.DossieFisicoEnviado);
 
             dossieFisicoMaisRecente.IdColaboradorInformouEnvio = Usuario.Id;
             dossieFisicoMaisRecente.DataEnvioInformado = DateTime.Now;

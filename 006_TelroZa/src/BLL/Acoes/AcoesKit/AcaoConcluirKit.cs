@@ -40,7 +40,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
                 throw new ExpectedException("A proposta não está aguardando a conclusão do kit.");
 
             //O status KitConferidoAComImpressao indica que é uma conclusão de resolução de impressão
-            if (Proposta.Status == (int)StatusDaProposta.KitConferidoAComImpressao && !Proposta.Kit.ArquivoUnicoImpresso)
+            if (Proposta.Status == (int)StatusDaProposta.KitLiberado && !Proposta.Kit.ArquivoUnicoImpresso)
                 throw new ExpectedException("O arquivo único ainda não foi impresso.");
         }
 
@@ -50,8 +50,8 @@ namespace TelroZa.BLL.Acoes.AcoesKit
         /// </summary>
         private bool StatusValido()
         {
-            return Proposta.Status == (int)StatusDaProposta.KitAguardandoReconferenciaDosDados ||
-                   Proposta.Status == (int)StatusDaProposta.KitConferidoAComImpressao;
+            return Proposta.Status == (int)StatusDaProposta.DossieFisicoRecebido ||
+                   Proposta.Status == (int)StatusDaProposta.KitLiberado;
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
             // Only the data-reconference path finalises the latest physical dossier and releases
             // the checkout. The printing path (KitConferidoAComImpressao) goes straight to
             // concluding the kit.
-            if (Proposta.Status == (int)StatusDaProposta.KitAguardandoReconferenciaDosDados)
+            if (Proposta.Status == (int)StatusDaProposta.DossieFisicoRecebido)
             {
                 var ultimoDossie = EntidadeHelper.UltimaVersao(Proposta.Kit.DossieFisicos);
                 // The conference start is filled in only when it is missing. An earlier start is
@@ -92,9 +92,9 @@ namespace TelroZa.BLL.Acoes.AcoesKit
         {
             // Caso o kit não seja da versão 1, então as propostas são de fluxo novo
             if (Proposta.Kit.Versao != 1)
-                return StatusDaProposta.KitAguardandoSoasig;
+                return StatusDaProposta.KitAdicionalConcluido;
 
-            return StatusDaProposta.KitAprovado;
+            return StatusDaProposta.KitConcluido;
         }
     }
 }

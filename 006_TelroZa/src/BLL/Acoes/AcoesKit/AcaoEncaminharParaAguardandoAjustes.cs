@@ -44,7 +44,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
             // StatusAnterior must be captured before SetStatus overwrites Status.
             // AcaoRetomarDoAjuste restores the proposal from this value.
             Proposta.StatusAnterior = Proposta.Status;
-            PropostaHelper.SetStatus(Proposta, StatusDaProposta.KitAguardandoAjustes);
+            PropostaHelper.SetStatus(Proposta, StatusDaProposta.AguardandoAjustesDaContratacao);
             Proposta.DataDoUltimoStatus = data;
             // Status is read after SetStatus, so the history entry records the status just set.
             Db.Historicos.InsertOnSubmit(new Historico

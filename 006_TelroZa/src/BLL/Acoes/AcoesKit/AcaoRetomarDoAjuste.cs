@@ -33,7 +33,7 @@ namespace TelroZa.BLL.Acoes.AcoesKit
 
             // Only proposals in KitAguardandoAjustes can be resumed. Any other status is rejected
             // here.
-            if (Proposta.Status != (int)StatusDaProposta.KitAguardandoAjustes)
+            if (Proposta.Status != (int)StatusDaProposta.AguardandoAjustesDaContratacao)
                 throw new ExpectedException("A proposta não está aguardando ajustes.");
         }
 

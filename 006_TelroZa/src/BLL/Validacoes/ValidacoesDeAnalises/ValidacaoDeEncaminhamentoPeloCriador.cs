@@ -16,7 +16,7 @@ namespace TelroZa.BLL.Validacoes.ValidacoesDeAnalises
             // A real-guarantee attachment tied to specific guarantee types is required only if the
             // proposal has one of those types. Attachments with no type link stay required.
             anexos.RemoveAll(a =>
-                a.LocalUsoAnexo == LocalUsoAnexo.GarantiaReal && a.AnexoNecessarioTipoGarantias.Any() && !a.AnexoNecessarioTipoGarantias.Any(g => idsTipoGarantias.Contains(g.IdTipoGarantia)));
+                a.LocalUsoAnexo == LocalUsoAnexo.Garantia && a.AnexoNecessarioTipoGarantias.Any() && !a.AnexoNecessarioTipoGarantias.Any(g => idsTipoGarantias.Contains(g.IdTipoGarantia)));
 
             await new ValidacaoDeAnexosNecessarios(proposta.PropostaAnexos.Select(a => a.Anexo).ToList(), anexos, null)
                 .ExecutarAsync();

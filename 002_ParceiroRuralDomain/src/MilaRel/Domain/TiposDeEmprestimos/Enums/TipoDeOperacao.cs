@@ -17,6 +17,9 @@ namespace ParceiroRural.Domain.TiposDeEmprestimos.Enums
         [Display(Name = "CPR")]
         Cpr,
         Custeio,
-        Investimento
+        Investimento,
+
+        [Display(Name = "Renovação")]
+        Renovacao
     }
 }

@@ -1,0 +1,74 @@
+using System.Collections;
+using System.Linq;
+using System.Linq.Expressions;
+using PrivatraUtil3.Linq;
+using SqlServerStandIn;
+using TelroZa.BLL;
+using TelroZa.Context;
+using Xunit;
+
+namespace Tests.SqlServerStandIn
+{
+    /// <summary>
+    /// The project's own LINQ to SQL BLLs through ParceiroRuralDataContext on PostgreSQL (needs schema/schema.sql loaded, as
+    /// .ci/run does); the context opens the stand-in connection through ParceiroRuralDataContext.FabricaDeConexao.
+    /// </summary>
+    [Collection("PostgreSQL")]
+    public class LinqToSqlNoPostgreSqlTests
+    {
+        static LinqToSqlNoPostgreSqlTests() { ParceiroRuralDataContext.FabricaDeConexao = cs => new StandInConnection(cs); }
+
+        [Fact]
+        public void CadaTabelaDoMapeamentoLinqToSqlLeDoSchema()
+        {
+            var db = BancoDados.GetDataContext();
+            var falhas = new System.Collections.Generic.List<string>();
+            var tipos = typeof(ParceiroRuralDataContext).Assembly.GetTypes()
+                .Where(t => t.GetCustomAttributes(typeof(System.Data.Linq.Mapping.TableAttribute), false).Any()).ToList();
+            foreach (var tipo in tipos)
+            {
+                var tabela = (IQueryable)db.GetTable(tipo);
+                try { foreach (var _ in tabela.Provider.CreateQuery(Expression.Call(typeof(Queryable), "Take", new[] { tipo }, tabela.Expression, Expression.Constant(1)))) { } }
+                catch (System.Exception e) { falhas.Add(tipo.Name + ": " + e.Message); }
+            }
+            Assert.True(tipos.Count > 150);
+            Assert.Empty(falhas);
+        }
+
+        [Fact]
+        public void ConfiguracaoBllGravaOPadraoNaPrimeiraLeituraELeDeVolta()
+        {
+            const string chave = nameof(ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia);
+            var db = BancoDados.GetDataContext();
+            db.Configuracaos.DeleteAllOnSubmit(db.Configuracaos.Where(c => c.Chave == chave));
+            db.SubmitChanges();
+
+            Assert.Equal(2, ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia());
+            var gravada = ConfiguracaoBLL.Selecionar(chave.ToUpperInvariant(), BancoDados.GetDataContext());
+            Assert.True(gravada.Id > 0);
+
+            db = BancoDados.GetDataContext();
+            ConfiguracaoBLL.Selecionar(chave, db).Valor = "5";
+            db.SubmitChanges();
+            Assert.Equal(5, ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia());
+        }
+
+        [Fact]
+        public void CidadeBllSugereComSqlMethodsLike()
+        {
+            var db = BancoDados.GetDataContext();
+            var cidades = new[] { new Cidade { Nome = "Standin Alfa", Uf = "SC" }, new Cidade { Nome = "Standin Beta", Uf = "PR" }, new Cidade { Nome = "Standin Alfaia", Uf = "SP" } };
+            foreach (var c in cidades) c.Save(db);
+            try
+            {
+                var nomes = ((IEnumerable)CidadeBLL.Sugerir("standin alfa, s")).Cast<object>().Select(o => (string)o.GetType().GetProperty("Nome").GetValue(o)).ToList();
+                Assert.Equal(new[] { "Standin Alfa, SC", "Standin Alfaia, SP" }, nomes);
+            }
+            finally
+            {
+                db.Cidades.DeleteAllOnSubmit(db.Cidades.Where(c => c.Nome.StartsWith("Standin ")));
+                db.SubmitChanges();
+            }
+        }
+    }
+}
