@@ -2264,6 +2264,7 @@ ALTER TABLE dbo."dossiefisico" ADD FOREIGN KEY ("idcolaboradorfinalizouconferenc
 ALTER TABLE dbo."historicoanalisesureg" ADD FOREIGN KEY ("idhistoricoanalisetecnica") REFERENCES dbo."historicoanalisetecnica" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."mensagem" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."mensagemdaprepropostadolojista" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
+ALTER TABLE dbo."menu" ADD FOREIGN KEY ("idmenusuperior") REFERENCES dbo."menu" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."proagrocartadefesa" ADD FOREIGN KEY ("idproagrosumula") REFERENCES dbo."proagrosumula" ("idproagroenviogerencia") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."proagrocomplementogerentetecnico" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."proagroconferencialaudoassinado" ADD FOREIGN KEY ("idproagrolaudoassinado") REFERENCES dbo."proagrolaudoassinado" ("id") DEFERRABLE INITIALLY DEFERRED;

@@ -73,7 +73,7 @@ namespace IronBug.Mappers
                     CreatedOnUse.Add(pair);
                     var typeMap = Build().FindTypeMapFor(pair);
 
-                    foreach (var member in typeMap.PropertyMaps.Where(p => !p.Ignored && p.SourceType != null))
+                    foreach (var member in typeMap?.PropertyMaps ?? new PropertyMap[0].Where(p => !p.Ignored && p.SourceType != null))
                     {
                         Add(pending, member.SourceType, member.DestinationType, false);
                     }

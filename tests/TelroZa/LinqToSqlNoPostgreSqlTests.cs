@@ -40,17 +40,28 @@ namespace Tests.SqlServerStandIn
         {
             const string chave = nameof(ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia);
             var db = BancoDados.GetDataContext();
+            var antes = db.Configuracaos.Where(c => c.Chave == chave).Select(c => c.Valor).FirstOrDefault();
             db.Configuracaos.DeleteAllOnSubmit(db.Configuracaos.Where(c => c.Chave == chave));
             db.SubmitChanges();
+            try
+            {
+                Assert.Equal(2, ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia());
+                var gravada = ConfiguracaoBLL.Selecionar(chave.ToUpperInvariant(), BancoDados.GetDataContext());
+                Assert.True(gravada.Id > 0);
 
-            Assert.Equal(2, ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia());
-            var gravada = ConfiguracaoBLL.Selecionar(chave.ToUpperInvariant(), BancoDados.GetDataContext());
-            Assert.True(gravada.Id > 0);
-
-            db = BancoDados.GetDataContext();
-            ConfiguracaoBLL.Selecionar(chave, db).Valor = "5";
-            db.SubmitChanges();
-            Assert.Equal(5, ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia());
+                db = BancoDados.GetDataContext();
+                ConfiguracaoBLL.Selecionar(chave, db).Valor = "5";
+                db.SubmitChanges();
+                Assert.Equal(5, ConfiguracaoBLL.GrauMinimoDeJustificativaDaGarantia());
+            }
+            finally
+            {
+                // The row is left as it was before the test (or absent).
+                db = BancoDados.GetDataContext();
+                var linha = ConfiguracaoBLL.Selecionar(chave, db);
+                if (antes == null) db.Configuracaos.DeleteOnSubmit(linha); else linha.Valor = antes;
+                db.SubmitChanges();
+            }
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace DraleVel.Componentes
 
             var tipoDeRecurso = (TipoDeRecurso)request.Form["TipoEmprestimo.TipoDeRecurso"].ToInt32();
 
-            if (tipoDeRecurso == TipoDeRecurso.FinanciamentoRecursosOBG)
+            if (tipoDeRecurso == TipoDeRecurso.Comercializacao)
             {
                 return null;
             }

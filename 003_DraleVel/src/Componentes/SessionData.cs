@@ -8,11 +8,14 @@ namespace DraleVel.Componentes
     /// <summary>
     /// A value of the user's session. The controllers run with session state disabled, so the value
     /// is kept in server memory under the key of the session cookie, for 8 hours after its last use
-    /// (the life of the authentication cookie). Outside a web request it reads as empty.
+    /// (the life of the authentication cookie). Outside a web request it reads as empty. The request
+    /// is the one current when the value holder is made (it is made per request), since the
+    /// continuation of an async action may run without HttpContext.Current.
     /// </summary>
     public sealed class SessionData<T>
     {
         private readonly string _nome;
+        private readonly HttpContext _contexto = HttpContext.Current;
 
         public SessionData(string nome)
         {
@@ -23,12 +26,12 @@ namespace DraleVel.Componentes
         {
             get
             {
-                var chave = SessionData.Chave(false);
+                var chave = SessionData.Chave(_contexto, false);
                 return chave != null && MemoryCache.Default.Get(chave + _nome) is T valor ? valor : default(T);
             }
             set
             {
-                var chave = SessionData.Chave(true);
+                var chave = SessionData.Chave(_contexto, true);
                 if (chave == null)
                     return;
 
@@ -49,9 +52,9 @@ namespace DraleVel.Componentes
         /// The key of the current session ("{guid}:"), from the session cookie; with criar, a new
         /// session (and its cookie) when the request has none.
         /// </summary>
-        internal static string Chave(bool criar)
+        internal static string Chave(HttpContext contexto, bool criar)
         {
-            var contexto = HttpContext.Current;
+            contexto = contexto ?? HttpContext.Current;
             if (contexto == null)
                 return null;
 
@@ -76,16 +79,16 @@ namespace DraleVel.Componentes
         /// <summary>
         /// Drops every value of the current session and expires its cookie.
         /// </summary>
-        public static void Encerrar()
+        public static void Encerrar(HttpContext contexto = null)
         {
-            var chave = Chave(false);
+            contexto = contexto ?? HttpContext.Current;
+            var chave = Chave(contexto, false);
             if (chave == null)
                 return;
 
             foreach (var item in MemoryCache.Default.Where(q => q.Key.StartsWith(chave)).Select(q => q.Key).ToList())
                 MemoryCache.Default.Remove(item);
 
-            var contexto = HttpContext.Current;
             contexto.Items.Remove(CookieDaSessao);
             contexto.Response.Cookies.Add(new HttpCookie(CookieDaSessao, "") { HttpOnly = true, Expires = DateTime.Now.AddDays(-1) });
         }

@@ -15,6 +15,10 @@ namespace DraleVel.Components
 
         private readonly SessionData<ISessionUser> _user = new SessionData<ISessionUser>("Usuario");
 
+        // The request this (per-request) service was made for: an async action may continue
+        // without HttpContext.Current.
+        private readonly HttpContext _contexto = HttpContext.Current;
+
         public ISessionUser User
         {
             get => _user.Value;
@@ -32,13 +36,13 @@ namespace DraleVel.Components
                 new Claim(ClaimTypes.Email, user.Email ?? string.Empty)
             }, AuthenticationType);
 
-            HttpContext.Current.GetOwinContext().Authentication.SignIn(identity);
+            (_contexto ?? HttpContext.Current).GetOwinContext().Authentication.SignIn(identity);
         }
 
         public void UnloadIdentity()
         {
-            HttpContext.Current.GetOwinContext().Authentication.SignOut(AuthenticationType);
-            SessionData.Encerrar();
+            (_contexto ?? HttpContext.Current).GetOwinContext().Authentication.SignOut(AuthenticationType);
+            SessionData.Encerrar(_contexto);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DraleVel.Controllers
         /// Runs the analysis action TAcao on the proposal as the session user, as
         /// PrivatraController&lt;T&gt;.ExecutarAcao does for the other legacy controllers.
         /// </summary>
-        public async Task ExecutarAcao<TAcao>(int idProposta) where TAcao : AcaoDeAnalise
+        private async Task ExecutarAcao<TAcao>(int idProposta) where TAcao : AcaoDeAnalise
         {
             var usuario = _oldContext.Usuarios.First(q => q.Id == Usuario.Id);
             var acao = (TAcao)Activator.CreateInstance(typeof(TAcao), idProposta, usuario);

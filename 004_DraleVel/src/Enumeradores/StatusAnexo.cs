@@ -16,6 +16,10 @@ namespace DraleVel.Enumeradores
         Alcada,
         Devolvido,
         [Description("Pendência")]
-        Pendencia
+        Pendencia,
+        [Description("Desatualizado ou divergente com a digitação")]
+        DesatualizadoOuDivergenteComDigitacao,
+        [Description("Divergente")]
+        Divergente
     }
 }

@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using TelroZa.Context;
 using TelroZa.Models;
 using PrivatraUtil3;
-using IronBug.Helpers.SQL;
 
 namespace TelroZa.BLL
 {
