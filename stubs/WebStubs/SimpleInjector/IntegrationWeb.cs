@@ -99,7 +99,7 @@ namespace SimpleInjector
             {
                 var lista = atributos.ToList();
                 foreach (var atributo in lista)
-                    _container.GetRegistration(atributo.GetType(), true).Registration.InitializeInstance(atributo);
+                    Lifestyle.Transient.CreateRegistration(atributo.GetType(), _container).InitializeInstance(atributo);
                 return lista;
             }
         }
