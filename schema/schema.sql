@@ -2048,7 +2048,7 @@ ALTER TABLE dbo."usuariounidadeatendimento" ADD FOREIGN KEY ("idusuario") REFERE
 ALTER TABLE dbo."prepropostadolojista" ADD FOREIGN KEY ("idunidadedeatendimento") REFERENCES dbo."unidadeatendimento" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."prepropostadolojista" ADD FOREIGN KEY ("idusuarioquecancelou") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."historicodaprepropostadolojista" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."historicodaprepropostadolojista" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."lojista" ("idusuario") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
+-- historicodaprepropostadolojista.idusuario -> lojista left out: the agency and the branch (not only shopkeepers) write history rows (Recusar, SubmeterParaAgencia).
 ALTER TABLE dbo."lojista" ADD FOREIGN KEY ("idloja") REFERENCES dbo."loja" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."lojista" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."anexodaofertapronta" ADD FOREIGN KEY ("idanexonecessario") REFERENCES dbo."anexonecessario" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;

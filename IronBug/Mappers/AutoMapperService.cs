@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using AutoMapper;
 
 namespace IronBug.Mappers
@@ -8,13 +9,16 @@ namespace IronBug.Mappers
     /// <summary>
     /// The application's one AutoMapper configuration: the profiles given to Initialize plus, as in the AutoMapper
     /// versions the code was written for, a map created on first use for every pair of types asked for that no
-    /// profile maps (and for the member types that pair needs). Members map by AutoMapper's name conventions.
+    /// profile maps (and for the member types that pair needs, also of a profile's map). Members map by AutoMapper's
+    /// name conventions; a related entity asked for as a simple value is its key Id, and a key asked for as an entity
+    /// is that entity with the Id (e.g. AnexoViewModel.HistoricoDeAnexos, int[], from and to Anexo.HistoricoDeAnexos).
     /// </summary>
     public sealed class AutoMapperService : IAutoMapperService
     {
         private static readonly object Lock = new object();
         private static Action<IMapperConfigurationExpression> _configure = c => { };
         private static readonly List<TypePair> CreatedOnUse = new List<TypePair>();
+        private static readonly HashSet<TypePair> Ensured = new HashSet<TypePair>();
         private static MapperConfiguration _configuration;
 
         private AutoMapperService()
@@ -34,6 +38,7 @@ namespace IronBug.Mappers
             {
                 _configure = configure;
                 CreatedOnUse.Clear();
+                Ensured.Clear();
                 Build();
             }
         }
@@ -49,6 +54,10 @@ namespace IronBug.Mappers
                 {
                     c.CreateMap(pair.SourceType, pair.DestinationType);
                 }
+
+                c.ForAllMaps((map, _) => map.CustomMapExpression = map.CustomMapExpression ?? Key(map.SourceType, map.DestinationType));
+                // LINQ to Entities builds no arrays: a query projection (ProjectTo) leaves array members out unless expanded.
+                c.ForAllPropertyMaps(p => p.DestinationType.IsArray && !IsSimple(p.DestinationType), (p, o) => o.ExplicitExpansion());
             });
         }
 
@@ -65,15 +74,19 @@ namespace IronBug.Mappers
                 while (pending.Count > 0)
                 {
                     var pair = pending.Dequeue();
-                    if (Configuration.FindTypeMapFor(pair) != null)
+                    if (!Ensured.Add(pair))
                     {
                         continue;
                     }
 
-                    CreatedOnUse.Add(pair);
-                    var typeMap = Build().FindTypeMapFor(pair);
+                    var typeMap = Configuration.FindTypeMapFor(pair);
+                    if (typeMap == null)
+                    {
+                        CreatedOnUse.Add(pair);
+                        typeMap = Build().FindTypeMapFor(pair);
+                    }
 
-                    foreach (var member in typeMap?.PropertyMaps ?? new PropertyMap[0].Where(p => !p.Ignored && p.SourceType != null))
+                    foreach (var member in (typeMap?.PropertyMaps ?? new PropertyMap[0]).Where(p => !p.Ignored && p.SourceType != null))
                     {
                         Add(pending, member.SourceType, member.DestinationType, false);
                     }
@@ -85,7 +98,7 @@ namespace IronBug.Mappers
         {
             source = Unproxied(source);
 
-            if (source == null || destination == null || IsSimple(source) || IsSimple(destination))
+            if (source == null || destination == null || (IsSimple(source) || IsSimple(destination)) && Key(source, destination) == null)
             {
                 return;
             }
@@ -108,10 +121,23 @@ namespace IronBug.Mappers
                 return;
             }
 
-            if (Configuration.FindTypeMapFor(source, destination) == null)
+            pending.Enqueue(new TypePair(source, destination));
+        }
+
+        private static LambdaExpression Key(Type source, Type destination)
+        {
+            var id = IsSimple(source) == IsSimple(destination) ? null : (IsSimple(source) ? destination : source).GetProperty("Id");
+            var value = Expression.Parameter(source);
+
+            if (id != null && !source.IsValueType && destination.IsValueType && destination.IsAssignableFrom(id.PropertyType))
             {
-                pending.Enqueue(new TypePair(source, destination));
+                var key = Expression.Convert(Expression.Property(value, id), destination);
+                return Expression.Lambda(Expression.Condition(Expression.Equal(value, Expression.Constant(null, source)), Expression.Default(destination), key), value);
             }
+
+            return id != null && id.CanWrite && id.PropertyType.IsAssignableFrom(source) && destination.GetConstructor(Type.EmptyTypes) != null
+                ? Expression.Lambda(Expression.MemberInit(Expression.New(destination), Expression.Bind(id, Expression.Convert(value, id.PropertyType))), value)
+                : null;
         }
 
         private static Type Unproxied(Type type)

@@ -11,38 +11,69 @@ namespace SqlServerStandIn
 {
     public class StandInDataReader : DbDataReader
     {
-        private readonly NpgsqlDataReader _leitor;
-        private readonly NpgsqlCommand _comando;
+        // SQL Server runs with MultipleActiveResultSets (EF lazy loading reads while a query is still being read); Npgsql
+        // allows one open reader per connection, so every result is read into memory at once and the Npgsql reader closed.
+        private sealed class Resultado
+        {
+            public string[] Nomes; public Type[] Tipos; public string[] NomesDosTipos; public List<object[]> Linhas = new List<object[]>();
+        }
+
+        private readonly List<Resultado> _resultados = new List<Resultado>();
+        private readonly DataTable _esquema;
+        private readonly int _registrosAfetados;
         private readonly IDictionary<string, string> _nomes;
+        private int _resultado, _linha = -1;
+        private bool _fechado;
 
         /// <param name="nomes">Column names lower-cased -> as the T-SQL wrote them (GetName gives them back so).</param>
         public StandInDataReader(NpgsqlDataReader leitor, NpgsqlCommand comando, IDictionary<string, string> nomes = null)
-        { _leitor = leitor; _comando = comando; _nomes = nomes; }
+        {
+            _nomes = nomes;
+            using (comando)
+            using (leitor)
+            {
+                _esquema = leitor.FieldCount > 0 ? leitor.GetSchemaTable() : null;
+                do
+                {
+                    var r = new Resultado { Nomes = new string[leitor.FieldCount], Tipos = new Type[leitor.FieldCount], NomesDosTipos = new string[leitor.FieldCount] };
+                    for (var i = 0; i < leitor.FieldCount; i++) { r.Nomes[i] = leitor.GetName(i); r.Tipos[i] = leitor.GetFieldType(i); r.NomesDosTipos[i] = leitor.GetDataTypeName(i); }
+                    while (leitor.Read()) { var valores = new object[leitor.FieldCount]; leitor.GetValues(valores); r.Linhas.Add(valores); }
+                    _resultados.Add(r);
+                } while (leitor.NextResult());
+                _registrosAfetados = leitor.RecordsAffected;
+            }
+        }
 
+        private Resultado Atual => _resultados[_resultado];
         public override object this[int ordinal] => GetValue(ordinal);
         public override object this[string name] => GetValue(GetOrdinal(name));
-        public override int Depth => _leitor.Depth;
-        public override int FieldCount => _leitor.FieldCount;
-        public override bool HasRows => _leitor.HasRows;
-        public override bool IsClosed => _leitor.IsClosed;
-        public override int RecordsAffected => _leitor.RecordsAffected;
+        public override int Depth => 0;
+        public override int FieldCount => Atual.Nomes.Length;
+        public override bool HasRows => Atual.Linhas.Count > 0;
+        public override bool IsClosed => _fechado;
+        public override int RecordsAffected => _registrosAfetados;
 
-        public override bool Read() => _leitor.Read();
-        public override bool NextResult() => _leitor.NextResult();
-        public override void Close() => _leitor.Close();
-        public override DataTable GetSchemaTable() => _leitor.GetSchemaTable();
+        public override bool Read() { if (_linha < Atual.Linhas.Count) _linha++; return _linha < Atual.Linhas.Count; }
+        public override bool NextResult() { if (_resultado + 1 >= _resultados.Count) return false; _resultado++; _linha = -1; return true; }
+        public override void Close() => _fechado = true;
+        public override DataTable GetSchemaTable() => _esquema;
         public override IEnumerator GetEnumerator() => new DbEnumerator(this, true);
 
         public override string GetName(int ordinal)
         {
-            var nome = _leitor.GetName(ordinal);
+            var nome = Atual.Nomes[ordinal];
             return _nomes != null && _nomes.TryGetValue(nome, out var escrito) ? escrito : nome;
         }
-        public override int GetOrdinal(string name) => _leitor.GetOrdinal(name);
-        public override string GetDataTypeName(int ordinal) => _leitor.GetDataTypeName(ordinal);
-        public override Type GetFieldType(int ordinal) => _leitor.GetFieldType(ordinal);
-        public override bool IsDBNull(int ordinal) => _leitor.IsDBNull(ordinal);
-        public override object GetValue(int ordinal) => _leitor.GetValue(ordinal);
+        public override int GetOrdinal(string name)
+        {
+            var i = Array.IndexOf(Atual.Nomes, name);
+            if (i < 0) i = Array.FindIndex(Atual.Nomes, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+            return i >= 0 ? i : throw new IndexOutOfRangeException(name);
+        }
+        public override string GetDataTypeName(int ordinal) => Atual.NomesDosTipos[ordinal];
+        public override Type GetFieldType(int ordinal) => Atual.Tipos[ordinal];
+        public override bool IsDBNull(int ordinal) => GetValue(ordinal) is DBNull;
+        public override object GetValue(int ordinal) => Atual.Linhas[_linha][ordinal];
 
         public override int GetValues(object[] values)
         {
@@ -63,8 +94,16 @@ namespace SqlServerStandIn
         public override int GetInt32(int ordinal) => Convert.ToInt32(GetValue(ordinal));
         public override long GetInt64(int ordinal) => Convert.ToInt64(GetValue(ordinal));
         public override string GetString(int ordinal) => Convert.ToString(GetValue(ordinal));
-        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) => _leitor.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length);
-        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) => _leitor.GetChars(ordinal, dataOffset, buffer, bufferOffset, length);
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) => Copiar((byte[])GetValue(ordinal), dataOffset, buffer, bufferOffset, length);
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) => Copiar(GetString(ordinal).ToCharArray(), dataOffset, buffer, bufferOffset, length);
+
+        private static long Copiar<T>(T[] origem, long inicio, T[] destino, int deslocamento, int tamanho)
+        {
+            if (destino == null) return origem.Length;
+            var n = (int)Math.Max(0, Math.Min(tamanho, origem.Length - inicio));
+            Array.Copy(origem, inicio, destino, deslocamento, n);
+            return n;
+        }
 
         public override T GetFieldValue<T>(int ordinal)
         {
@@ -77,7 +116,7 @@ namespace SqlServerStandIn
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) { _leitor.Dispose(); _comando.Dispose(); }
+            if (disposing) _fechado = true;
             base.Dispose(disposing);
         }
     }

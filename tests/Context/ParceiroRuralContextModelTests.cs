@@ -77,6 +77,19 @@ namespace Tests.Context
         }
 
         [Fact]
+        public void UnidadeDeMedidaDaCulturaDaCedulaEOpcional()
+        {
+            // Both configurations map this relationship; the unit side must not make it required (crops without a unit).
+            var csdl = Edmx().Descendants().First(e => e.Name.LocalName == "ConceptualModels");
+            var fim = csdl.Descendants().Where(e => e.Name.LocalName == "Association")
+                .SelectMany(a => a.Elements().Where(e => e.Name.LocalName == "End"))
+                .Single(e => ((string)e.Attribute("Type")).EndsWith(".TipoDeMedidaDaCedulaDoProdutorRural")
+                    && e.Parent.Elements().Any(o => ((string)o.Attribute("Type") ?? "").EndsWith(".TipoDeCulturaDaCedulaDoProdutorRural")));
+
+            Assert.Equal("0..1", (string)fim.Attribute("Multiplicity"));
+        }
+
+        [Fact]
         public void MigracaoTrazOModeloAlvoComprimido()
         {
             IMigrationMetadata migracao = new MigrationAdicaoDeCategoriaDoAnexo();

@@ -1,6 +1,9 @@
 using System.Linq;
 using IronBug.Mappers;
 using IronBug.Mappers.Configuration;
+using DraleVel.Mapping;
+using ParceiroRural.Domain.AnalisesTecnica;
+using ParceiroRural.Domain.Anexos;
 using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.ViewModels;
 using Xunit;
@@ -63,6 +66,23 @@ namespace Tests.Framework
             var lista = AutoMapper.QueryableExtensions.Extensions.ProjectTo<CidadeViewModel>(consulta, AutoMapperService.Instance.Mapper.ConfigurationProvider).ToList();
 
             Assert.Equal("Erechim", lista.Single().Nome);
+        }
+
+        [Fact]
+        public void ProjecaoPeloMapaDoPerfilCriaOsMapasDosMembrosEEntidadeViraSuaChave()
+        {
+            // As AnexosController.Listar: Anexo -> AnexoViewModel is the profile's; its member maps are created on use; the int[] is left
+            // out of the query projection (LINQ to Entities builds no arrays) and Map fills it with the keys.
+            AutoMapperService.Initialize(c => { c.AddProfile<NewDomainToViewModelMappingProfile>(); c.AddProfile<NewViewModelToDomainMappingProfile>(); });
+            var anexo = new Anexo { Id = 5, NomeArquivo = "a.pdf", AnaliseTecnicaMatricula = new AnaliseTecnicaMatricula { Id = 8 }, HistoricoDeAnexos = { new Anexo { Id = 3 }, new Anexo { Id = 4 } } };
+
+            var lista = AutoMapper.QueryableExtensions.Extensions.ProjectTo<AnexoViewModel>(new[] { anexo }.AsQueryable(), AutoMapperService.Instance.Mapper.ConfigurationProvider).ToList();
+            var viewModel = anexo.Map().To<AnexoViewModel>();
+
+            Assert.Equal(8, lista.Single().AnaliseTecnicaMatricula.Id);
+            Assert.Null(lista.Single().HistoricoDeAnexos);
+            Assert.Equal(new[] { 3, 4 }, viewModel.HistoricoDeAnexos);
+            Assert.Equal(new[] { 3, 4 }, viewModel.Map().To<Anexo>().HistoricoDeAnexos.Select(a => a.Id));
         }
     }
 }

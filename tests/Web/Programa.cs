@@ -13,7 +13,7 @@ namespace Tests.Web
 {
     /// <summary>
     /// The running program (started by .ci/run with `./start --no-build` before the tests; by hand: `./start`),
-    /// at http://localhost:8080 or at $DRALEVEL_URL, logged in as "admin" (schema/dados-iniciais.sql) through the real
+    /// at http://localhost:8080 or at $DRALEVEL_URL, logged in as "admin" (schema/dados-iniciais.sql) or $DRALEVEL_LOGIN, through the real
     /// sign-in flow: Account/Belterel -> POST Account/Sso -> WSO2 stand-in authorize -> Account/Callback -> Dashboard.
     /// It keeps the cookies (sending the Secure .ParceiroRural back over http itself) and the anti-CSRF token of the
     /// layout's meta tag, sent in the AntiCrsf header of every request.
@@ -27,7 +27,7 @@ namespace Tests.Web
     public sealed class Programa : IDisposable
     {
         public const string Colecao = "Programa";
-        public const string Login = "admin";
+        public static readonly string Login = Environment.GetEnvironmentVariable("DRALEVEL_LOGIN") ?? "admin";
         public static readonly string Url = (Environment.GetEnvironmentVariable("DRALEVEL_URL") ?? "http://localhost:8080").TrimEnd('/') + "/";
 
         private readonly HttpClient _http = new HttpClient(new HttpClientHandler { UseCookies = false, AllowAutoRedirect = false }) { Timeout = TimeSpan.FromMinutes(5) };

@@ -11,10 +11,10 @@ namespace ParceiroRural.Context.Types.TiposDeCulturaDaCedulaDeProdutorRural
             this.ToTable("TipoDeMedidaDaCedulaDoProdutorRural");
             this.HasKey(q => q.Id);
 
-            // This side declares the crop type's unit as required, while the crop type
-            // configuration declares it optional; the two must agree for the model to build.
+            // Optional, as the crop type configuration declares it (IdUnidadeDeMedida is nullable):
+            // a crop type may have no unit of measure.
             this.HasMany(q => q.TiposDeCulturaDasCedulasDoProdutorRural)
-                .WithRequired(q => q.UnidadeDeMedida)
+                .WithOptional(q => q.UnidadeDeMedida)
                 .HasForeignKey(q => q.IdUnidadeDeMedida);
 
             // Unit names are mandatory and limited to 30 characters.

@@ -142,12 +142,12 @@ namespace ParceiroRural.Domain.Configuracoes
         }
         public decimal LimiteDeReceitaAnualBrutaParaPronamp
         {
-            get => Get(2000000);
+            get => Get(2000000m);
             set => Set(value);
         }
         public decimal LimiteDeReceitaAnualBrutaParaPronaf
         {
-            get => Get(415000);
+            get => Get(415000m);
             set => Set(value);
         }
         public int RateioPadrao
@@ -273,7 +273,7 @@ namespace ParceiroRural.Domain.Configuracoes
 
         public decimal LimiteDeExposicao
         {
-            get => Get(1500000);
+            get => Get(1500000m);
             set => Set(value);
         }
         public int TamanhoMaximoDeUpload

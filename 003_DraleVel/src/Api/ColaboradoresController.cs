@@ -136,12 +136,13 @@ namespace DraleVel.Api
                 return NotFound();
             }
 
+            // The name is read before the removal: the removed entity no longer loads its user.
+            var nome = colaborador.Usuario.Nome;
             _context.Colaboradores.Remove(colaborador);
             _context.SaveChanges();
 
-            // The log entry is written only after SaveChanges succeeds; it reads the user's name
-            // from the removed entity.
-            _geradorDeLog.Gerar("Removeu o usuário " + colaborador.Usuario.Nome);
+            // The log entry is written only after SaveChanges succeeds.
+            _geradorDeLog.Gerar("Removeu o usuário " + nome);
 
             return Success("Colaborador removido com sucesso");
         }

@@ -38,7 +38,7 @@ namespace DraleVel.Api
             
             var pagination = query.Paginate(filter);
             pagination.AddSorterField<string>(q => q.Cidade.Nome);
-            return Page<DeclaracaoDeResponsabilidadeAmbientalViewModel>(pagination, false);
+            return Page<DeclaracaoDeResponsabilidadeAmbientalViewModel>(pagination, true);
         }
         
         [HttpPost, Route]

@@ -45,17 +45,17 @@ namespace DraleVel.Api
                 return Error("Esse kit não existe");
             }
 
-            if (item.Status != StatusDaProposta.AguardandoFinalizacaoDoKit && item.Status != StatusDaProposta.VerificandoArquivoUnico)
+            if (item.Status != StatusDaProposta.DossieFisicoRecebido && item.Status != StatusDaProposta.KitLiberado)
             {
                 return Error("A proposta não está aguardando conclusão do kit");
             }
 
-            if (item.Status == StatusDaProposta.VerificandoArquivoUnico && !KitHelper.ArquivoUnicoImpresso(item.Kit))
+            if (item.Status == StatusDaProposta.KitLiberado && !KitHelper.ArquivoUnicoImpresso(item.Kit))
             {
                 return Error("O arquivo único ainda não foi impresso");
             }
 
-            if (item.Status == StatusDaProposta.AguardandoFinalizacaoDoKit)
+            if (item.Status == StatusDaProposta.DossieFisicoRecebido)
             {
                 var dossieFisico = DossieFisicoHelper.UltimaVersao(item.Kit.DossiesFisicos);
 
@@ -73,7 +73,7 @@ namespace DraleVel.Api
 
             item.Kit.IdColaboradorConcluiu = Usuario.Id;
             item.Kit.DataKitConcluido = DateTime.Now;
-            item.Status = item.Kit.Versao == 1 ? StatusDaProposta.CallCenterAprovado : StatusDaProposta.VerificadoDiferencaKit;
+            item.Status = item.Kit.Versao == 1 ? StatusDaProposta.KitConcluido : StatusDaProposta.KitAdicionalConcluido;
 
             _context.Historicos.Add(new ParceiroRural.Domain.Historicos.Historico()
             {
@@ -115,7 +115,7 @@ namespace DraleVel.Api
 
             item.Kit.DataKitFinalizado = DateTime.Now;
             item.Kit.IdColaboradorFinalizou = Usuario.Id;
-            item.Status = item.Status == StatusDaProposta.CallCenterAprovado ? StatusDaProposta.AguardandoInspecao : StatusDaProposta.AguardandoFormalizacao;
+            item.Status = item.Status == StatusDaProposta.KitConcluido ? StatusDaProposta.KitFinalizado : StatusDaProposta.KitAdicionalFinalizado;
 
             ParceiroRural.Domain.Helpers.PropostaHelper.LiberarCheckout(item);
 

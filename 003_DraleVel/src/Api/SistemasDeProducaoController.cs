@@ -39,7 +39,7 @@ namespace DraleVel.Api
 			queryResult.AddSorterField<string>(q => q.Nome);
 			queryResult.AddSorterField<int>(q => q.Codigo);
 
-           return Page<SistemaDeProducaoViewModel>(queryResult);
+           return Page<SistemaDeProducaoViewModel>(queryResult, true);
         }
 
 		[HttpPost, Route]

@@ -90,6 +90,8 @@ namespace DraleVel.Componentes
                 MemoryCache.Default.Remove(item);
 
             contexto.Items.Remove(CookieDaSessao);
+            // As ASP.NET on .NET does (a response cookie shows in the request's), a session started later in this request gets a new key.
+            contexto.Request.Cookies.Remove(CookieDaSessao);
             contexto.Response.Cookies.Add(new HttpCookie(CookieDaSessao, "") { HttpOnly = true, Expires = DateTime.Now.AddDays(-1) });
         }
     }

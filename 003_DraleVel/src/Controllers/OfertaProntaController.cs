@@ -44,10 +44,10 @@ namespace DraleVel.Controllers
             // other status returns to the dashboard before any check runs.
             switch (proposta.Status)
             {
-                case StatusDaProposta.AguardandoAprovacaoDaCarteiraSureg:
+                case StatusDaProposta.OfertaProntaComAnexosPendentesNaSureg:
                     resultado = new PodeAcessarOfertaProntaSureg(proposta, usuario).ValidateStopWhenError();
                     break;
-                case StatusDaProposta.AguardandoSolicitacaoPeloGerenteAgencia:
+                case StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia:
                     resultado = new PodeAcessarOfertaProntaAgencia(proposta, usuario).ValidateStopWhenError();
                     break;
                 default:

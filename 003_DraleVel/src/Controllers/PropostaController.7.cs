@@ -84,7 +84,7 @@ namespace DraleVel.Controllers
                 MensagemErro(e);
                 // On an expected failure while building the PDF, the user is sent back to the
                 // proposal's edit screen with the error message.
-                return RedirectToAction("Create", new { @idProposta = id });
+                return RedirectToAction("Create", new { id });
             }
         }
 
@@ -104,20 +104,20 @@ namespace DraleVel.Controllers
                 // that matches wins, and a proposal in no listed stage falls back to the referer
                 // or Index.
                 if (proposta.EstaEmAnaliseSureg())
-                    return RedirectToAction("AnaliseSureg", new { @idProposta = id });
+                    return RedirectToAction("AnaliseSureg", new { id });
 
                 if (proposta.EstaEmAnaliseCelulaDigitacao())
-                    return RedirectToAction("Index", "AnaliseCelulaDigitacao", new { @idProposta = id });
+                    return RedirectToAction("Index", "AnaliseCelulaDigitacao", new { id });
 
                 // Every kit and formalization state, plus the pre-formalization BNDES flow, shares
                 // one analysis screen, so these checks must stay together.
                 if (proposta.EstaAguardandoLiberacaoDoKit(false)
                     || proposta.EstaComKitLiberado(false)
                     || proposta.EstaAguardandoEnvioDeDocumentosDaFormalizacao() || proposta.FluxoPreFormalisticaBndes())
-                    return RedirectToAction("Index", "AnaliseCelulaFormalizacao", new { @idProposta = id });
+                    return RedirectToAction("Index", "AnaliseCelulaFormalizacao", new { id });
 
                 if (proposta.EstaEmAnaliseAlcadaCoordenador())
-                    return RedirectToAction("Index", "AnaliseCoordenador", new { @idProposta = id });
+                    return RedirectToAction("Index", "AnaliseCoordenador", new { id });
 
                 var referer = Request.ServerVariables["HTTP_REFERER"];
 
@@ -321,7 +321,7 @@ namespace DraleVel.Controllers
             _context.SaveChanges();
 
             // Opens the new copy for editing, not the original.
-            return RedirectToAction("Create", new { @idProposta = novoIdProposta });
+            return RedirectToAction("Create", new { id = novoIdProposta });
         }
 
         private void CarregarEncargos(TelroZa.Context.Proposta proposta)

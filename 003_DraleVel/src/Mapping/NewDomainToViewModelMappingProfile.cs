@@ -14,6 +14,12 @@ namespace DraleVel.Mapping
 {
     public sealed class NewDomainToViewModelMappingProfile : ExtendedProfile
     {
+        public NewDomainToViewModelMappingProfile()
+        {
+            // Anexo.Justificativa has no column (a query can't read it); the method below sets it.
+            Map<Anexo>().To<AnexoViewModel>().Member(dest => dest.Justificativa).Ignore();
+        }
+
         private void AnexoToAnexoViewModelMapping(Anexo anexo, AnexoViewModel viewModel)
         {
             var ultimaAnaliseSuregAnexo = anexo.AnalisesSuregAnexo.FirstOrDefault();

@@ -127,7 +127,7 @@ namespace TelroZa.Context
 
         private decimal _Juros;
 
-        private int _SeguroTranquilidadeFinanceira;
+        private System.Nullable<int> _SeguroTranquilidadeFinanceira;
 
         private System.Nullable<int> _IdTipoDeSolo;
 
@@ -1242,8 +1242,8 @@ namespace TelroZa.Context
             }
         }
 
-        [Column(UpdateCheck = UpdateCheck.Never, Storage="_SeguroTranquilidadeFinanceira", DbType="Int NOT NULL")]
-        public int SeguroTranquilidadeFinanceira
+        [Column(UpdateCheck = UpdateCheck.Never, Storage="_SeguroTranquilidadeFinanceira", DbType="Int")]
+        public System.Nullable<int> SeguroTranquilidadeFinanceira
         {
             get
             {
@@ -3326,7 +3326,7 @@ namespace TelroZa.Context
         /// </summary>
         public SeguroTranquilidadeFinanceira TipoDeSeguroTranquilidadeFinanceiraFinanceira
         {
-            get { return (SeguroTranquilidadeFinanceira) this.SeguroTranquilidadeFinanceira; }
+            get { return (SeguroTranquilidadeFinanceira) this.SeguroTranquilidadeFinanceira.GetValueOrDefault(); }
             set { this.SeguroTranquilidadeFinanceira = (int) value; }
         }
 

@@ -7,6 +7,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Transactions;
 using System.Xml.Linq;
 using Serilog.Configuration;
 using Serilog.Core;
@@ -51,7 +52,10 @@ namespace Serilog.Sinks.MSSqlServer
             {
                 var propriedades = new XElement("properties", logEvent.Properties.Select(p =>
                     new XElement("property", new XAttribute("key", p.Key), p.Value is ScalarValue s ? s.Value?.ToString() : p.Value.ToString())));
+                // The package writes in batches from its own thread, outside the caller's TransactionScope; here the row is
+                // written at once, so the ambient transaction is suppressed (else the log connection joins it as a second one).
                 lock (_trava)
+                using (new TransactionScope(TransactionScopeOption.Suppress))
                 using (var conexao = ConnectionFactory(_cadeiaDeConexao))
                 {
                     conexao.Open();

@@ -193,24 +193,6 @@ namespace ParceiroRural.Domain.Propostas.Enums
 
         Lojista = 300,
 
-        [Display(Name = "Aguardando finalização do kit")]
-        AguardandoFinalizacaoDoKit = 60,
-
-        [Display(Name = "Verificando arquivo único")]
-        VerificandoArquivoUnico = 61,
-
-        [Display(Name = "Call center aprovado")]
-        CallCenterAprovado = 62,
-
-        [Display(Name = "Verificado diferença do kit")]
-        VerificadoDiferencaKit = 63,
-
-        [Display(Name = "Aguardando inspeção")]
-        AguardandoInspecao = 64,
-
-        [Display(Name = "Aguardando formalização")]
-        AguardandoFormalizacao = 65,
-
         [Display(Name = "Proposta liberada")]
         PropostaLiberada = 66,
 
@@ -243,12 +225,6 @@ namespace ParceiroRural.Domain.Propostas.Enums
 
         [Display(Name = "Reprovada pela célula de formalização")]
         ReprovadaPelaCelulaDeFormalizacao = 76,
-
-        [Display(Name = "Aguardando aprovação da carteira na sede")]
-        AguardandoAprovacaoDaCarteiraSureg = 77,
-
-        [Display(Name = "Aguardando solicitação pelo gerente da agência")]
-        AguardandoSolicitacaoPeloGerenteAgencia = 78,
 
         [Display(Name = "Oferta pronta efetivada")]
         OfertaProntaEfetivada = 79,

@@ -1,0 +1,228 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Npgsql;
+using ParceiroRural.Domain.Propostas.Enums;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>The rows the jobs of sections 5-7 need (proposal, member, loan type), written straight to the program's database.</summary>
+    internal static class Banco
+    {
+        public static object Valor(string sql, params object[] valores)
+        {
+            using (var conexao = new NpgsqlConnection(Tests.SqlServerStandIn.BancoDeTestes.Conexao))
+            using (var comando = new NpgsqlCommand("SET search_path = dbo, public; " + sql, conexao))
+            {
+                for (int i = 0; i < valores.Length; i++) comando.Parameters.AddWithValue("p" + i, valores[i]);
+                conexao.Open();
+                return comando.ExecuteScalar();
+            }
+        }
+
+        public static int Status(int idProposta) => Convert.ToInt32(Valor("SELECT status FROM proposta WHERE id = @p0", idProposta));
+
+        /// <summary>A proposal of a new member (unit 1, created by the admin) in the given status.</summary>
+        public static int NovaProposta(StatusDaProposta status)
+        {
+            var idTipo = Valor("SELECT id FROM tipoemprestimo WHERE descricao = 'Tipo de teste (jobs3)'") ?? Valor(@"INSERT INTO tipoemprestimo (descricao, jurosanual, juros,
+ jurosinadimplencia, prazo, tipoderecurso, tipoderecursoparaapresentacaonacontratacao, ativo, excluido, necessitaautorizacaopagamentoinsumos, usadonocadastrodeprodutividade,
+ podeacionarproagro, bndespessoajuridica, solicitarcultura, solicitaranalisetecnica, pronamp, pronaf, renovacaosimplificada, ceduladeprodutorruraljuridica, validarregradomcr,
+ juroslivre, monitorarprazoparaliberaroperacao, podeautomatizar, tipodeoperacao, deveenviaremailparaautomacao)
+ VALUES ('Tipo de teste (jobs3)', 0, 1, 1, 12, 1, 1, 1, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 4, 0) RETURNING id");
+            var documento = DateTime.Now.Ticks.ToString().Substring(7);
+            var idAssociado = Valor(@"INSERT INTO associado (idunidadeatendimento, idcidade, nome, contacorrente, documento, tipodocumento, dataatualizado,
+ gostariadereceberinformacoesviasms, tipodeassinatura) VALUES (1, 1, @p0, @p1, @p1, 1, now(), 0, 1) RETURNING id", "Associado de teste " + documento, documento);
+            return (int)Valor(@"INSERT INTO proposta (idassociado, idtipoemprestimo, idcolaborador, idunidadeatendimento, valor, status, datacriacao, versao,
+ quantidadeunidademedida, temocorrenciaserasa, imprimiusolicitacao, utilizouinsumosmelririo, verifcoupreaprovado, pularfasedotecnico,
+ devolverautomaticamenteparaagencia, juros, periodo, fluxonovo, recursoserautilizadoparafazermanutencaodeanimaisexistentes, datadoultimostatus, prioridade)
+ VALUES (@p0, @p1, 1, 1, 1000, @p2, now(), 1, 0, 0, 0, 0, 0, 0, 0, 1, 12, 0, 0, now(), 0) RETURNING id", idAssociado, idTipo, (int)status);
+        }
+
+        public static void AnaliseSureg(int idProposta) => Valor(@"INSERT INTO analisesureg (idproposta, versao, idcolaborador, datacriacao, bempassiveldeseguro,
+ valororcado, valordorecursoproprio, valordaastec, passivelderenovacaosimplificada) VALUES (@p0, 1, 1, now(), 0, 1000, 0, 0, 0)", idProposta);
+
+        public static void AnaliseTecnica(int idProposta) => Valor(@"INSERT INTO analisetecnica (idproposta, versao, datacriacao, empregador, valorfinanciado,
+ valorrecursoproprio, valororcado, porcentagemastec, valorastec) VALUES (@p0, 1, now(), 0, 1000, 0, 1000, 0, 0)", idProposta);
+
+        public static void RecursoLiberado(int idProposta) => Valor(@"INSERT INTO recursoliberado (idproposta, prazo, totaldoprojeto, valorliberado, data, operacaofiname)
+ VALUES (@p0, 30, 1000, 800, now(), 0)", idProposta);
+
+        public static void Checkout(int idProposta) => Valor("UPDATE proposta SET idcolaboradorcheckout = 1 WHERE id = @p0", idProposta);
+    }
+
+    [Collection(Programa.Colecao)]
+    public sealed class AnalisesTests
+    {
+        private readonly Programa _p;
+        public AnalisesTests(Programa p) { _p = p; }
+
+        private void Pagina(string caminho, int id)
+        {
+            var html = _p.Get(caminho + id);
+            Assert.True(html.Contains($"proposta {id}</h1>"), System.Text.RegularExpressions.Regex.Replace(html.Substring(Math.Max(0, html.Length - 1500)), "<[^>]+>|\\s+", " "));
+        }
+
+        private void NovaMatricula(int id) => Assert.True(_p.PostJson("api/AnalisesTecnicaMatricula", new { IdAnaliseTecnica = id, AreaFinanciada = 10m, Tipo = 1,
+            Matricula = new { Numero = "M" + id, IdCidade = 1, AreaTotal = 50m,
+                IdOficio = (int)Banco.Valor("INSERT INTO oficio (descricao, comarca) VALUES (@p0, 1) RETURNING id", "Ofício de teste " + id) } })["Status"].Value<bool>());
+
+        // 32: the technician returns the proposal to its creator, but only once it has property registrations.
+        [Fact]
+        public void AnaliseTecnicaDevolveParaOCriadorSoComMatriculas()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseTecnica);
+            Banco.AnaliseTecnica(id);
+            var resposta = _p.PostJson("api/AnalisesTecnicas/DevolverParaCriador/" + id, new { });
+            Assert.False(resposta["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.AnaliseTecnica, Banco.Status(id));
+            NovaMatricula(id);
+            resposta = _p.PostJson("api/AnalisesTecnicas/DevolverParaCriador/" + id, new { });
+            Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+            Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPeloTecnico, Banco.Status(id));
+        }
+
+        // 32: only the proposal's technician may open the analysis; the admin goes back to the dashboard.
+        [Fact]
+        public void AnaliseTecnicaSoAbreParaOTecnico()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseTecnica);
+            Assert.DoesNotContain($"proposta {id}</h1>", _p.Get("AnaliseTecnica/Create/" + id));
+        }
+
+        // 33
+        [Fact]
+        public void MatriculaSalvaEListadaNaProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseTecnica);
+            Banco.AnaliseTecnica(id);
+            NovaMatricula(id);
+            var matricula = _p.GetJson("api/AnalisesTecnicaMatricula/ListarPorProposta/" + id)["Data"].Single();
+            Assert.Equal("M" + id, matricula["Matricula"]["Numero"].Value<string>());
+            Assert.Equal(10m, matricula["AreaFinanciada"].Value<decimal>());
+        }
+
+        // 34
+        [Fact]
+        public void AnaliseDaSuregAbreAProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
+            Pagina("AnaliseSureg/Index/", id);
+        }
+
+        // 35: the SUREG cannot return a proposal for editing without an opinion or a returned attachment and a reason.
+        [Fact]
+        public void SuregNaoDevolveParaEdicaoSemParecerNemMotivo()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
+            Banco.AnaliseSureg(id);
+            Banco.Checkout(id);
+            var resposta = _p.PostJson("api/Propostas/DevolverParaEdicao/" + id, new { });
+            Assert.False(resposta["Status"].Value<bool>());
+            Assert.Contains("motivo de devolu", resposta["Message"].Value<string>());
+            Assert.Equal((int)StatusDaProposta.AnaliseSureg, Banco.Status(id));
+        }
+
+        // 36
+        [Fact]
+        public void AnaliseDoCoordenadorAbreAProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AlcadaCoordenador);
+            Banco.AnaliseSureg(id);
+            Pagina("AnaliseCoordenador/Index/", id);
+        }
+
+        // 37
+        [Fact]
+        public void CelulaDeDigitacaoAbreAProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
+            Banco.AnaliseSureg(id);
+            Pagina("AnaliseCelulaDigitacao/Index/", id);
+        }
+
+        // 38: a released kit whose single file was printed is concluded (version 1: KitConcluido); without the print it is refused.
+        [Fact]
+        public void KitLiberadoEImpressoEConcluido()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.KitLiberado);
+            Banco.Valor("INSERT INTO kit (idproposta, idcolaborador, data, versao, datakitliberado) VALUES (@p0, 1, now(), 1, now())", id);
+            Assert.False(_p.GetJson("api/Kits/Concluir/" + id)["Status"].Value<bool>());
+            Banco.Valor("UPDATE kit SET dataimpresso = now() WHERE idproposta = @p0", id);
+            var resposta = _p.GetJson("api/Kits/Concluir/" + id);
+            Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+            Assert.Equal((int)StatusDaProposta.KitConcluido, Banco.Status(id));
+        }
+
+        // 39
+        [Fact]
+        public void CelulaDeFormalizacaoAbreAProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao);
+            Pagina("AnaliseCelulaFormalizacao/Index/", id);
+        }
+
+        // 40
+        [Fact]
+        public void PrimeiraAnaliseNaGopEncaminhaParaFormalizacaoDoKit()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.BndesPrimeiraAnaliseNaGop);
+            Pagina("PrimeiraAnaliseNaGopBndes/Index/", id);
+            Assert.True(_p.GetJson("api/PrimeirasAnalisesNaGopBndes/EncaminharParaFormalizacaoDoKit/" + id)["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoDoKitAposPreFormalisticaBndes, Banco.Status(id));
+            Assert.False(_p.GetJson("api/PrimeirasAnalisesNaGopBndes/EncaminharParaFormalizacaoDoKit/" + id)["Status"].Value<bool>());
+        }
+
+        // 41
+        [Fact]
+        public void SegundaAnaliseNaGopEnviaParaAguardandoLiberacao()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.BndesSegundaAnaliseNaGop);
+            Pagina("SegundaAnaliseNaGopBndes/Index/", id);
+            Assert.True(_p.GetJson("api/SegundasAnalisesNaGopBndes/EnviarParaAguardandoLiberacao/" + id)["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoGirePorPreFormalisticaCarta, Banco.Status(id));
+        }
+
+        // 42
+        [Fact]
+        public void RecursoLiberadoESalvoELido()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoLiberarRecurso);
+            _p.PostJson("api/RecursosLiberados", new { IdProposta = id, Prazo = 30, TotalDoProjeto = 1000m, ValorLiberado = 800m, Data = DateTime.Today });
+            var lido = _p.GetJson("api/RecursosLiberados/" + id);
+            Assert.Equal(800m, (lido["Data"] ?? lido)["ValorLiberado"].Value<decimal>());
+        }
+
+        // 43: the agency sends the checklist, the formalisation cell opens its analysis.
+        [Fact]
+        public void ChecklistPosEnviadoVaiParaAnaliseDeLiberacao()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoEnvioDoChecklist);
+            Banco.RecursoLiberado(id);
+            Assert.True(_p.GetJson("api/EnviosDoChecklistPos/EncaminharParaAnaliseDeLiberacao/" + id)["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.AnaliseDeLiberacao, Banco.Status(id));
+            Pagina("AnaliseChecklistPos/Index/", id);
+            Assert.False(_p.GetJson("api/EnviosDoChecklistPos/EncaminharParaAnaliseDeLiberacao/" + id)["Status"].Value<bool>());
+        }
+
+        // 44
+        [Fact]
+        public void ConferenciaDoDossieDigitalFinalizaAProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.ConferenciaDoDossieDigital);
+            Banco.Valor("INSERT INTO historico (idproposta, idusuario, data, tipo, status, ocultarnotimeline) VALUES (@p0, 1, now(), 1, 1, 0)", id);
+            Pagina("ConferenciaDossieDigital/Index/", id);
+            Assert.True(_p.GetJson("api/ConferenciasDossieDigital/Finalizar/" + id)["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.Finalizado, Banco.Status(id));
+        }
+
+        // 45
+        [Fact]
+        public void RecebimentoDoDossieFisicoAbreAProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.DossieFisicoEnviado);
+            Pagina("Proposta/RecebimentoDossieFisico/", id);
+        }
+    }
+}

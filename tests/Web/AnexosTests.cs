@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+using ParceiroRural.Domain.Propostas.Enums;
+using Xunit;
+
+namespace Tests.Web
+{
+    [Collection(Programa.Colecao)]
+    public sealed class AnexosTests
+    {
+        private readonly Programa _p;
+        public AnexosTests(Programa p) { _p = p; }
+
+        private static int NovoAnexoNecessario(string descricao) => (int)Banco.Valor(@"INSERT INTO anexonecessario (descricao, localuso, multiplo,
+ solicitaremissaoaocadastrar, solicitarvencimentoaocadastrar, solicitarquandoempregador, solicitarjustificativabacenvencido, obrigatorio, ativo, excluido, ordem,
+ obrigatoriopdf, adicionarcodigopropostaquandopdf, enviarduranteintegracao, deveseranexadoaokit, deveseranexadoaokitassinaturaeletronica,
+ deveseranexadoaimpressaodopdfcompostodoproagro, visivelnaceluladedigitacao, solicitarvalordacomprovacao, dicaemalertaparadossie, apresentarindividualmentenokit,
+ finame, devecopiaraoduplicar, fluxoantigo) VALUES (@p0, 1, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0) RETURNING id", descricao);
+
+        private static int NovoAnexo(int idProposta, int idNecessario, string nome, object idAnexo) => (int)Banco.Valor(@"INSERT INTO anexo (idanexonecessario,
+ idassociado, idanexo, nomearquivo, contenttype, datacriacao) SELECT @p0, idassociado, @p1, @p2, 'application/pdf', now() FROM proposta WHERE id = @p3 RETURNING id",
+            idNecessario, idAnexo, nome, idProposta);
+
+        // 46: the history of an attachment lists the files it replaced.
+        [Fact]
+        public void HistoricoDoAnexoMostraOsArquivosAnteriores()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            var idNecessario = NovoAnexoNecessario("Anexo de teste " + id);
+            var idAnexo = NovoAnexo(id, idNecessario, "matricula-nova.pdf", DBNull.Value);
+            NovoAnexo(id, idNecessario, "matricula-antiga.pdf", idAnexo);
+            var historico = _p.Get("Anexo/VerHistorico/" + idAnexo);
+            Assert.Contains("matricula-antiga.pdf", historico);
+            Assert.DoesNotContain("matricula-nova.pdf", historico);
+        }
+
+        // 47
+        [Fact]
+        public void CampoDinamicoESalvoEListadoPeloAnexoNecessario()
+        {
+            var idNecessario = NovoAnexoNecessario("Anexo com campo " + DateTime.Now.Ticks);
+            _p.PostJson("api/Campos", new { IdAnexoNecessario = idNecessario, TipoDeCampo = 1, Nome = "Área", Ordem = 1, Ativo = true });
+            _p.PostJson("api/Campos", new { IdAnexoNecessario = idNecessario, TipoDeCampo = 1, Nome = "Inativo", Ordem = 2, Ativo = false });
+            var campos = _p.GetJson("api/Campos/ListarPorAnexoNecessario/" + idNecessario)["Data"];
+            Assert.Equal("Área", campos.Single()["Nome"].Value<string>());
+        }
+
+        // 48: an attachment marked as pending on the proposal shows in its pendencies.
+        [Fact]
+        public void AnexoMarcadoComoPendenteApareceNasPendenciasDaProposta()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
+            var idAnexo = NovoAnexo(id, NovoAnexoNecessario("Anexo pendente " + id), "car.pdf", DBNull.Value);
+            var idTipo = (int)Banco.Valor("INSERT INTO tipopendencia (descricao, area) VALUES ('Ilegível', 1) RETURNING id");
+            Assert.Contains($"proposta {id}</h1>", _p.Get("MarcarPendencia/Index/" + id));
+            var campos = new Dictionary<string, string> { ["Id"] = id.ToString(), ["TipoPendencia_" + idAnexo] = idTipo.ToString(), ["Motivo_" + idAnexo] = "Ilegível" };
+            var resposta = _p.Enviar(HttpMethod.Post, "MarcarPendencia/Index", new FormUrlEncodedContent(campos));
+            Assert.Equal("/MarcarPendencia/Index/" + id, resposta.Headers.Location.OriginalString);
+            var pendencia = _p.GetJson("api/PendenciasDeAnexos/ListarPorProposta/" + id)["Data"].Single();
+            Assert.Equal(idTipo, pendencia["IdTipoPendencia"].Value<int>());
+            Assert.Equal("Ilegível", pendencia["Motivo"].Value<string>());
+            Assert.Contains($"proposta {id}</h1>", _p.Get("PendenciaDeAnexo/Index/" + id));
+        }
+
+        // 49: the technicians' repository is only for technicians ([PermissaoTecnico]); the admin does not get it.
+        [Fact]
+        public void RepositorioTecnicoSoAbreParaTecnicos()
+        {
+            Assert.DoesNotContain("<h1>Reposit", _p.Get("RepositorioTecnico/Index"));
+        }
+    }
+}

@@ -1,0 +1,206 @@
+using System;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using ParceiroRural.Context;
+using ParceiroRural.Domain.Lojistas;
+using ParceiroRural.Domain.Lojistas.Enums;
+using ParceiroRural.Domain.Revendas;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>Jobs 53–60 (shopkeepers, resellers, pre-proposals, members) through the running program.
+    /// Pre-proposals and resale requests are made with EF (the API stamps the logged-in user as their shopkeeper/seller).</summary>
+    [Collection(Programa.Colecao)]
+    public sealed class LojistasEAssociadosTests
+    {
+        private readonly Programa _p;
+        public LojistasEAssociadosTests(Programa p) { _p = p; }
+
+        private static string Num(int digitos) => string.Concat(Guid.NewGuid().ToByteArray().Take(digitos).Select(b => (char)('0' + b % 10)));
+
+        private int NovoLojista(int idLoja)
+        {
+            var login = "t4" + Num(10);
+            return CadastrosTests.Crud(_p, "Lojistas", "Nome",
+                "{IdLoja:" + idLoja + ",Matriz:true,Usuario:{Nome:'{nome}',Login:'" + login + "',Email:'" + login + "@exemplo.com.br',Ativo:true}}", "api/Lojistas/{id}", "IdUsuario", false, "Usuario.Nome");
+        }
+
+        private int NovoVendedor(int idEmpresa)
+        {
+            var login = "t4" + Num(10);
+            return CadastrosTests.Crud(_p, "Vendedores", "Vendedor",
+                "{IdEmpresaDeRevenda:" + idEmpresa + ",Administrador:true,Usuario:{Nome:'{nome}',Login:'" + login + "',Email:'" + login + "@exemplo.com.br',Ativo:true}}", "api/Vendedores/{id}", "IdUsuario", false, "Usuario.Nome");
+        }
+
+        private JObject NovoAssociado()
+        {
+            var associado = new JObject { ["Nome"] = CadastrosTests.Marca(), ["Documento"] = Num(11), ["ContaCorrente"] = Num(5) + "-" + Num(1), ["Telefone"] = "(61) 3333-4444", ["IdUnidadeAtendimento"] = 1, ["TipoDocumento"] = 1, ["TipoDeAssinatura"] = 1 };
+            var r = _p.PostJson("api/Associados", associado);
+            Assert.True(r["Status"].Value<bool>(), r.ToString());
+            associado["Id"] = CadastrosTests.Lista(_p.GetJson("api/Associados?Start=0&Number=10&Search=" + associado["ContaCorrente"])).Single()["Id"];
+            return associado;
+        }
+
+        [Fact]
+        public void Job53_LojaEEmpresaDeRevendaSalvamListamEExcluem()
+        {
+            var idLoja = CadastrosTests.Crud(_p, "Lojas", "Nome", "{Nome:'{nome}'}", "api/Lojas/{id}", remover: false);
+            Assert.Contains(_p.GetJson("api/Lojas/ListarTodas")["Data"], q => q["Id"].Value<int>() == idLoja);
+            _p.Delete($"api/Lojas/{idLoja}");
+            CadastrosTests.Crud(_p, "EmpresasDeRevenda", "Nome", "{Nome:'{nome}'}", "api/EmpresasDeRevenda/{id}");
+            foreach (var tela in new[] { "Loja/Index", "Loja/Create", "EmpresaDeRevenda/Index", "EmpresaDeRevenda/Create" })
+                Assert.Contains("<form", _p.Get(tela));
+        }
+
+        [Fact]
+        public void Job54_LojistaEVendedorSaoUsuariosDeUmaLojaEDeUmaRevenda()
+        {
+            var idLoja = CadastrosTests.Crud(_p, "Lojas", "Nome", "{Nome:'{nome}'}", null, remover: false);
+            var idLojista = NovoLojista(idLoja);
+            var lojista = _p.GetJson($"api/Lojistas/{idLojista}");
+            Assert.Equal(idLoja, lojista["IdLoja"].Value<int>());
+            Assert.True(lojista["Matriz"].Value<bool>());
+            _p.Delete($"api/Lojistas/{idLojista}");
+            Assert.True(_p.GetJson($"api/Lojistas/{idLojista}")["Excluido"].Value<bool>());
+
+            var idEmpresa = CadastrosTests.Crud(_p, "EmpresasDeRevenda", "Nome", "{Nome:'{nome}'}", null, remover: false);
+            var idVendedor = NovoVendedor(idEmpresa);
+            Assert.Equal(idEmpresa, _p.GetJson($"api/Vendedores/{idVendedor}")["IdEmpresaDeRevenda"].Value<int>());
+            _p.Delete($"api/Vendedores/{idVendedor}");
+            foreach (var tela in new[] { "Lojista/Index", "Lojista/Create", "Vendedor/Index", "Vendedor/Create" })
+                Assert.Contains("<form", _p.Get(tela));
+        }
+
+        [Fact]
+        public void Job55_PrePropostaDoLojistaRecebeParecerAssociadoERecusa()
+        {
+            var idLojista = NovoLojista(CadastrosTests.Crud(_p, "Lojas", "Nome", "{Nome:'{nome}'}", null, remover: false));
+            var nome = CadastrosTests.Marca();
+            int id;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var pre = new PrePropostaDoLojista { IdLojista = idLojista, Nome = nome, Documento = Num(11), ContaCorrente = "", Status = StatusDaPrePropostaDoLojista.Filial, Data = DateTime.Now };
+                ctx.PrePropostasDoLojista.Add(pre);
+                ctx.SaveChanges();
+                ctx.PareceresDoLojista.Add(new ParecerDoLojista { IdPrePropostaDoLojista = pre.Id, IdUsuario = idLojista, Data = DateTime.Now, Parecer = "do lojista" });
+                ctx.SaveChanges();
+                id = pre.Id;
+            }
+            Assert.Equal(nome, (string)_p.GetJson($"api/PrePropostasDoLojista/{id}")["Data"]["Nome"]);
+
+            // Admin's opinion is a new one (the last is the shopkeeper's); a second one of admin overwrites it.
+            _p.PostJson("api/PrePropostasDoLojista/Analisar", new { IdPrePropostaDoLojista = id, Parecer = "primeiro" });
+            _p.PostJson("api/PrePropostasDoLojista/Analisar", new { IdPrePropostaDoLojista = id, Parecer = "da agência" });
+            var pareceres = _p.GetJson($"api/PrePropostasDoLojista/ListarPareceres/{id}")["Data"];
+            Assert.Equal(new[] { "do lojista", "da agência" }, pareceres.OrderBy(q => q["Id"].Value<int>()).Select(q => (string)q["Parecer"]));
+
+            var associado = NovoAssociado();
+            Assert.True(_p.PostJson("api/PrePropostasDoLojista/VincularAssociado", new { Id = id, IdAssociado = associado["Id"] })["Status"].Value<bool>());
+            Assert.False(_p.PostJson("api/PrePropostasDoLojista/VincularAssociado", new { Id = id, IdAssociado = 0 })["Status"].Value<bool>());
+            Assert.Contains(nome, _p.Get($"PrePropostaDoLojista/Details/{id}"));
+            Assert.Contains(nome, _p.Get($"PrePropostaDoLojista/Analisar/{id}"));
+
+            Assert.True(_p.GetJson($"api/PrePropostasDoLojista/Recusar/{id}")["Status"].Value<bool>());
+            Assert.False(_p.GetJson("api/PrePropostasDoLojista/Recusar/0")["Status"].Value<bool>());
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var pre = ctx.PrePropostasDoLojista.Find(id);
+                Assert.Equal(StatusDaPrePropostaDoLojista.Recusada, pre.Status);
+                Assert.Equal((string)associado["ContaCorrente"], pre.ContaCorrente);
+            }
+            foreach (var tela in new[] { "PrePropostaDoLojista/Index", "PrePropostaDoLojista/Create" })
+                Assert.Contains("<h1>", _p.Get(tela));
+        }
+
+        [Fact]
+        public void Job56_RevendaDeUmVendedorAbreECancela()
+        {
+            var idVendedor = NovoVendedor(CadastrosTests.Crud(_p, "EmpresasDeRevenda", "Nome", "{Nome:'{nome}'}", null, remover: false));
+            var nome = CadastrosTests.Marca();
+            int id;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var revenda = new Revenda { IdVendedor = idVendedor, Nome = nome, Documento = Num(11), ContaCorrente = "", DataDeCriacao = DateTime.Now };
+                ctx.Revendas.Add(revenda);
+                ctx.SaveChanges();
+                id = revenda.Id;
+            }
+            var lida = _p.GetJson($"api/Revendas/{id}")["Data"];
+            Assert.Equal(nome, (string)lida["Nome"]);
+            Assert.Equal(idVendedor, lida["IdVendedor"].Value<int>());
+            Assert.Contains(nome, _p.Get($"Revenda/Details/{id}"));
+            Assert.True(_p.GetJson($"api/Revendas/Cancelar/{id}")["Status"].Value<bool>());
+            using (var ctx = new ParceiroRuralContext())
+                Assert.NotNull(ctx.Revendas.Find(id).DataDeCancelamento);
+            foreach (var tela in new[] { "Revenda/Index", "Revenda/Create" })
+                Assert.Contains("<h1>", _p.Get(tela));
+        }
+
+        [Fact]
+        public void Job57_MensagensParaLojistaSalvamEVoltam()
+        {
+            var mensagens = _p.GetJson("api/MensagensParaLojista")["Data"];
+            var primeira = mensagens.First;
+            var texto = "Mensagem " + CadastrosTests.Marca();
+            _p.PostJson("api/MensagensParaLojista", new[] { new { Id = primeira["Id"], Mensagem = texto } });
+            Assert.Equal(texto, (string)_p.GetJson("api/MensagensParaLojista")["Data"].First(q => q["Id"].ToString() == primeira["Id"].ToString())["Mensagem"]);
+            _p.PostJson("api/MensagensParaLojista", new[] { new { Id = primeira["Id"], Mensagem = (string)primeira["Mensagem"] } });
+            Assert.Contains("<h1>Mensagens para lojista</h1>", _p.Get("MensagemParaLojista/Index"));
+        }
+
+        [Fact]
+        public void Job58_AssociadoSalvaEEncontradoPelaBuscaEPelasTelas()
+        {
+            var associado = NovoAssociado();
+            var lido = _p.GetJson($"api/Associados/{associado["Id"]}")["Data"];
+            Assert.Equal((string)associado["Nome"], (string)lido["Nome"]);
+            Assert.Equal(2, lido["TipoDeAssinatura"].Value<int>()); // NaoDefinido becomes ADistancia
+            Assert.Contains((string)associado["Nome"], _p.Get("Associado/AjaxSearchSingle?busca=" + associado["ContaCorrente"]));
+            Assert.Contains("<form", _p.Get("Associado/Create"));
+            Assert.Contains("<h1>", _p.Get("Associado/Index"));
+            Assert.Contains("<h1>", _p.Get("UnidadeDeAtendimento/Contatos"));
+        }
+
+        [Theory]
+        [InlineData("ContaCorrente", "123456", "A conta corrente informada não está no formato correto")]
+        [InlineData("Telefone", "61 3333-4444", "O telefone informado não está no formato correto")]
+        [InlineData("ContaCorrente", "repetida", "já está sendo utilizada")]
+        public void Job58_AssociadoComDadoInvalidoNaoSalva(string campo, string valor, string mensagem)
+        {
+            var outro = valor == "repetida" ? NovoAssociado() : null;
+            var associado = new JObject { ["Nome"] = CadastrosTests.Marca(), ["Documento"] = Num(11), ["ContaCorrente"] = Num(5) + "-1", ["Telefone"] = "(61) 3333-4444", ["IdUnidadeAtendimento"] = 1 };
+            associado[campo] = outro?[campo] ?? valor;
+            var r = _p.PostJson("api/Associados", associado);
+            Assert.False(r["Status"].Value<bool>());
+            Assert.Contains(mensagem, (string)r["Message"]);
+        }
+
+        [Fact]
+        public void Job59_ResumoDoAssociadoMostraSeusDados()
+        {
+            var associado = NovoAssociado();
+            var resumo = _p.Get($"Associado/Resumo/{associado["Id"]}");
+            Assert.Contains((string)associado["Nome"], resumo);
+            Assert.Contains("Associado não encontrado", System.Net.WebUtility.HtmlDecode(_p.Get("Associado/Resumo/0")));
+        }
+
+        [Fact]
+        public void Job60_SenhaDoAssociadoGuardadaComoSha512()
+        {
+            var associado = NovoAssociado();
+            Assert.Contains("<form", _p.Get($"Associado/AlterarSenha/{associado["Id"]}"));
+            Assert.True(_p.PostJson("api/Associados/AlterarSenha", new { Id = associado["Id"], Senha = "segredo" })["Status"].Value<bool>());
+            using (var sha = SHA512.Create())
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var esperado = sha.ComputeHash(Encoding.UTF8.GetBytes("segredo"));
+                var guardado = ctx.Associados.Find(associado["Id"].Value<int>()).Senha;
+                Assert.True(string.Equals(guardado, BitConverter.ToString(esperado).Replace("-", ""), StringComparison.OrdinalIgnoreCase)
+                    || guardado == Convert.ToBase64String(esperado), guardado);
+            }
+        }
+    }
+}

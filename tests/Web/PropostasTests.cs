@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using ParceiroRural.Context;
+using ParceiroRural.Domain.AnalisesSureg;
+using ParceiroRural.Domain.AnalisesSureg.Enums;
+using ParceiroRural.Domain.Contas;
+using ParceiroRural.Domain.Contas.Enums;
+using ParceiroRural.Domain.Gerais;
+using ParceiroRural.Domain.Propostas;
+using ParceiroRural.Domain.Propostas.Enums;
+using ParceiroRural.Domain.TiposDeEmprestimos;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>Jobs 16–31 (proposal lifecycle) through the running program; rows are made with EF on the same database.</summary>
+    [Collection(Programa.Colecao)]
+    public sealed class PropostasTests
+    {
+        private readonly Programa _p;
+        public PropostasTests(Programa p) { _p = p; }
+
+        private sealed class Criada { public int Id, IdAssociado, IdTipo; public string Nome, Conta; }
+
+        // A proposal of admin (colaborador 1) in unit 1, with its own associate and loan type (unique names).
+        private static Criada NovaProposta(StatusDaProposta status = StatusDaProposta.Edicao, Action<Proposta, ParceiroRuralContext> ajustar = null)
+        {
+            var marca = Guid.NewGuid().ToString("N").Substring(0, 12);
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var associado = new Associado { Nome = "Associado " + marca, Documento = marca, ContaCorrente = marca, IdUnidadeAtendimento = 1, DataAtualizado = DateTime.Now };
+                var tipo = new TipoDeEmprestimo { Descricao = "Empréstimo " + marca, Ativo = true };
+                var proposta = new Proposta
+                {
+                    Associado = associado, TipoDeEmprestimo = tipo, IdColaborador = 1, IdUnidadeAtendimento = 1, Valor = 1000,
+                    Status = status, DataCriacao = DateTime.Now, DataDoUltimoStatus = DateTime.Now, Versao = 1,
+                    SeguroTranquilidadeFinanceira = SeguroTranquilidadeFinanceira.NaoDefinido
+                };
+                ctx.Propostas.Add(proposta);
+                ajustar?.Invoke(proposta, ctx);
+                ctx.SaveChanges();
+                return new Criada { Id = proposta.Id, IdAssociado = associado.Id, IdTipo = tipo.Id, Nome = associado.Nome, Conta = marca };
+            }
+        }
+
+        // Creating/editing needs the CriadorProposta profile; admin (colaborador 1) gets it for the call and loses it after.
+        private static void ComoCriador(Action acao) => ComPerfil(TipoDeUsuario.CriadorProposta, acao);
+
+        private static void ComPerfil(TipoDeUsuario tipo, Action acao)
+        {
+            int id;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var perfil = ctx.ColaboradorPerfis.Add(new ColaboradorPerfil { IdColaborador = 1, TipoUsuario = tipo });
+                ctx.SaveChanges();
+                id = perfil.Id;
+            }
+            try { acao(); }
+            finally
+            {
+                using (var ctx = new ParceiroRuralContext()) { ctx.ColaboradorPerfis.Remove(ctx.ColaboradorPerfis.Find(id)); ctx.SaveChanges(); }
+            }
+        }
+
+        private static void ComAnaliseSureg(Proposta proposta, ParceiroRuralContext ctx) =>
+            proposta.AnaliseSureg = new AnaliseSureg { IdColaborador = 1, DataCriacao = DateTime.Now, ObjetoFinanciado = "Trator", BemPassivelDeSeguro = PassivelDeSeguro.Sim };
+
+        private static T Ler<T>(int id, Func<Proposta, T> valor)
+        {
+            using (var ctx = new ParceiroRuralContext()) return valor(ctx.Propostas.AsNoTracking().Single(q => q.Id == id));
+        }
+
+        private static void Ok(JToken resposta) => Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+
+        // Asserts the page has the text; on failure shows the page as plain text.
+        private static void Tem(string texto, string html) => Assert.True(System.Net.WebUtility.HtmlDecode(html).Contains(texto), texto + " not in: " + Plano(html));
+        private static string Plano(string html) => Regex.Replace(Regex.Replace(html, "<(style|script)[^>]*>.*?</\\1>|<[^>]+>", " ", RegexOptions.Singleline), "\\s+", " ");
+
+        private static HttpContent Json(object o) => new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(o), System.Text.Encoding.UTF8, "application/json");
+
+        private HttpResponseMessage Bruto(string caminho) => _p.Enviar(HttpMethod.Get, caminho);
+
+        [Fact] // 16
+        public void FormularioAntigoAbreAPropostaParaEdicao()
+        {
+            var p = NovaProposta();
+            string html = null;
+            ComoCriador(() => html = _p.Get("Proposta/Create/" + p.Id));
+            Tem("<h1>Proposta " + p.Id + "</h1>", html);
+            Tem(p.Nome, html);
+            Tem("name=\"IdTipoEmprestimo\"", html);
+            Tem("<h2>Proposta " + p.Id + "</h2>", _p.Get("Proposta/HeaderProposta/" + p.Id));
+            Tem("<h2>Proposta " + p.Id + "</h2>", _p.Get("Proposta/HeaderFormProposta/" + p.Id));
+            Tem("<ul>", _p.Get("Proposta/Menu/" + p.Id));
+        }
+
+        [Fact] // 17
+        public void NovoFluxoSemAnexosNecessariosConfiguradosMandaParaAPaginaDeErro()
+        {
+            var resposta = Bruto("NovaProposta/Criar");
+            var html = _p.Get("NovaProposta/Erro");
+            Tem("Configuração incompleta", html);
+            if ((int)resposta.StatusCode == 302) Assert.EndsWith("NovaProposta/Erro", resposta.Headers.Location.OriginalString);
+        }
+
+        // The save is committed before the call to the outside Belterel Sydavia service (cadastre date), which is
+        // not configured here; so only the stored row is checked, not the answer.
+        [Fact] // 16
+        public void ApiSalvaAPropostaEditada()
+        {
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.TipoDeEmprestimo.TipoDeRecurso = ParceiroRural.Domain.Gerais.Enums.TipoDeRecurso.Custeio);
+            ComoCriador(() => _p.Enviar(HttpMethod.Post, "api/Propostas", Json(new
+            {
+                Id = p.Id, Valor = 2500m, SeguroTranquilidadeFinanceira = 1, Periodo = 12,
+                Associado = new { Id = p.IdAssociado, TipoDeAssinatura = 1 }, TipoDeEmprestimo = new { Id = p.IdTipo }
+            })));
+            Assert.Equal(2500m, Ler(p.Id, q => q.Valor));
+        }
+
+        [Fact] // 17
+        public void NovoFluxoCriaAPropostaEAtualizaSeusDados()
+        {
+            var p = NovaProposta();
+            _p.Enviar(HttpMethod.Post, "api/NovasPropostas", Json(new { p.IdAssociado, IdUnidadeAtendimento = 1, IdTipoEmprestimo = p.IdTipo, Valor = 3000m }));
+            int id;
+            using (var ctx = new ParceiroRuralContext()) id = ctx.Propostas.Single(q => q.IdAssociado == p.IdAssociado && q.FluxoNovo).Id;
+            Ok(_p.PutJson("api/NovasPropostas/DadosDaProposta", new { Id = id, IdTipoEmprestimo = p.IdTipo, Valor = 3500m }));
+            Assert.Equal(3500m, Ler(id, q => q.Valor));
+        }
+
+        [Fact] // 18
+        public void DetalhesEHistoricoMostramAPropostaESeuHistorico()
+        {
+            var p = NovaProposta();
+            _p.PostJson("api/Propostas/Checkout/" + p.Id, new { });
+            var detalhes = _p.Get("Proposta/Details/" + p.Id);
+            Tem("<h1>Proposta " + p.Id + "</h1>", detalhes);
+            Tem(p.Nome, detalhes);
+            Tem("Histórico da proposta " + p.Id, _p.Get("Proposta/Historico/" + p.Id));
+            Tem("<table>", _p.Get("Proposta/HistoricoRetorno/" + p.Id));
+            var analisada = NovaProposta(StatusDaProposta.AnaliseSureg, ComAnaliseSureg);
+            Tem("Anexos reprovados e devolvidos", _p.Get("Proposta/AnexosReprovadosEDevolvidos/" + analisada.Id));
+        }
+
+        [Fact] // 19
+        public void ImprimeOParecerEmDoc()
+        {
+            var p = NovaProposta(StatusDaProposta.Edicao, ComAnaliseSureg);
+            var doc = Bruto("Proposta/ParecerImpresso/" + p.Id);
+            Assert.True(doc.Content.Headers.ContentType.MediaType == "application/msword", Plano(doc.Content.ReadAsStringAsync().Result));
+            Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(doc.Content.ReadAsByteArrayAsync().Result, 0, 2));
+        }
+
+        [Fact(Skip = "RelatorioPropostaDeclaracoes needs the Windows font CALIBRI.TTF in the Fonts folder (~/.fonts), absent here")] // 19
+        public void ImprimeAPropostaEmPdf()
+        {
+            var pdf = Bruto("Proposta/Imprimir/" + NovaProposta().Id);
+            Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(pdf.Content.ReadAsByteArrayAsync().Result.Take(4).ToArray()));
+        }
+
+        [Fact] // 20
+        public void CheckoutBloqueiaECheckinLibera()
+        {
+            var p = NovaProposta();
+            Ok(_p.PostJson("api/Propostas/Checkout/" + p.Id, new { }));
+            Assert.Equal(1, Ler(p.Id, q => q.IdColaboradorCheckout));
+            Ok(_p.PostJson("api/Propostas/Checkin/" + p.Id, new { }));
+            Assert.Null(Ler(p.Id, q => q.IdColaboradorCheckout));
+
+            // The screen's checkout opens the analysis screen of the proposal's stage.
+            var emAnalise = NovaProposta(StatusDaProposta.AnaliseSureg);
+            HttpResponseMessage checkout = null;
+            ComPerfil(TipoDeUsuario.AnalistaSureg, () => checkout = Bruto("Proposta/Checkout/" + emAnalise.Id));
+            Assert.EndsWith("/Proposta/AnaliseSureg/" + emAnalise.Id, checkout.Headers.Location.OriginalString);
+            Assert.Equal(1, Ler(emAnalise.Id, q => q.IdColaboradorCheckout));
+        }
+
+        [Fact] // 21
+        public void EncaminhaParaASuregMasNaoComJurosAbaixoDoMinimo()
+        {
+            var p = NovaProposta();
+            Ok(_p.PostJson("api/Propostas/EncaminharParaSureg/" + p.Id, new { }));
+            Assert.Equal(StatusDaProposta.AnaliseSureg, Ler(p.Id, q => q.Status));
+
+            var baixo = NovaProposta(StatusDaProposta.Edicao, (q, c) => { q.TipoDeEmprestimo.JurosLivre = true; q.TipoDeEmprestimo.JurosMinimo = 5; q.Juros = 2; });
+            var recusa = _p.PostJson("api/Propostas/EncaminharParaSureg/" + baixo.Id, new { });
+            Assert.False((bool)recusa["Status"]);
+            Assert.Equal("O juros aplicado para essa proposta está abaixo do permitido", (string)recusa["Message"]);
+            Assert.Equal(StatusDaProposta.Edicao, Ler(baixo.Id, q => q.Status));
+        }
+
+        [Fact] // 22
+        public void CancelaEExcluiAProposta()
+        {
+            var p = NovaProposta();
+            Ok(_p.PostJson("api/Propostas/Cancelar/" + p.Id, new { }));
+            Assert.Equal(StatusDaProposta.Cancelado, Ler(p.Id, q => q.Status));
+            var q2 = NovaProposta();
+            Ok(_p.PostJson("api/Propostas/AlterarPrioridade/" + q2.Id, new { }));
+            Assert.True(Ler(q2.Id, q => q.Prioridade));
+            Ok(_p.Delete("api/Propostas/" + q2.Id));
+
+            var original = NovaProposta();
+            var duplicar = Bruto("Proposta/Duplicar/" + original.Id);
+            Assert.Equal(302, (int)duplicar.StatusCode);
+            var idCopia = int.Parse(Regex.Match(duplicar.Headers.Location.OriginalString, "Proposta/Create/(\\d+)$").Groups[1].Value);
+            Assert.Equal(original.IdAssociado, Ler(idCopia, q => q.IdAssociado));
+            ComoCriador(() => Tem("<h1>Proposta " + idCopia + "</h1>", _p.Get("Proposta/Create/" + idCopia)));
+        }
+
+        [Fact] // 23
+        public void RetomaDaInatividadeEDoAjuste()
+        {
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.DataDeInatividade = DateTime.Now.AddDays(-1));
+            Ok(_p.GetJson("api/Propostas/RetormarDaInatividade/" + p.Id));
+            Assert.Null(Ler(p.Id, q => q.DataDeInatividade));
+
+            Ok(_p.PostJson("api/Propostas/EncaminharParaAguardandoAjustes", new { Id = p.Id, PrazoDoAjuste = 5 }));
+            Assert.Equal(StatusDaProposta.AguardandoAjustesDaContratacao, Ler(p.Id, q => q.Status));
+            Ok(_p.GetJson("api/Propostas/RetomarDoAjuste/" + p.Id));
+            Assert.Equal(StatusDaProposta.Edicao, Ler(p.Id, q => q.Status));
+        }
+
+        [Fact] // 24
+        public void GrupoEconomicoDoAssociado()
+        {
+            var p = NovaProposta();
+            var grupo = _p.GetJson($"api/GruposEconomicos/Apresentar/{p.Conta}/{p.Id}");
+            Ok(grupo);
+            // api/Propostas/AtualizarGrupoEconomico asks the outside Belterel Sydavia service (not configured here): not tested.
+            Tem("Grupo econômico", _p.Get($"GrupoEconomico/Html?contaCorrente={p.Conta}&idProposta={p.Id}"));
+        }
+
+        [Fact] // 25
+        public void CalculaEMostraACapacidadeDePagamento()
+        {
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) =>
+            {
+                q.TipoDeEmprestimo.TipoDeRecurso = ParceiroRural.Domain.Gerais.Enums.TipoDeRecurso.Custeio;
+                q.CapacidadeDePagamento = new ParceiroRural.Domain.CapacidadesDePagamento.CapacidadeDePagamento { ValorAFinanciar = 1000, FaturamentoMedioMensal = 50000, ReceitaTotalAgropecuaria = 600000 };
+            });
+            var calculo = _p.PostJson("api/CapacidadesDePagamento/Calcular", new { IdProposta = p.Id, ValorAFinanciar = 1000m, FaturamentoMedioMensal = 50000m, ReceitaTotalAgropecuaria = 600000m, Movimentacoes = new object[0] });
+            Ok(calculo);
+            Assert.Equal(JTokenType.Boolean, calculo["Data"]["aprovada"].Type);
+            Tem("<h1>Capacidade de pagamento</h1>", _p.Get("CapacidadeDePagamento/Visualizar/" + p.Id));
+        }
+
+        [Fact] // 26
+        public void AvalistaSalvoApareceNaListaEDepoisERemovido()
+        {
+            var p = NovaProposta();
+            Ok(_p.PostJson("api/Avalistas", new { IdProposta = p.Id, Nome = "Avalista " + p.Conta, Documento = "12345678909", Patrimonio = 10m, BacenTotal = 1m }));
+            var lista = (JArray)_p.GetJson("api/Avalistas/ListarPorProposta/" + p.Id)["Data"];
+            var avalista = lista.Single();
+            Assert.Equal("Avalista " + p.Conta, (string)avalista["Nome"]);
+            Tem("Avalista " + p.Conta, _p.Get("Avalista/ListarPorProposta/" + p.Id));
+            Tem("<form", _p.Get("Avalista/DialogForm"));
+            Ok(_p.Delete("api/Avalistas/" + (int)avalista["Id"]));
+            Assert.Empty((JArray)_p.GetJson("api/Avalistas/ListarPorProposta/" + p.Id)["Data"]);
+        }
+
+        [Fact] // 26
+        public void GarantiaSalvaApareceNaListaEDepoisERemovida()
+        {
+            var p = NovaProposta();
+            int idTipo;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var tipo = ctx.TiposDeGarantia.Add(new TipoDeGarantia { Descricao = "Garantia " + p.Conta, Ativo = true, SolicitarGrau = true });
+                ctx.SaveChanges();
+                idTipo = tipo.Id;
+            }
+            Ok(_p.PostJson("api/Garantias", new { IdProposta = p.Id, IdTipoGarantia = idTipo, Grau = 1, JustificativaGrau = "Primeiro grau" }));
+            var garantia = ((JArray)_p.GetJson("api/Garantias/ListarPorProposta/" + p.Id)["Data"]).Single();
+            Assert.Equal("Garantia " + p.Conta, (string)garantia["NomeTipoDeGarantia"]);
+            Tem("Primeiro grau", _p.Get("Garantia/ListarPorProposta/" + p.Id));
+            Tem("<form", _p.Get("Garantia/DialogForm"));
+            Ok(_p.Delete("api/Garantias/" + (int)garantia["Id"]));
+            Assert.Empty((JArray)_p.GetJson("api/Garantias/ListarPorProposta/" + p.Id)["Data"]);
+        }
+
+        [Fact] // 27
+        public void SeguroDoBemEContratado()
+        {
+            var p = NovaProposta(StatusDaProposta.Edicao, ComAnaliseSureg);
+            Tem("Seguro do bem - proposta " + p.Id, _p.Get("InformacaoDeSeguro/Index/" + p.Id));
+            Ok(_p.PutJson("api/InformacoesDeSeguro/ContratarSeguro/" + p.Id, new { }));
+            using (var ctx = new ParceiroRuralContext())
+                Assert.Equal(DateTime.Today, ctx.AnalisesSureg.Single(q => q.IdProposta == p.Id).DataDeContratacaoDoSeguro);
+
+            var semAnalise = _p.PutJson("api/InformacoesDeSeguro/ContratarSeguro/" + NovaProposta().Id, new { });
+            Assert.False((bool)semAnalise["Status"]);
+            Assert.Equal("Não foi possível contratar esse seguro.", (string)semAnalise["Message"]);
+        }
+
+        [Fact] // 28
+        public void OfertaProntaDisponivelPodeSerSolicitada()
+        {
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.OfertasProntas.Add(new ParceiroRural.Domain.OfertasProntas.OfertaPronta { TipoDeEmprestimo = q.TipoDeEmprestimo }));
+            Tem("Solicitar oferta pronta - proposta " + p.Id, _p.Get("OfertaPronta/Solicitar/" + p.Id));
+            var naAgencia = NovaProposta(StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia);
+            Tem("Oferta pronta - proposta " + naAgencia.Id, _p.Get("OfertaPronta/Index/" + naAgencia.Id));
+            // Without an available offer the page sends back to the dashboard.
+            Assert.Equal(302, (int)Bruto("OfertaPronta/Solicitar/" + NovaProposta().Id).StatusCode);
+        }
+
+        [Fact] // 29
+        public void RenovacaoSimplificadaMostraAPaginaEAListaResponde()
+        {
+            Tem("<h1>Renovação simplificada</h1>", _p.Get("RenovacaoSimplificada/Index"));
+            JToken lista = null;
+            ComoCriador(() => lista = _p.GetJson("api/RenovacoesSimplificadas?Start=0&Number=10"));
+            Assert.Equal(JTokenType.Array, lista["Collection"].Type);
+        }
+
+        [Fact] // 30
+        public void TermoDeQuitacaoAbreATelaDaProposta()
+        {
+            var p = NovaProposta();
+            Tem("Termo de quitação - proposta " + p.Id, _p.Get("TermoDeQuitacao/Create/" + p.Id));
+        }
+
+        [Fact] // 31
+        public void RespostaAoInformativoDeCreditoRotativoEGravada()
+        {
+            var p = NovaProposta();
+            Ok(_p.PostJson("api/InformativosDeCreditoRotativo", new { IdProposta = p.Id, Resposta = true }));
+            using (var ctx = new ParceiroRuralContext())
+                Assert.True(ctx.InformativosDeCreditoRotativo.Single(q => q.IdProposta == p.Id).Resposta);
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using OfficeOpenXml;
+using ParceiroRural.Context;
+using ParceiroRural.Domain.TiposDeEmprestimos;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>Jobs 90-93: the report filter pages and the xlsx/pdf they return.</summary>
+    [Collection(Programa.Colecao)]
+    public sealed class RelatoriosTests
+    {
+        private readonly Programa _p;
+        public RelatoriosTests(Programa p) { _p = p; }
+
+        private static readonly Dictionary<string, string> Periodo = new Dictionary<string, string> { ["dataInicial"] = "2020-01-01", ["dataFinal"] = "2030-12-31" };
+
+        // The report at caminho (GET without campos, POST with them): an xlsx whose first sheet starts with the header cabecalho.
+        private ExcelWorksheet Planilha(string caminho, string cabecalho, IDictionary<string, string> campos = null)
+        {
+            var resposta = campos == null ? _p.Enviar(HttpMethod.Get, caminho) : _p.Enviar(HttpMethod.Post, caminho, new FormUrlEncodedContent(campos));
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            var pacote = new ExcelPackage(new MemoryStream(resposta.Content.ReadAsByteArrayAsync().Result));
+            var planilha = pacote.Workbook.Worksheets.First();
+            Assert.Equal(cabecalho, planilha.Cells[1, 1].Text);
+            return planilha;
+        }
+
+        private static Dictionary<string, string> Com(params (string, string)[] mais)
+        {
+            var campos = new Dictionary<string, string>(Periodo);
+            foreach (var (k, v) in mais) campos[k] = v;
+            return campos;
+        }
+
+        [Fact]
+        public void Job90_RelatoriosGerenciaisDePropostas()
+        {
+            Assert.Contains("href=\"/RelatorioGerencialDePropostas\"", _p.Get("Relatorio/Index"));
+            var pagina = _p.Get("RelatorioGerencialDePropostas/Index");
+            Assert.Contains("name=\"idFiltro\"", pagina);
+            var idFiltro = System.Text.RegularExpressions.Regex.Match(pagina, "<option value=\"(\\d+)\"").Groups[1].Value;
+            Planilha("RelatorioGerencialDePropostas/Index", "Código", Com(("idFiltro", idFiltro), ("filtroBndes", "Todos")));
+            Planilha("RelatorioDeTimelineDePropostas/Index", "Nº Proposta", Periodo);
+            Planilha("RelatorioAnaliticoDePropostas/Index", "Data", Periodo);
+            Planilha("RelatorioDeAutomacaoDaContratacao/Index", "CONTA PROPONENTE");
+        }
+
+        [Fact]
+        public void Job90_GerencialParaGerenteTecnicoSoParaTecnicoAgronomo()
+        {
+            // admin is no agronomist: Gerar's First throws, BaseController sends the user to the error page.
+            var resposta = _p.Enviar(HttpMethod.Post, "RelatorioGerencialDePropostasParaGerenteTecnico/Index", new FormUrlEncodedContent(Periodo));
+            Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
+            Assert.EndsWith("/Error", resposta.Headers.Location.ToString());
+        }
+
+        [Fact]
+        public void Job91_RelatoriosDeAnexosEPendencias()
+        {
+            Assert.Contains("name=\"idUnidadeAtendimento\"", _p.Get("RelatorioDeAnexosAVencer/Index"));
+            Planilha("RelatorioDeAnexosAVencer/Index", "Regional", Com(("idUnidadeAtendimento", "1")));
+            Planilha("RelatorioDeMotivosDePendencia/Index", "Nº da agência", new Dictionary<string, string> { ["DataInicial"] = "2020-01-01", ["FiltroDeData"] = "0" });
+            Planilha("RelatorioDeAnexosProximosDoVencimento/Index", "Nº Proposta");
+        }
+
+        [Fact]
+        public void Job92_RelatoriosDeOportunidadesEPessoas()
+        {
+            Assert.Contains("name=\"idUnidadeDeAtendimento\"", _p.Get("RelatorioDePropostasPassiveisDeSeguro/Index"));
+            Planilha("RelatorioDePropostasPassiveisDeSeguro/Index", "Regional", Periodo);
+            var colaboradores = Planilha("RelatorioDeColaboradores/Index", "Agência");
+            Assert.Contains(Enumerable.Range(2, colaboradores.Dimension.End.Row - 1), l => colaboradores.Cells[l, 2].Text == "Administrador" && colaboradores.Cells[l, 4].Text == "Sim");
+            Planilha("RelatorioDeTecnicos/Index", "Nome");
+        }
+
+        [Fact]
+        public void Job93_ChecklistFacilExportaPdf()
+        {
+            Assert.Contains("Checklist fácil", _p.Get("ChecklistFacil/Index"));
+            var tipo = new TipoDeEmprestimo { Descricao = "Checklist " + Guid.NewGuid().ToString("N").Substring(0, 8) };
+            using (var ctx = new ParceiroRuralContext()) { ctx.TiposDeEmprestimo.Add(tipo); ctx.SaveChanges(); }
+            try
+            {
+                var resposta = _p.Enviar(HttpMethod.Get, "ChecklistFacil/Exportar/" + tipo.Id);
+                Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+                Assert.Equal("application/pdf", resposta.Content.Headers.ContentType.MediaType);
+                Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(resposta.Content.ReadAsByteArrayAsync().Result, 0, 4));
+                Assert.Contains(tipo.Descricao, WebUtility.UrlDecode(resposta.Content.Headers.ContentDisposition.ToString()));
+                // An unknown loan type: First throws, the user goes to the error page.
+                Assert.Equal(HttpStatusCode.Redirect, _p.Enviar(HttpMethod.Get, "ChecklistFacil/Exportar/0").StatusCode);
+            }
+            finally
+            {
+                using (var ctx = new ParceiroRuralContext()) { ctx.Database.ExecuteSqlCommand("DELETE FROM TipoEmprestimo WHERE Id = @p0", tipo.Id); }
+            }
+        }
+    }
+}
