@@ -113,7 +113,7 @@ namespace Tests.Web
                 Assert.Equal("true", u.Enviar(HttpMethod.Post, "Account/IsAuthenticated").Content.ReadAsStringAsync().Result);
                 var sair = u.Enviar(HttpMethod.Get, "Account/LogOff");
                 Assert.Equal(HttpStatusCode.Redirect, sair.StatusCode);
-                Assert.Contains("/logout?", sair.Headers.Location.AbsoluteUri);
+                Assert.Contains("/logout?id_token_hint=", sair.Headers.Location.AbsoluteUri);
                 Assert.Contains("post_logout_redirect_uri=", sair.Headers.Location.AbsoluteUri);
                 Assert.Contains("Belterel", sair.Headers.Location.AbsoluteUri);
 

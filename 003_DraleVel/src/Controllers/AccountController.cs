@@ -148,6 +148,7 @@ namespace DraleVel.Controllers
                 }
 
                 _loginLocalService.Logar(usuario, false, Request);
+                _sessionService.IdToken = jwt.IdToken;
 
                 var returnUrl = TempData[$"wso2_returnUrl_{query.State}"] as string;
                 if (IsLocalUrl(returnUrl))
