@@ -47,8 +47,8 @@ namespace DraleVel.Api
                     },
                     DividaLiquidada = new
                     {
-                        NumeroDoTitulo = analiseCelula.NumeroCedulaSiac,
-                        DataDeVencimento = analiseCelula.VencimentoCedulaSiac,
+                        NumeroDoTitulo = analiseCelula?.NumeroCedulaSiac,
+                        DataDeVencimento = analiseCelula?.VencimentoCedulaSiac,
                     }
                 };
 

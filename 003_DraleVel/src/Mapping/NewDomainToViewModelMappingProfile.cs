@@ -18,6 +18,13 @@ namespace DraleVel.Mapping
         {
             // Anexo.Justificativa has no column (a query can't read it); the method below sets it.
             Map<Anexo>().To<AnexoViewModel>().Member(dest => dest.Justificativa).Ignore();
+            CreateMap<RenovacaoSimplificada, RenovacaoSimplificadaViewModel>()
+                .ForMember(dest => dest.NomeDoAssociado, o => o.MapFrom(src => src.Associado.Nome))
+                .ForMember(dest => dest.DocumentoDoAssociado, o => o.MapFrom(src => src.Associado.Documento))
+                .ForMember(dest => dest.ContaCorrenteDoAssociado, o => o.MapFrom(src => src.Associado.ContaCorrente))
+                .ForMember(dest => dest.NomeDaUnidadeDeAtendimento, o => o.MapFrom(src => src.Associado.UnidadeDeAtendimento.Nome))
+                .ForMember(dest => dest.NomeDoTipoDeCultura, o => o.MapFrom(src => src.TipoDeCultura.Descricao))
+                .ForMember(dest => dest.TemPropostaRelacionada, o => o.MapFrom(src => src.IdProposta != null));
         }
 
         private void AnexoToAnexoViewModelMapping(Anexo anexo, AnexoViewModel viewModel)
