@@ -27,6 +27,10 @@ namespace Xsp4Host
             _corpo = corpo;
         }
 
+        // As xsp4: the whole path is the file path (no path info), so "/js/Comum/app.js" is served and each
+        // extension-less URL is its own file path (and output-cache key).
+        public override string GetFilePath() => Uri.UnescapeDataString(_c.Request.Url.AbsolutePath);
+        public override string GetPathInfo() => "";
         public override string GetHttpVerbName() => _c.Request.HttpMethod;
         public override string GetHttpVersion() => "HTTP/" + _c.Request.ProtocolVersion;
         public override string GetRawUrl() => _c.Request.RawUrl;
