@@ -155,7 +155,7 @@ namespace Tests.Web
             Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(doc.Content.ReadAsByteArrayAsync().Result, 0, 2));
         }
 
-        [Fact(Skip = "RelatorioPropostaDeclaracoes needs the Windows font CALIBRI.TTF in the Fonts folder (~/.fonts), absent here")] // 19
+        [Fact] // 19
         public void ImprimeAPropostaEmPdf()
         {
             var pdf = Bruto("Proposta/Imprimir/" + NovaProposta().Id);
@@ -309,12 +309,22 @@ namespace Tests.Web
         }
 
         [Fact] // 29
-        public void RenovacaoSimplificadaMostraAPaginaEAListaResponde()
+        public void RenovacaoSimplificadaMostraAPaginaEAListaTrazOsNomes()
         {
             Tem("<h1>Renovação simplificada</h1>", _p.Get("RenovacaoSimplificada/Index"));
+            var p = NovaProposta();
+            using (var ctx = new ParceiroRuralContext())
+            {
+                ctx.RenovacoesSimplificadas.Add(new RenovacaoSimplificada { IdAssociado = p.IdAssociado, Data = DateTime.Now, TipoDeCultura = new ParceiroRural.Domain.TiposDeCultura.TipoDeCultura { Descricao = "Cultura " + p.Conta, UnidadeMedida = "sc", Ativo = true } });
+                ctx.SaveChanges();
+            }
             JToken lista = null;
-            ComoCriador(() => lista = _p.GetJson("api/RenovacoesSimplificadas?Start=0&Number=10"));
-            Assert.Equal(JTokenType.Array, lista["Collection"].Type);
+            ComoCriador(() => lista = _p.GetJson("api/RenovacoesSimplificadas?Start=0&Number=10&Search=" + p.Conta));
+            var renovacao = ((JArray)lista["Collection"]).Single();
+            Assert.Equal(p.Nome, (string)renovacao["NomeDoAssociado"]);
+            Assert.Equal(p.Conta, (string)renovacao["ContaCorrenteDoAssociado"]);
+            Assert.Equal("Cultura " + p.Conta, (string)renovacao["NomeDoTipoDeCultura"]);
+            Assert.False(string.IsNullOrEmpty((string)renovacao["NomeDaUnidadeDeAtendimento"]));
         }
 
         [Fact] // 30
@@ -322,6 +332,10 @@ namespace Tests.Web
         {
             var p = NovaProposta();
             Tem("Termo de quitação - proposta " + p.Id, _p.Get("TermoDeQuitacao/Create/" + p.Id));
+            // Without a data-entry analysis the form is still prefilled from the associate.
+            var termo = _p.GetJson("api/TermosDeQuitacao/" + p.Id);
+            Ok(termo);
+            Assert.Equal(p.Nome, (string)termo["Data"]["Beneficiario"]["Nome"]);
         }
 
         [Fact] // 31
