@@ -66,9 +66,12 @@
     function lista(json) {
         if (Array.isArray(json)) { return { itens: json, total: json.length }; }
         if (!json) { return { itens: [], total: 0 }; }
-        if (Array.isArray(json.Collection)) { return { itens: json.Collection, total: json.Total === null || json.Total === undefined ? json.Collection.length : json.Total }; }
-        if (json.Data !== undefined) { return lista(json.Data); }
-        return { itens: [], total: 0 };
+        if (json.Data !== undefined && json.Data !== null) { return lista(json.Data); }
+        // {Collection,Total}, and the other shapes the APIs answer: {lojistas,total}, {items,total}, {Items,Total}, {associados,TotalItens}.
+        var chave = Object.keys(json).filter(function (k) { return Array.isArray(json[k]); })[0];
+        if (!chave) { return { itens: [], total: 0 }; }
+        var total = [json.Total, json.total, json.TotalItens].filter(function (t) { return typeof t === 'number'; })[0];
+        return { itens: json[chave], total: total === undefined ? json[chave].length : total };
     }
 
     // Messages.
@@ -154,6 +157,7 @@
                     arquivos.push(lerArquivo(el.files[0]).then(function (b) {
                         colocar(objeto, el.name, b);
                         if (el.getAttribute('data-nome')) { colocar(objeto, el.getAttribute('data-nome'), el.files[0].name); }
+                        if (el.getAttribute('data-tipo')) { colocar(objeto, el.getAttribute('data-tipo'), el.files[0].type); }
                     }));
                 }
                 return;
@@ -239,7 +243,7 @@
         form.addEventListener('submit', function (evento) {
             evento.preventDefault();
             campos(form).then(function (objeto) {
-                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), objeto);
+                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
             }).then(function (r) { if (mostrarResposta(r)) { depois(form); } }, function (e) { mostrar(String(e), true); });
         });
     }
