@@ -113,9 +113,22 @@
         return detalhes;
     }
 
+    // The MVC actions' message (BaseController.MensagemDeSucesso/MensagemDeErro): the cookie "Mensagem", JSON {tipo, mensagem}.
+    function mensagemDoCookie() {
+        var m = /(?:^|;\s*)Mensagem=([^;]*)/.exec(document.cookie);
+        if (!m || !m[1]) { return false; }
+        document.cookie = 'Mensagem=; expires=Thu, 01 Jan 1970 00:00:00 GMT; path=/';
+        var conteudo;
+        try { conteudo = JSON.parse(m[1]); } catch (e) { try { conteudo = JSON.parse(decodeURIComponent(m[1])); } catch (e2) { return false; } }
+        if (!conteudo || !conteudo.mensagem) { return false; }
+        mostrar(String(conteudo.mensagem).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]+>/g, ''), conteudo.tipo === false);
+        return conteudo.tipo !== false;
+    }
+
     // Shows an answer; true when it was a success.
     function mostrarResposta(r) {
         var json = r.json;
+        if (r.ok && !(json && json.Message) && /(?:^|;\s*)Mensagem=[^;]/.test(document.cookie)) { return mensagemDoCookie(); }
         if (!r.ok || (json && json.Status === false)) {
             var texto = json && (json.Message || json.ExceptionMessage) ? (json.Message + (json.ExceptionMessage ? ' ' + json.ExceptionMessage : '')) : 'Erro ' + r.status;
             if (!json && r.texto) { texto += ': ' + r.texto.replace(/<[^>]+>/g, ' ').replace(/\s+/g, ' ').trim().slice(0, 300); }
@@ -168,7 +181,16 @@
                 return;
             }
             if (el.type === 'radio') { if (el.checked) { colocar(objeto, el.name, el.value); } return; }
-            if (el.multiple) { colocar(objeto, el.name, [].filter.call(el.options, function (o) { return o.selected; }).map(function (o) { return o.value; })); return; }
+            if (el.multiple) {
+                var objetoDe = el.getAttribute('data-objeto');
+                colocar(objeto, el.name, [].filter.call(el.options, function (o) { return o.selected; }).map(function (o) {
+                    if (!objetoDe) { return o.value; }
+                    var item = {};
+                    item[objetoDe] = o.value;
+                    return item;
+                }));
+                return;
+            }
             if (el.hasAttribute('data-lista')) { colocar(objeto, el.name, el.value.split(',').map(function (s) { return s.trim(); }).filter(function (s) { return s; })); return; }
             if (el.value === '') {
                 if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, null); }
@@ -377,6 +399,7 @@
     }
 
     document.addEventListener('DOMContentLoaded', function () {
+        mensagemDoCookie();
         [].forEach.call(document.querySelectorAll('table[data-api]'), iniciarLista);
         [].forEach.call(document.querySelectorAll('form[data-api]'), iniciarFormulario);
         [].forEach.call(document.querySelectorAll('select[data-api]'), function (select) { if (!select.form || !select.form.hasAttribute('data-api')) { carregarOpcoes(select); } });
