@@ -91,7 +91,7 @@
         area.innerHTML = '';
         area.className = erro ? 'erro' : 'sucesso';
         var p = document.createElement('p');
-        p.textContent = texto;
+        p.textContent = String(texto).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]+>/g, '').trim();
         area.appendChild(p);
         if (detalhes && detalhes.length) {
             var ul = document.createElement('ul');
@@ -121,7 +121,7 @@
         var conteudo;
         try { conteudo = JSON.parse(m[1]); } catch (e) { try { conteudo = JSON.parse(decodeURIComponent(m[1])); } catch (e2) { return false; } }
         if (!conteudo || !conteudo.mensagem) { return false; }
-        mostrar(String(conteudo.mensagem).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]+>/g, ''), conteudo.tipo === false);
+        mostrar(conteudo.mensagem, conteudo.tipo === false);
         return conteudo.tipo !== false;
     }
 
@@ -137,6 +137,13 @@
         }
         mostrar(json && json.Message ? json.Message : 'Salvo com sucesso', false);
         return true;
+    }
+
+    // data-mostrar="Data.resumo": the answer's HTML (made by the program) shown under the message.
+    function mostrarConteudo(elemento, r) {
+        var campo = elemento.getAttribute('data-mostrar');
+        var html = campo && r.json ? valor(r.json, campo) : null;
+        if (html) { var div = document.createElement('div'); div.innerHTML = html; areaDeMensagem().appendChild(div); }
     }
 
     function depois(elemento) {
@@ -193,7 +200,7 @@
             }
             if (el.hasAttribute('data-lista')) { colocar(objeto, el.name, el.value.split(',').map(function (s) { return s.trim(); }).filter(function (s) { return s; })); return; }
             if (el.value === '') {
-                if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, null); }
+                if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, ''); }
                 return;
             }
             colocar(objeto, el.name, el.value);
@@ -266,7 +273,7 @@
             evento.preventDefault();
             campos(form).then(function (objeto) {
                 return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
-            }).then(function (r) { if (mostrarResposta(r)) { depois(form); } }, function (e) { mostrar(String(e), true); });
+            }).then(function (r) { if (mostrarResposta(r)) { mostrarConteudo(form, r); depois(form); } }, function (e) { mostrar(String(e), true); });
         });
     }
 
@@ -281,6 +288,7 @@
             .then(function (r) {
                 botao.disabled = false;
                 var ok = mostrarResposta(r);
+                if (ok) { mostrarConteudo(botao, r); }
                 if (ok && aoTerminar) { aoTerminar(); }
                 if (ok) { depois(botao); }
             }, function (e) { botao.disabled = false; mostrar(String(e), true); });
