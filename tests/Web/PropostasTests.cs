@@ -228,10 +228,11 @@ namespace Tests.Web
         [Fact] // 24
         public void GrupoEconomicoDoAssociado()
         {
-            var p = NovaProposta();
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.Avalistas.Add(new Avalista { Nome = "Avalista sem associado", Documento = "12345678909" }));
             var grupo = _p.GetJson($"api/GruposEconomicos/Apresentar/{p.Conta}/{p.Id}");
             Ok(grupo);
-            // api/Propostas/AtualizarGrupoEconomico asks the outside Belterel Sydavia service (not configured here): not tested.
+            // AtualizarGrupoEconomico then asks the outside Belterel Sydavia service (not configured here); a guarantor without associate gets that far.
+            Assert.DoesNotContain("Object reference", (string)_p.GetJson("api/Propostas/AtualizarGrupoEconomico/" + p.Id)["Message"]);
             Tem("Grupo econômico", _p.Get($"GrupoEconomico/Html?contaCorrente={p.Conta}&idProposta={p.Id}"));
         }
 

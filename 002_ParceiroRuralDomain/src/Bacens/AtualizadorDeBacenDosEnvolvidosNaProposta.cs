@@ -44,8 +44,8 @@ namespace ParceiroRural.Domain.Bacens
             var associados = _proposta.Avalistas;
             foreach (var avalista in associados)
             {
-                // Falls back to the guarantor's own document when the linked associate has none.
-                var documento = avalista.Associado.Documento ?? avalista.Documento;
+                // Falls back to the guarantor's own document when it has no linked associate or the associate has none.
+                var documento = avalista.Associado?.Documento ?? avalista.Documento;
                 var dadosDoAvalista = await _service.ConsultarAvalista(documento);
                 // A null answer leaves the stored totals untouched.
                 if (dadosDoAvalista != null)
