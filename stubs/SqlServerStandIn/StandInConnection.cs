@@ -83,7 +83,8 @@ namespace SqlServerStandIn
         protected override DbConnection DbConnection => _conexao;
         public override System.Data.IsolationLevel IsolationLevel => Npgsql.IsolationLevel;
         public override void Commit() => Npgsql.Commit();
-        public override void Rollback() => Npgsql.Rollback();
+        // A COMMIT refused by a deferred foreign key has already ended the transaction: the caller's rollback leaves that error.
+        public override void Rollback() { if (!Npgsql.IsCompleted) Npgsql.Rollback(); }
 
         protected override void Dispose(bool disposing)
         {

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 using Npgsql;
 
 namespace SqlServerStandIn
@@ -37,7 +38,10 @@ namespace SqlServerStandIn
                 {
                     var r = new Resultado { Nomes = new string[leitor.FieldCount], Tipos = new Type[leitor.FieldCount], NomesDosTipos = new string[leitor.FieldCount] };
                     for (var i = 0; i < leitor.FieldCount; i++) { r.Nomes[i] = leitor.GetName(i); r.Tipos[i] = leitor.GetFieldType(i); r.NomesDosTipos[i] = leitor.GetDataTypeName(i); }
-                    while (leitor.Read()) { var valores = new object[leitor.FieldCount]; leitor.GetValues(valores); r.Linhas.Add(valores); }
+                    // smallint is the stand-in's bit (no column of either data layer is a smallint or tinyint): read as SQL Server's bit.
+                    var bits = Enumerable.Range(0, leitor.FieldCount).Where(i => r.NomesDosTipos[i] == "smallint").ToArray();
+                    foreach (var i in bits) { r.Tipos[i] = typeof(bool); r.NomesDosTipos[i] = "bit"; if (_resultados.Count == 0) _esquema.Rows[i]["DataType"] = typeof(bool); }
+                    while (leitor.Read()) { var valores = new object[leitor.FieldCount]; leitor.GetValues(valores); foreach (var i in bits) if (valores[i] is short b) valores[i] = b != 0; r.Linhas.Add(valores); }
                     _resultados.Add(r);
                 } while (leitor.NextResult());
                 _registrosAfetados = leitor.RecordsAffected;

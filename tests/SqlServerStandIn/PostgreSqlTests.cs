@@ -172,5 +172,39 @@ namespace Tests.SqlServerStandIn
                 Assert.Equal(1, db.ExecuteQuery<int?>("select count(1) as ['EMPTY'] from StandInPedido where Observacao = {0} and Id = {1}", "X", p.Id).Single());
             }
         }
+
+        [Fact]
+        public void RollbackDepoisDeUmCommitRecusadoDeixaOErroDoBanco()
+        {
+            using (var conexao = new global::SqlServerStandIn.StandInConnection(BancoDeTestes.Conexao))
+            {
+                conexao.Open();
+                var transacao = conexao.BeginTransaction();
+                var comando = conexao.CreateCommand();
+                comando.Transaction = transacao;
+                comando.CommandText = "INSERT INTO StandInItem (IdPedido, Descricao) VALUES (-1, N'sem pedido')";
+                comando.ExecuteNonQuery();
+                Assert.Equal("23503", Assert.Throws<Npgsql.PostgresException>(() => transacao.Commit()).SqlState);
+                transacao.Rollback();
+            }
+        }
+
+        [Fact]
+        public void LinqToSqlLeBitDoResultadoGuardadoPorOutraConsulta()
+        {
+            var nome = "Guardado " + Guid.NewGuid();
+            using (var db = new ContextoL2S())
+            {
+                db.Pedidos.InsertAllOnSubmit(Enumerable.Range(1, 3).Select(i => new PedidoL2S { Nome = nome, Ativo = true, Data = Dia }));
+                db.SubmitChanges();
+            }
+            using (var db = new ContextoL2S())
+            {
+                var lidos = 0;
+                foreach (var p in db.Pedidos.Where(x => x.Nome == nome))
+                    lidos += p.Ativo && db.Pedidos.Any(x => x.Id == p.Id) ? 1 : 0;
+                Assert.Equal(3, lidos);
+            }
+        }
     }
 }
