@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure;
 using System.Data.Entity.ModelConfiguration;
+using System.Data.Linq.Mapping;
 using System.Linq;
 using System.Linq.Expressions;
 using ParceiroRural.Context;
@@ -27,6 +30,34 @@ namespace Tests.SqlServerStandIn
                 }
             Assert.True(tipos.Count > 150);
             Assert.Empty(falhas);
+        }
+
+        /// <summary>A value EF requires that LINQ to SQL doesn't write (Proposta.Prioridade, TipoCultura.Favorito...) gets the column's default.</summary>
+        [Fact]
+        public void ColunaQueOEfExigeEOLinqToSqlNaoGravaTemDefault()
+        {
+            var l2s = new AttributeMappingSource().GetModel(typeof(global::TelroZa.Context.ParceiroRuralDataContext));
+            var tabelasL2s = typeof(global::TelroZa.Context.ParceiroRuralDataContext).Assembly.GetTypes()
+                .Where(t => t.IsDefined(typeof(TableAttribute), false)).Select(t => l2s.GetTable(t)).Distinct().ToList();
+            var gravadas = new HashSet<string>(tabelasL2s.SelectMany(t => t.RowType.PersistentDataMembers.Select(m => (t.TableName.Replace("dbo.", "") + "." + m.MappedName).ToLowerInvariant())));
+            var mapeadas = new HashSet<string>(tabelasL2s.Select(t => t.TableName.Replace("dbo.", "").ToLowerInvariant()));
+            var comDefault = new HashSet<string>();
+            using (var conexao = new Npgsql.NpgsqlConnection(BancoDeTestes.Conexao))
+            {
+                conexao.Open();
+                using (var leitor = new Npgsql.NpgsqlCommand("SELECT table_name || '.' || column_name FROM information_schema.columns WHERE table_schema = 'dbo' AND is_nullable = 'NO' AND column_default IS NOT NULL", conexao).ExecuteReader())
+                    while (leitor.Read()) comDefault.Add(leitor.GetString(0));
+            }
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var faltam = ((IObjectContextAdapter)ctx).ObjectContext.MetadataWorkspace.GetItems<EntityContainer>(DataSpace.SSpace)
+                    .SelectMany(c => c.BaseEntitySets.OfType<EntitySet>())
+                    .Where(s => mapeadas.Contains(s.Table.ToLowerInvariant()))
+                    .SelectMany(s => s.ElementType.Properties.Where(p => !p.Nullable && !p.IsStoreGeneratedIdentity && p.PrimitiveType.ClrEquivalentType.IsValueType)
+                        .Select(p => (s.Table + "." + p.Name).ToLowerInvariant()))
+                    .Where(c => !gravadas.Contains(c) && !comDefault.Contains(c)).ToList();
+                Assert.Empty(faltam);
+            }
         }
     }
 }
