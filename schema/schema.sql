@@ -1974,7 +1974,6 @@ ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idcolaborador") REFERENCES dbo.
 ALTER TABLE dbo."colaborador" ADD FOREIGN KEY ("idcargo") REFERENCES dbo."cargo" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."historicoanalisecoordenador" ADD FOREIGN KEY ("idanalisecoordenador") REFERENCES dbo."analisecoordenador" ("idanalisesureg") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."historicoanalisecoordenador" ADD FOREIGN KEY ("idcolaborador") REFERENCES dbo."colaborador" ("idusuario") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."analisecoordenador" ADD FOREIGN KEY ("idhistoricoanalisesureg") REFERENCES dbo."historicoanalisesureg" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."historicoanalisesureg" ADD FOREIGN KEY ("idanalisesureg") REFERENCES dbo."analisesureg" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idhistoricoproposta") REFERENCES dbo."historicoproposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."historicogarantia" ADD FOREIGN KEY ("idhistoricoproposta") REFERENCES dbo."historicoproposta" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
@@ -2117,7 +2116,6 @@ ALTER TABLE dbo."seguroproagro" ADD FOREIGN KEY ("idtipodecultivar") REFERENCES 
 ALTER TABLE dbo."seguroproagro" ADD FOREIGN KEY ("idtipodecultura") REFERENCES dbo."tipocultura" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."proposta" ADD FOREIGN KEY ("idtipodesolo") REFERENCES dbo."tipodesolo" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."seguroproagro" ADD FOREIGN KEY ("idtipodesolo") REFERENCES dbo."tipodesolo" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."seguroproagroacionado" ADD FOREIGN KEY ("idempresadepericia") REFERENCES dbo."colaborador" ("idusuario") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesureganexo" ADD FOREIGN KEY ("idanalisesureg") REFERENCES dbo."analisesureg" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."assinante" ADD FOREIGN KEY ("idanalisesureg") REFERENCES dbo."analisesureg" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idempreendimento") REFERENCES dbo."empreendimento" ("id") DEFERRABLE INITIALLY DEFERRED;
@@ -2129,11 +2127,9 @@ ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."pr
 ALTER TABLE dbo."analisesuregsistemadeproducao" ADD FOREIGN KEY ("idanalisesureg") REFERENCES dbo."analisesureg" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesuregsistemadeproducao" ADD FOREIGN KEY ("idsistemadeproducao") REFERENCES dbo."sistemadeproducao" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idtipodeinstrumentodecredito") REFERENCES dbo."tipodeinstrumentodecredito" ("id") DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."termodequitacao" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."beneficiario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."termodequitacao" ADD FOREIGN KEY ("idbeneficiario") REFERENCES dbo."beneficiario" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."termodequitacao" ADD FOREIGN KEY ("iddividaliquidada") REFERENCES dbo."dividaliquidada" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."registro" ADD FOREIGN KEY ("idtermodequitacao") REFERENCES dbo."termodequitacao" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."termodequitacao" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."dividaliquidada" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."dividaliquidada" ADD FOREIGN KEY ("idtipodeinstrumentodecredito") REFERENCES dbo."tipodeinstrumentodecredito" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idtipodeseguro") REFERENCES dbo."tipodeseguro" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisesureganexo" ADD FOREIGN KEY ("idanexo") REFERENCES dbo."anexo" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
@@ -2193,7 +2189,7 @@ ALTER TABLE dbo."analiseceluladigitacao" ADD FOREIGN KEY ("idcolaboradorqueliber
 ALTER TABLE dbo."analiseceluladigitacao" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."historicocapacidadedepagamento" ADD FOREIGN KEY ("idcapacidadedepagamento") REFERENCES dbo."capacidadedepagamento" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."movimentacao" ADD FOREIGN KEY ("idcapacidadedepagamento") REFERENCES dbo."capacidadedepagamento" ("idproposta") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."capacidadedepagamento" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
+ALTER TABLE dbo."capacidadedepagamento" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."ceduladoprodutorrural" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."tipodeculturadaceduladoprodutorruraltipodeanimal" ADD FOREIGN KEY ("idtipodecultura") REFERENCES dbo."tipodeculturadaceduladoprodutorrural" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."tipodeculturadaceduladoprodutorruraltipodeanimal" ADD FOREIGN KEY ("idtipodeanimal") REFERENCES dbo."tipodeanimaldaceduladoprodutorrural" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
@@ -2222,7 +2218,7 @@ ALTER TABLE dbo."proposta" ADD FOREIGN KEY ("idindexadordejuros") REFERENCES dbo
 ALTER TABLE dbo."informativodecreditorotativo" ADD FOREIGN KEY ("idcolaborador") REFERENCES dbo."colaborador" ("idusuario") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."informativodecreditorotativo" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."kit" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."preaprovado" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
+ALTER TABLE dbo."preaprovado" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."preformalisticabndes" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."proagro" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."produtividade" ADD FOREIGN KEY ("idproposta") REFERENCES dbo."proposta" ("id") DEFERRABLE INITIALLY DEFERRED;
@@ -2245,7 +2241,6 @@ ALTER TABLE dbo."itemdoagrupamentodeanexonecessario" ADD FOREIGN KEY ("idanexone
 ALTER TABLE dbo."feriadomovel" ADD FOREIGN KEY ("idferiado") REFERENCES dbo."feriado" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."grupoeconomicoassociado" ADD FOREIGN KEY ("idgrupoeconomico") REFERENCES dbo."grupoeconomico" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."permissao" ADD FOREIGN KEY ("idmenu") REFERENCES dbo."menu" ("id") ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."analisesureg" ADD FOREIGN KEY ("idhistoricoanalisetecnica") REFERENCES dbo."historicoanalisetecnica" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."analisetecnica" ADD FOREIGN KEY ("idhistoricoproposta") REFERENCES dbo."historicoproposta" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."capacidadedepagamento" ADD FOREIGN KEY ("idhistoricoanalisesureg") REFERENCES dbo."historicoanalisesureg" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."capacidadedepagamento" ADD FOREIGN KEY ("idanalisesureg") REFERENCES dbo."analisesureg" ("idproposta") DEFERRABLE INITIALLY DEFERRED;
@@ -2261,7 +2256,6 @@ ALTER TABLE dbo."dossiefisico" ADD FOREIGN KEY ("idcolaboradorinformouenvio") RE
 ALTER TABLE dbo."dossiefisico" ADD FOREIGN KEY ("idcolaboradorinformourecebimento") REFERENCES dbo."colaborador" ("idusuario") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."dossiefisico" ADD FOREIGN KEY ("idcolaboradorconferiu") REFERENCES dbo."colaborador" ("idusuario") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."dossiefisico" ADD FOREIGN KEY ("idcolaboradorfinalizouconferencia") REFERENCES dbo."colaborador" ("idusuario") DEFERRABLE INITIALLY DEFERRED;
-ALTER TABLE dbo."historicoanalisesureg" ADD FOREIGN KEY ("idhistoricoanalisetecnica") REFERENCES dbo."historicoanalisetecnica" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."mensagem" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."mensagemdaprepropostadolojista" ADD FOREIGN KEY ("idusuario") REFERENCES dbo."usuario" ("id") DEFERRABLE INITIALLY DEFERRED;
 ALTER TABLE dbo."menu" ADD FOREIGN KEY ("idmenusuperior") REFERENCES dbo."menu" ("id") DEFERRABLE INITIALLY DEFERRED;

@@ -63,11 +63,9 @@ namespace ParceiroRural.Context.Types
                 .WithOptional()
                 .HasForeignKey(q => q.IdColaborador);
 
-            // Maps IdEmpresaDePericia to a staff member; EmpresaDePericiaTypeConfiguration maps
-            // the same column to EmpresaDePericia, so a row needs that id valid for both.
             HasMany(q => q.SegurosProagroAcionado)
                 .WithRequired()
-                .HasForeignKey(q => q.IdEmpresaDePericia);
+                .HasForeignKey(q => q.IdColaborador);
 
             // Every claim records the staff member who printed it; the column cannot be null.
             HasMany(q => q.SegurosProagroQueImprimiu)
