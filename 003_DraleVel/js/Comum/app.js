@@ -66,9 +66,12 @@
     function lista(json) {
         if (Array.isArray(json)) { return { itens: json, total: json.length }; }
         if (!json) { return { itens: [], total: 0 }; }
-        if (Array.isArray(json.Collection)) { return { itens: json.Collection, total: json.Total === null || json.Total === undefined ? json.Collection.length : json.Total }; }
-        if (json.Data !== undefined) { return lista(json.Data); }
-        return { itens: [], total: 0 };
+        if (json.Data !== undefined && json.Data !== null) { return lista(json.Data); }
+        // {Collection,Total}, and the other shapes the APIs answer: {lojistas,total}, {items,total}, {Items,Total}, {associados,TotalItens}.
+        var chave = Object.keys(json).filter(function (k) { return Array.isArray(json[k]); })[0];
+        if (!chave) { return { itens: [], total: 0 }; }
+        var total = [json.Total, json.total, json.TotalItens].filter(function (t) { return typeof t === 'number'; })[0];
+        return { itens: json[chave], total: total === undefined ? json[chave].length : total };
     }
 
     // Messages.
@@ -110,9 +113,22 @@
         return detalhes;
     }
 
+    // The MVC actions' message (BaseController.MensagemDeSucesso/MensagemDeErro): the cookie "Mensagem", JSON {tipo, mensagem}.
+    function mensagemDoCookie() {
+        var m = /(?:^|;\s*)Mensagem=([^;]*)/.exec(document.cookie);
+        if (!m || !m[1]) { return false; }
+        document.cookie = 'Mensagem=; expires=Thu, 01 Jan 1970 00:00:00 GMT; path=/';
+        var conteudo;
+        try { conteudo = JSON.parse(m[1]); } catch (e) { try { conteudo = JSON.parse(decodeURIComponent(m[1])); } catch (e2) { return false; } }
+        if (!conteudo || !conteudo.mensagem) { return false; }
+        mostrar(String(conteudo.mensagem).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]+>/g, ''), conteudo.tipo === false);
+        return conteudo.tipo !== false;
+    }
+
     // Shows an answer; true when it was a success.
     function mostrarResposta(r) {
         var json = r.json;
+        if (r.ok && !(json && json.Message) && /(?:^|;\s*)Mensagem=[^;]/.test(document.cookie)) { return mensagemDoCookie(); }
         if (!r.ok || (json && json.Status === false)) {
             var texto = json && (json.Message || json.ExceptionMessage) ? (json.Message + (json.ExceptionMessage ? ' ' + json.ExceptionMessage : '')) : 'Erro ' + r.status;
             if (!json && r.texto) { texto += ': ' + r.texto.replace(/<[^>]+>/g, ' ').replace(/\s+/g, ' ').trim().slice(0, 300); }
@@ -154,6 +170,7 @@
                     arquivos.push(lerArquivo(el.files[0]).then(function (b) {
                         colocar(objeto, el.name, b);
                         if (el.getAttribute('data-nome')) { colocar(objeto, el.getAttribute('data-nome'), el.files[0].name); }
+                        if (el.getAttribute('data-tipo')) { colocar(objeto, el.getAttribute('data-tipo'), el.files[0].type); }
                     }));
                 }
                 return;
@@ -164,7 +181,16 @@
                 return;
             }
             if (el.type === 'radio') { if (el.checked) { colocar(objeto, el.name, el.value); } return; }
-            if (el.multiple) { colocar(objeto, el.name, [].filter.call(el.options, function (o) { return o.selected; }).map(function (o) { return o.value; })); return; }
+            if (el.multiple) {
+                var objetoDe = el.getAttribute('data-objeto');
+                colocar(objeto, el.name, [].filter.call(el.options, function (o) { return o.selected; }).map(function (o) {
+                    if (!objetoDe) { return o.value; }
+                    var item = {};
+                    item[objetoDe] = o.value;
+                    return item;
+                }));
+                return;
+            }
             if (el.hasAttribute('data-lista')) { colocar(objeto, el.name, el.value.split(',').map(function (s) { return s.trim(); }).filter(function (s) { return s; })); return; }
             if (el.value === '') {
                 if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, null); }
@@ -239,7 +265,7 @@
         form.addEventListener('submit', function (evento) {
             evento.preventDefault();
             campos(form).then(function (objeto) {
-                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), objeto);
+                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
             }).then(function (r) { if (mostrarResposta(r)) { depois(form); } }, function (e) { mostrar(String(e), true); });
         });
     }
@@ -373,6 +399,7 @@
     }
 
     document.addEventListener('DOMContentLoaded', function () {
+        mensagemDoCookie();
         [].forEach.call(document.querySelectorAll('table[data-api]'), iniciarLista);
         [].forEach.call(document.querySelectorAll('form[data-api]'), iniciarFormulario);
         [].forEach.call(document.querySelectorAll('select[data-api]'), function (select) { if (!select.form || !select.form.hasAttribute('data-api')) { carregarOpcoes(select); } });
