@@ -59,5 +59,24 @@ namespace Tests.SqlServerStandIn
                 Assert.Empty(faltam);
             }
         }
+
+        /// <summary>The keys let the program's own writes run: a discharge term whose beneficiary and debt have their own ids (job 30), a
+        /// coordinator analysis linked to a SUREG history before that row is written, id 0 (job 36), a proposal deleted with its pre-approval (job 22).</summary>
+        [Fact]
+        public void ChavesAceitamOQueOProgramaGrava()
+        {
+            var id = Tests.Web.Banco.NovaProposta(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AlcadaCoordenador);
+            var instrumento = Tests.Web.Banco.Valor("INSERT INTO tipodeinstrumentodecredito (descricao) VALUES ('Instrumento do schema') RETURNING id");
+            var divida = Tests.Web.Banco.Valor("INSERT INTO dividaliquidada (id, idtipodeinstrumentodecredito, datadacelebracao, datadevencimento, valororiginal) VALUES (@p0, @p1, now(), now(), 1) RETURNING id", id + 100000, instrumento);
+            Tests.Web.Banco.Valor("INSERT INTO beneficiario (id, tipodocumento) VALUES (@p0, 1)", id + 100000);
+            Tests.Web.Banco.Valor("INSERT INTO termodequitacao (idproposta, idbeneficiario, iddividaliquidada, idcolaborador, data, tipo) VALUES (@p0, @p1, @p1, 1, now(), 1)", id, divida);
+            Tests.Web.Banco.Valor("INSERT INTO analisesureg (idproposta, versao, idcolaborador, datacriacao, bempassiveldeseguro, valororcado, valordorecursoproprio, valordaastec, passivelderenovacaosimplificada) VALUES (@p0, 1, 1, now(), 0, 1, 0, 0, 0)", id);
+            Tests.Web.Banco.Valor("INSERT INTO analisecoordenador (idanalisesureg, versao, idcolaborador, datacriacao, idhistoricoanalisesureg) VALUES (@p0, 1, 1, now(), 0)", id);
+            var outra = Tests.Web.Banco.NovaProposta(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Edicao);
+            Tests.Web.Banco.Valor("INSERT INTO preaprovado VALUES (@p0, 1, 1, 1)", outra);
+            Tests.Web.Banco.Valor("DELETE FROM proposta WHERE id = @p0", outra);
+            Assert.Equal(1L, Tests.Web.Banco.Valor("SELECT count(*) FROM termodequitacao t JOIN analisecoordenador a ON a.idanalisesureg = t.idproposta WHERE t.idproposta = @p0", id));
+            Assert.Equal(0L, Tests.Web.Banco.Valor("SELECT count(*) FROM preaprovado WHERE idproposta = @p0", outra));
+        }
     }
 }
