@@ -20,6 +20,9 @@ namespace ParceiroRural.Domain.GerenciamentoDeArquivo
         {
             try
             {
+                Directory.CreateDirectory(referencia.DirectoryPath());
+                File.WriteAllBytes(referencia.FilePath(), referencia.Binario);
+
                 var gerenciadorDeAnexos = new GerenciadorDeAnexos();
 
                 await gerenciadorDeAnexos.Upload
@@ -64,6 +67,13 @@ namespace ParceiroRural.Domain.GerenciamentoDeArquivo
                 return;
 
             Log.Logger.Information("Tentando recuperar o arquivo: {IdReferencia}", referencia.Id);
+
+            // The server folder (DiretorioBase) holds what UploadAsync wrote there.
+            if (File.Exists(referencia.FilePath()))
+            {
+                referencia.Binario = File.ReadAllBytes(referencia.FilePath());
+                return;
+            }
 
             Log.Logger.Information("Carregando bytes do Azure");
 

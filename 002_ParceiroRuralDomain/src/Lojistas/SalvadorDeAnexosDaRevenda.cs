@@ -39,6 +39,7 @@ namespace ParceiroRural.Domain.Lojistas
                     {
                         NomeArquivo = anexo.Anexo.NomeArquivo,
                         ContentType = anexo.Anexo.ContentType,
+                        IdAnexoNecessario = anexo.Anexo.IdAnexoNecessario,
                         DataCriacao = _hoje,
                         JustificativaBacenVencido = ""
                     };

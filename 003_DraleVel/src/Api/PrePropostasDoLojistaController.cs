@@ -238,7 +238,7 @@ namespace DraleVel.Api
                 return Error("Essa pré proposta não existe");
             }
 
-            prePropostaDb.Status = StatusDaPrePropostaDoLojista.Agencia;
+            prePropostaDb.Status = StatusDaPrePropostaDoLojista.FilialDevolvidoPelaMatriz;
 
             var historico = new HistoricoDaPrePropostaDoLojista
             {

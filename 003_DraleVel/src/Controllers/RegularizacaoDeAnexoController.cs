@@ -44,7 +44,7 @@ namespace DraleVel.Controllers
 
             await _salvador.Salvar(id, anexos);
 
-            return RedirectToAction("Index", new { id = id });
+            return RedirectToAction("Index", "PendenciaDeAnexo", new { id = id });
         }
     }
 }

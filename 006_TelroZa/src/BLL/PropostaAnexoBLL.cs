@@ -94,6 +94,7 @@ namespace TelroZa.BLL
 			}
 
 			// The upload runs only after the transaction scope has completed.
+			await ArquivoDeReferenciaHelper.CarregarAsync(propostaAnexo.Anexo.Arquivo);
 			await ArquivoDeReferenciaHelper.UploadAsync(propostaAnexo.Anexo.Arquivo);
 		}
 

@@ -73,9 +73,9 @@ namespace TelroZa.Domain.Anexos
                     // Cleared before saving so the new row does not point at the attachment it
                     // replaces.
                     anexo.IdAnexo = null;
-
-                    _context.Save(anexo);
                 }
+
+                _context.Save(anexo);
             }
 
             _context.SubmitChanges();

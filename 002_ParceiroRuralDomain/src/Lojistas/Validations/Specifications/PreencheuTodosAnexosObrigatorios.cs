@@ -26,7 +26,7 @@ namespace ParceiroRural.Domain.Lojistas.Validations.Specifications
         {
             var locaisDeUso = new[] { LocalDeUso.Lojista };
 
-            var anexosNecessarios = _context.AnexosNecessarios.Where(q => q.Obrigatorio && locaisDeUso.Contains(q.LocalUso))
+            var anexosNecessarios = _context.AnexosNecessarios.Where(q => q.Obrigatorio && q.Ativo && !q.Excluido && locaisDeUso.Contains(q.LocalUso))
                 .ToList();
 
             // Attachments with no required type are ignored; repeated types count once.
