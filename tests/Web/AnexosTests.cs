@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using ParceiroRural.Domain.Propostas.Enums;
 using Xunit;
@@ -63,6 +65,47 @@ namespace Tests.Web
             Assert.Equal(idTipo, pendencia["IdTipoPendencia"].Value<int>());
             Assert.Equal("Ilegível", pendencia["Motivo"].Value<string>());
             Assert.Contains($"proposta {id}</h1>", _p.Get("PendenciaDeAnexo/Index/" + id));
+        }
+
+        /// <summary>Regularises a document marked as missing on the proposal with a new file, as PendenciaDeAnexo/Index posts it; answers the new attachment's id.</summary>
+        private int Regularizar(int id, int idNecessario, string nome, string conteudo)
+        {
+            var corpo = new MultipartFormDataContent { { new StringContent(id.ToString()), "Id" } };
+            var arquivo = new ByteArrayContent(Encoding.UTF8.GetBytes(conteudo));
+            arquivo.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/pdf");
+            corpo.Add(arquivo, "PendenciaDeAnexoNecessario_" + idNecessario, nome);
+            var resposta = _p.Enviar(HttpMethod.Post, "RegularizacaoDeAnexo/Index", corpo);
+            Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
+            Assert.Equal("/PendenciaDeAnexo/Index/" + id, resposta.Headers.Location.OriginalString);
+            return (int)Banco.Valor("SELECT a.id FROM anexo a JOIN propostaanexo pa ON pa.idanexo = a.id WHERE pa.idproposta = @p0 AND a.nomearquivo = @p1", id, nome);
+        }
+
+        // 48: a new file for a missing required document is saved, linked to the proposal, stored and shown; the proposal returns from the regularisation.
+        [Fact]
+        public void RegularizacaoComArquivoNovoParaDocumentoPendenteSalvaEVoltaParaAsPendencias()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoRegularizacaoDeAnexo);
+            var idNecessario = NovoAnexoNecessario("Documento pendente " + id);
+            Assert.True(_p.PostJson("api/PendenciasDeAnexosNecessarios", new { IdProposta = id, IdAnexoNecessario = idNecessario, Motivo = "Falta o CAR" })["Status"].Value<bool>());
+            Assert.Contains("PendenciaDeAnexoNecessario_" + idNecessario, _p.Get("PendenciaDeAnexo/Index/" + id));
+            var idAnexo = Regularizar(id, idNecessario, "car-" + id + ".pdf", "conteudo do car " + id);
+            Assert.Equal((int)StatusDaProposta.DevolvidoDaRegularizacaoDeAnexo, Banco.Status(id));
+            Assert.Equal("conteudo do car " + id, _p.Get("Anexo/Exibir/" + idAnexo));
+        }
+
+        // 46: linking a stored attachment to another proposal answers success, and the file is still downloaded.
+        [Fact]
+        public void VinculoDeAnexoAOutraPropostaRespondeSucessoEOArquivoContinuaSendoBaixado()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoRegularizacaoDeAnexo);
+            var idNecessario = NovoAnexoNecessario("Documento vinculado " + id);
+            _p.PostJson("api/PendenciasDeAnexosNecessarios", new { IdProposta = id, IdAnexoNecessario = idNecessario, Motivo = "Falta" });
+            var idAnexo = Regularizar(id, idNecessario, "matricula-" + id + ".pdf", "matricula " + id);
+            var outra = Banco.NovaProposta(StatusDaProposta.Edicao);
+            var resposta = _p.PostForm("PropostaAnexo/_Add", new Dictionary<string, string> { ["IdProposta"] = outra.ToString(), ["IdAnexo"] = idAnexo.ToString() });
+            Assert.Contains("\"Status\":true", resposta);
+            Assert.Equal(1L, Banco.Valor("SELECT count(*) FROM propostaanexo WHERE idproposta = @p0 AND idanexo = @p1", outra, idAnexo));
+            Assert.Equal("matricula " + id, _p.Get("Anexo/Download/" + idAnexo));
         }
 
         // 49: the technicians' repository is only for technicians ([PermissaoTecnico]); the admin does not get it.

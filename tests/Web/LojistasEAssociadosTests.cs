@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using ParceiroRural.Context;
 using ParceiroRural.Domain.Lojistas;
@@ -115,6 +116,53 @@ namespace Tests.Web
                 Assert.Contains("<h1>", _p.Get(tela));
         }
 
+        private int NovaPrePropostaDoLojista()
+        {
+            var idLojista = NovoLojista(CadastrosTests.Crud(_p, "Lojas", "Nome", "{Nome:'{nome}'}", null, remover: false));
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var pre = new PrePropostaDoLojista { IdLojista = idLojista, Nome = CadastrosTests.Marca(), Documento = Num(11), ContaCorrente = "", Status = StatusDaPrePropostaDoLojista.Matriz, Data = DateTime.Now };
+                ctx.PrePropostasDoLojista.Add(pre);
+                ctx.SaveChanges();
+                return pre.Id;
+            }
+        }
+
+        private static int NovoDocumento(string descricao, int localUso, bool ativo) => (int)Banco.Valor(@"INSERT INTO anexonecessario (descricao, localuso, multiplo,
+ solicitaremissaoaocadastrar, solicitarvencimentoaocadastrar, solicitarquandoempregador, solicitarjustificativabacenvencido, obrigatorio, ativo, excluido, ordem,
+ obrigatoriopdf, adicionarcodigopropostaquandopdf, enviarduranteintegracao, deveseranexadoaokit, deveseranexadoaokitassinaturaeletronica,
+ deveseranexadoaimpressaodopdfcompostodoproagro, visivelnaceluladedigitacao, solicitarvalordacomprovacao, dicaemalertaparadossie, apresentarindividualmentenokit,
+ finame, devecopiaraoduplicar, fluxoantigo) VALUES (@p0, @p1, 0, 0, 0, 0, 0, 1, @p2, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0) RETURNING id", descricao, localUso, ativo ? 1 : 0);
+
+        // 55: the head office sends a pre-proposal back to the branch.
+        [Fact]
+        public void Job55_DevolverParaFilialPoeAPrePropostaNaFilialDevolvidaPelaMatriz()
+        {
+            var id = NovaPrePropostaDoLojista();
+            Assert.True(_p.GetJson($"api/PrePropostasDoLojista/DevolverParaFilial/{id}")["Status"].Value<bool>());
+            using (var ctx = new ParceiroRuralContext())
+                Assert.Equal(StatusDaPrePropostaDoLojista.FilialDevolvidoPelaMatriz, ctx.PrePropostasDoLojista.Find(id).Status);
+        }
+
+        // 55: a mandatory shopkeeper document that was switched off is not asked for when sending.
+        [Fact]
+        public void Job55_DocumentoObrigatorioDesativadoNaoEPedidoAoEnviarParaMatriz()
+        {
+            var id = NovaPrePropostaDoLojista();
+            var ativo = "Obrigatório ativo " + CadastrosTests.Marca();
+            var inativo = "Obrigatório inativo " + CadastrosTests.Marca();
+            NovoDocumento(ativo, 19, true);
+            NovoDocumento(inativo, 19, false);
+            try
+            {
+                var resposta = _p.GetJson($"api/PrePropostasDoLojista/SubmeterParaMatriz/{id}");
+                Assert.False(resposta["Status"].Value<bool>());
+                Assert.Contains(ativo, (string)resposta["Message"]);
+                Assert.DoesNotContain(inativo, (string)resposta["Message"]);
+            }
+            finally { Banco.Valor("UPDATE anexonecessario SET ativo = 0 WHERE descricao = @p0", ativo); }
+        }
+
         [Fact]
         public void Job56_RevendaDeUmVendedorAbreECancela()
         {
@@ -137,6 +185,28 @@ namespace Tests.Web
                 Assert.NotNull(ctx.Revendas.Find(id).DataDeCancelamento);
             foreach (var tela in new[] { "Revenda/Index", "Revenda/Create" })
                 Assert.Contains("<h1>", _p.Get(tela));
+        }
+
+        // 56: a document uploaded to a resale keeps the required document it answers.
+        [Fact]
+        public void Job56_AnexoDaRevendaGuardaODocumentoQueAtende()
+        {
+            var idVendedor = NovoVendedor(CadastrosTests.Crud(_p, "EmpresasDeRevenda", "Nome", "{Nome:'{nome}'}", null, remover: false));
+            int id;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var revenda = new Revenda { IdVendedor = idVendedor, Nome = CadastrosTests.Marca(), Documento = Num(11), ContaCorrente = "", DataDeCriacao = DateTime.Now };
+                ctx.Revendas.Add(revenda);
+                ctx.SaveChanges();
+                id = revenda.Id;
+            }
+            var idDocumento = NovoDocumento("Documento da revenda " + id, 15, true);
+            var nome = "contrato-social-" + id + ".pdf";
+            // Mono 6.8's TransactionScope(AsyncFlow) fails on Complete+Dispose after the rows are written (README): the answer is not checked.
+            _p.Enviar(System.Net.Http.HttpMethod.Post, "api/AnexosDaRevenda", new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { IdRevenda = id,
+                Anexo = new { IdAnexoNecessario = idDocumento, NomeArquivo = nome, ContentType = "application/pdf", Base64 = Convert.ToBase64String(Encoding.UTF8.GetBytes("contrato")) } } }), Encoding.UTF8, "application/json"));
+            Banco.Valor("UPDATE anexonecessario SET ativo = 0 WHERE id = @p0", idDocumento);
+            Assert.Equal(idDocumento, Convert.ToInt32(Banco.Valor("SELECT a.idanexonecessario FROM anexo a JOIN revendaanexo ra ON ra.idanexo = a.id WHERE ra.idrevenda = @p0", id)));
         }
 
         [Fact]
@@ -182,8 +252,17 @@ namespace Tests.Web
         public void Job59_ResumoDoAssociadoMostraSeusDados()
         {
             var associado = NovoAssociado();
+            var conta = (string)associado["ContaCorrente"];
+            Banco.Valor("INSERT INTO chequedevolvido (contacorrente, quantidade) VALUES (@p0, 3)", conta);
+            Banco.Valor("INSERT INTO comprometimento (nome, contacorrente, saldoavalista, saldo) VALUES ('x', @p0, 12.5, 250.75)", conta);
+            Banco.Valor("INSERT INTO disponivelparaliberacao (contacorrente, valor) VALUES (@p0, 777.25)", conta);
+            Banco.Valor("INSERT INTO limitedocartao (contacorrente, valor) VALUES (@p0, 321.5)", conta);
             var resumo = _p.Get($"Associado/Resumo/{associado["Id"]}");
             Assert.Contains((string)associado["Nome"], resumo);
+            Assert.Contains("<dt>Cheques devolvidos</dt><dd>3</dd>", resumo);
+            foreach (var valor in new[] { "250.75", "12.50", "777.25", "321.50" })
+                Assert.Matches(">" + valor.Replace(".", "[.,]") + "<", resumo);
+            Assert.Contains("Grupo econômico 0 - " + (string)associado["Nome"], System.Net.WebUtility.HtmlDecode(resumo));
             Assert.Contains("Associado não encontrado", System.Net.WebUtility.HtmlDecode(_p.Get("Associado/Resumo/0")));
         }
 
