@@ -30,8 +30,13 @@
     }
 
     // Values: dotted names, booleans, dates.
+    // "Anexos[0].Base64" -> ["Anexos", "0", "Base64"]
+    function partesDe(campo) {
+        return campo.replace(/\[(\d+)\]/g, '.$1').split('.');
+    }
+
     function valor(objeto, campo) {
-        return campo.split('.').reduce(function (o, parte) { return o === null || o === undefined ? undefined : o[parte]; }, objeto);
+        return partesDe(campo).reduce(function (o, parte) { return o === null || o === undefined ? undefined : o[parte]; }, objeto);
     }
 
     function data(texto) {
@@ -153,9 +158,9 @@
 
     // Form fields to a JSON object (dotted names nested).
     function colocar(objeto, nome, v) {
-        var partes = nome.split('.');
+        var partes = partesDe(nome);
         var o = objeto;
-        for (var i = 0; i < partes.length - 1; i++) { o = o[partes[i]] = o[partes[i]] || {}; }
+        for (var i = 0; i < partes.length - 1; i++) { o = o[partes[i]] = o[partes[i]] || (/^\d+$/.test(partes[i + 1]) ? [] : {}); }
         o[partes[partes.length - 1]] = v;
     }
 
@@ -235,7 +240,7 @@
     function carregarOpcoes(select) {
         var campoValor = select.getAttribute('data-valor') || 'Id', campoTexto = select.getAttribute('data-texto');
         return pedir('GET', select.getAttribute('data-api')).then(function (r) {
-            var atual = select.value;
+            var atuais = [].filter.call(select.options, function (o) { return o.selected; }).map(function (o) { return o.value; });
             var vazio = select.multiple ? null : select.querySelector('option[value=""]');
             select.innerHTML = '';
             if (!select.multiple) { var o0 = document.createElement('option'); o0.value = ''; o0.textContent = vazio ? vazio.textContent : ''; select.appendChild(o0); }
@@ -247,7 +252,7 @@
                 } else { o.value = item; o.textContent = item; }
                 select.appendChild(o);
             });
-            select.value = atual;
+            [].forEach.call(select.options, function (o) { o.selected = atuais.indexOf(o.value) >= 0; });
         });
     }
 
