@@ -181,14 +181,14 @@ namespace Tests.Web
             var id = Banco.NovaProposta(StatusDaProposta.BndesSegundaAnaliseNaGop);
             Pagina("SegundaAnaliseNaGopBndes/Index/", id);
             Assert.True(_p.GetJson("api/SegundasAnalisesNaGopBndes/EnviarParaAguardandoLiberacao/" + id)["Status"].Value<bool>());
-            Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoGirePorPreFormalisticaCarta, Banco.Status(id));
+            Assert.Equal((int)StatusDaProposta.PreFormalisticaFinalizada, Banco.Status(id));
         }
 
         // 42
         [Fact]
         public void RecursoLiberadoESalvoELido()
         {
-            var id = Banco.NovaProposta(StatusDaProposta.AguardandoLiberarRecurso);
+            var id = Banco.NovaProposta(StatusDaProposta.PreFormalisticaFinalizada);
             _p.PostJson("api/RecursosLiberados", new { IdProposta = id, Prazo = 30, TotalDoProjeto = 1000m, ValorLiberado = 800m, Data = DateTime.Today });
             var lido = _p.GetJson("api/RecursosLiberados/" + id);
             Assert.Equal(800m, (lido["Data"] ?? lido)["ValorLiberado"].Value<decimal>());

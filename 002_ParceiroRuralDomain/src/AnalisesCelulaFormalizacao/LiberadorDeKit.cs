@@ -76,6 +76,19 @@ namespace ParceiroRural.Domain.AnalisesCelulaFormalizacao
 
         private void AtualizarDados()
         {
+            // A kit is created with version 1 only when the proposal has none; an existing kit is
+            // reused unchanged.
+            if (_proposta.Kit == null)
+            {
+                _proposta.Kit = new Kit
+                {
+                    IdProposta = _proposta.Id,
+                    IdColaborador = _usuario.Id,
+                    Data = _data,
+                    Versao = 1
+                };
+            }
+
             // Both flows: the paper kit owns the proposal status, so the e-signature step records
             // its status on the kit as StatusHibrido instead of overwriting it.
             if (_dados.KitAssinaturaEletronica && _dados.KitFisico)
@@ -92,7 +105,6 @@ namespace ParceiroRural.Domain.AnalisesCelulaFormalizacao
                 KitFisico();
             }
 
-            // Assumes a kit exists; in the e-signature-only path nothing here creates one.
             _proposta.Kit.DataKitLiberado = _data;
             _proposta.Kit.IdColaboradorLiberou = _usuario.Id;
             // Clearing the print date marks the released kit as not yet printed.
@@ -124,19 +136,6 @@ namespace ParceiroRural.Domain.AnalisesCelulaFormalizacao
 
         private void KitFisico()
         {
-            // A kit is created with version 1 only when the proposal has none; an existing kit is
-            // reused unchanged.
-            if (_proposta.Kit == null)
-            {
-                _proposta.Kit = new Kit
-                {
-                    IdProposta = _proposta.Id,
-                    IdColaborador = _usuario.Id,
-                    Data = _data,
-                    Versao = 1
-                };
-            }
-
             var statusDeLiberacao = new[]
             {
                 StatusDaProposta.AguardandoLiberacaoDoKit,

@@ -191,6 +191,7 @@ namespace ParceiroRural.Domain.Properties
         {
             _container.Register<ILiberadorDeKit, LiberadorDeKit>();
             _container.Register<IFinalizadorDeKit, FinalizadorDeKit>();
+            _container.Register<IEncaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao, EncaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao>();
         }
 
         private static void AnalisesCoordenador()

@@ -58,5 +58,6 @@ namespace ParceiroRural.Domain.ViewModels
         public decimal Juros { get; set; }
         public SeguroTranquilidadeFinanceira? SeguroTranquilidadeFinanceira { get; set; }
         public string? NumeroCedulaSiac { get; set; }
+        public DateTime? VencimentoCedulaSiac { get; set; }
     }
 }

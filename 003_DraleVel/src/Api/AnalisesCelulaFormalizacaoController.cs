@@ -56,7 +56,14 @@ namespace DraleVel.Api
         public IHttpActionResult LiberarKit(DadosParaLibrerarKit dados)
         {
             dados.IdUsuario = _sessionService.Usuario.Id;
-            _liberadorDeKit.Liberar(dados);
+            try
+            {
+                _liberadorDeKit.Liberar(dados);
+            }
+            catch (Exception ex)
+            {
+                return Error(ex);
+            }
             return Success("Liberação do Kit da proposta realizada com sucesso!");
         }
 

@@ -23,16 +23,16 @@ namespace DraleVel.Api
         [Route("~/api/AnalisesChecklistPos/DevolverParaAgencia/{id}")]
         public IHttpActionResult DevolverParaAgencia(int id)
         {
-            var statusValidos = new[] { StatusDaProposta.AguardandoEnvioDoChecklistPosFormalizacao };
-            return AtualizarProposta(id, StatusDaProposta.DevolvidaPelaGOP, "Encaminhado para análise de liberação", statusValidos, "Essa proposta não está aguardando envio do checklist pós");
+            var statusValidos = new[] { StatusDaProposta.AnaliseDeLiberacao };
+            return AtualizarProposta(id, StatusDaProposta.AguardandoEnvioDoChecklist, "Devolvido para a agência", statusValidos, "Essa proposta não está em análise de liberação");
         }
 
         [HttpGet]
         [Route("~/api/AnalisesChecklistPos/Analisado/{id}")]
         public IHttpActionResult Analisado(int id)
         {
-            var statusValidos = new[] { StatusDaProposta.AguardandoEnvioDoChecklistPosFormalizacao };
-            return AtualizarProposta(id, StatusDaProposta.AnalisadoEAguardandoEnvioAGop, "Marcado como analisado e aguardando envio a GOP", statusValidos, "Essa proposta não está aguardando envio do checklist pós");
+            var statusValidos = new[] { StatusDaProposta.AnaliseDeLiberacao };
+            return AtualizarProposta(id, StatusDaProposta.AnalisadoEAguardandoEnvioAGop, "Marcado como analisado e aguardando envio a GOP", statusValidos, "Essa proposta não está em análise de liberação");
         }
 
         private IHttpActionResult AtualizarProposta(int id, StatusDaProposta status, string mensagem, StatusDaProposta[] statusValidos, string mensagemDeErro)
@@ -62,12 +62,10 @@ namespace DraleVel.Api
         {
             switch (status)
             {
-                case StatusDaProposta.DevolvidaPelaGOP:
-                    return AcaoDaProposta.DevolverParaAgenciaChecklistPosCelula;
+                case StatusDaProposta.AguardandoEnvioDoChecklist:
+                    return AcaoDaProposta.PropostaEncaminhadaParaAguardandoEnvioDoChecklist;
                 case StatusDaProposta.AnalisadoEAguardandoEnvioAGop:
                     return AcaoDaProposta.PropostaEncaminhadaParaAnalisadoEAguardandoEnvioAGop;
-                case StatusDaProposta.DevolveChecklistPosFormalizacao:
-                    return AcaoDaProposta.DevolverParaCelulaChecklistPosCelula;
             }
             return AcaoDaProposta.Nenhuma;
         }

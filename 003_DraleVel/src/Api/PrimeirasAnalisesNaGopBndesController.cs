@@ -101,7 +101,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.AjustarPrimeiraAnaliseNaGopBndes
+                AcaoDaProposta = AcaoDaProposta.BndesPrimeiraAnaliseNaGop
             });
             _context.SaveChanges();
 

@@ -459,6 +459,7 @@ namespace DraleVel.Api
             var analiseDaCelula = proposta.AnaliseCelulaDigitacao;
             var numeroCedulaSiacAntigo = analiseDaCelula.NumeroCedulaSiac;
             analiseDaCelula.NumeroCedulaSiac = viewModel.NumeroCedulaSiac;
+            analiseDaCelula.VencimentoCedulaSiac = viewModel.VencimentoCedulaSiac;
 
             _context.AnalisesCelulaDigitacao.AddOrUpdate(analiseDaCelula);
             _context.SaveChanges();

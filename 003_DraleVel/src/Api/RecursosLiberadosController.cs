@@ -123,7 +123,7 @@ namespace DraleVel.Api
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = _sessionService.Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.DevolucaoNaAnaliseDeLiberacao
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaAnaliseDeLiberacao
             });
 
             proposta.Status = StatusDaProposta.AnaliseDeLiberacao;

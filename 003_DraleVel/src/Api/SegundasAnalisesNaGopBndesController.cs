@@ -102,13 +102,13 @@ namespace DraleVel.Api
             }
 
             // No email is sent for this transition, only the status change and its history entry.
-            proposta.Status = StatusDaProposta.AguardandoLiberacaoGirePorPreFormalisticaCarta;
+            proposta.Status = StatusDaProposta.PreFormalisticaFinalizada;
             _context.Historicos.Add(new Historico
             {
                 IdProposta = id,
                 Data = DateTime.Now,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.EnviarPropostaParaAguardandoLiberacaoGirePorPreFormalisticaCarta
+                AcaoDaProposta = AcaoDaProposta.PreFormalisticaFinalizada
             });
             _context.SaveChanges();
 

@@ -176,8 +176,8 @@ namespace DraleVel.Controllers
             // Formalization cell managers are also alerted for proposals rejected by the
             // formalization cell.
             var statuses = Usuario.EResponsavelCelulaFormalizacao
-                ? new[] { StatusDaProposta.AguardandoLiberacaoDoRevendedor, StatusDaProposta.ReprovadaPelaCelulaDeFormalizacao }
-                : new[] { StatusDaProposta.AguardandoLiberacaoDoRevendedor };
+                ? new[] { StatusDaProposta.AguardandoEnvioDoChecklist, StatusDaProposta.AnaliseDeLiberacao }
+                : new[] { StatusDaProposta.AguardandoEnvioDoChecklist };
 
             // DbFunctions makes the date arithmetic run in SQL, since AddDays and DiffDays cannot
             // be translated from plain DateTime methods.

@@ -26,11 +26,7 @@ public sealed partial class PropostaController : BaseController
     {
         var dataAtual = _data;
 
-        // ToList makes a copy, so adding the extra status does not change the shared status group.
         var statusPermitidos = StatusDaPropostaAgrupado.AnaliseSureg.ToList();
-
-        // A proposal sent back to pre-approval may also be saved from this screen.
-        statusPermitidos.Add(StatusDaProposta.AnaliseSuregDevolvidoParaPreAprovacao);
 
         try
         {

@@ -95,7 +95,7 @@ namespace DraleVel.Controllers
                 IdProposta = id,
                 Data = _data,
                 IdUsuario = Usuario.Id,
-                AcaoDaProposta = AcaoDaProposta.DevolutivaSuregParaGerentePj
+                AcaoDaProposta = AcaoDaProposta.PropostaEncaminhadaParaRegularizacaoDePendencias
             });
             _context.SaveChanges();
 
@@ -305,7 +305,7 @@ namespace DraleVel.Controllers
                 return RedirecionarParaDashboard();
             }
 
-            var kitPendenteDeImpressao = !kit.DataImpresso.HasValue || proposta.Status == StatusDaProposta.PropostaLiberada;
+            var kitPendenteDeImpressao = !kit.DataImpresso.HasValue || proposta.Status == StatusDaProposta.KitLiberado;
 
             try
             {

@@ -271,10 +271,13 @@ public sealed class KitController : BaseController
 
 	private readonly IListadorDeLinkDeAnexos _listadorDeLinkDeAnexos;
 
-	public KitController(IParceiroRuralContext context, IListadorDeLinkDeAnexos listadorDeLinkDeAnexos)
+	private readonly ParceiroRural.Domain.AnalisesCelulaFormalizacao.IEncaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao _encaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao;
+
+	public KitController(IParceiroRuralContext context, IListadorDeLinkDeAnexos listadorDeLinkDeAnexos, ParceiroRural.Domain.AnalisesCelulaFormalizacao.IEncaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao encaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao)
 	{
 		_context = context;
 		_listadorDeLinkDeAnexos = listadorDeLinkDeAnexos;
+		_encaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao = encaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao;
 	}
 
 	public ActionResult Download(int id)
@@ -290,13 +293,12 @@ public sealed class KitController : BaseController
 	public ActionResult AtualizarParaKitImpresso(int id, string url)
 	{
 		Proposta proposta = _context.Propostas.First((Proposta q) => q.Id == id);
-		if ((proposta.Kit.DataImpresso.HasValue && proposta.Status != StatusDaProposta.AguardandoAssinaturaDeDocumentos) || proposta.PreFormalisticaBndes == null)
+		if ((proposta.Kit.DataImpresso.HasValue && proposta.Status != StatusDaProposta.KitPendenteDeAssinatura) || proposta.PreFormalisticaBndes == null)
 		{
 			return RedirecionarParaUrlLocal(url);
 		}
 		DateTime now = DateTime.Now;
 		proposta.DataDoUltimoStatus = now;
-		proposta.Status = StatusDaProposta.ParaProximaEtapaPeloCoordenador;
 		Kit kit = proposta.Kit;
 		kit.DataImpresso = now;
 		kit.IdColaboradorImprimiu = Usuario.Id;
@@ -307,7 +309,7 @@ public sealed class KitController : BaseController
 			IdUsuario = Usuario.Id,
 			AcaoDaProposta = AcaoDaProposta.KitImpresso
 		});
-		_context.SaveChanges();
+		_encaminhadorDeAguardandoEnvioDeDocumentosDaFormalizacao.Encaminhar(id, Usuario.Id);
 		return RedirecionarParaUrlLocal(url);
 	}
 

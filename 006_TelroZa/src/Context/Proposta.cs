@@ -3644,7 +3644,7 @@ namespace TelroZa.Context
         public bool EstaNaFaseDeDossieDigital()
         {
             // Status is an int, so the enum values are cast before the comparison.
-            return new[] { StatusDaProposta.AguardandoAjusteDoDossieDigital, StatusDaProposta.AguardandoLiberarRecurso }.Cast<int>().Contains(this.Status);
+            return new[] { StatusDaProposta.AguardandoAjusteDoDossieDigital, StatusDaProposta.PreFormalisticaFinalizada }.Cast<int>().Contains(this.Status);
         }
 
         public bool FluxoPreFormalisticaBndes()

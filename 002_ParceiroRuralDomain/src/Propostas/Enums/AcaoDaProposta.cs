@@ -192,12 +192,6 @@ public enum AcaoDaProposta
     [Display(Name = "Liberação manual do kit")]
     LiberacaoDoKitManual = 61,
 
-    [Display(Name = "Checklist pós devolvido para a agência pela célula")]
-    DevolverParaAgenciaChecklistPosCelula = 62,
-
-    [Display(Name = "Checklist pós devolvido para a célula")]
-    DevolverParaCelulaChecklistPosCelula = 63,
-
     [Display(Name = "Oferta pronta efetivada")]
     Efetivada = 64,
 
@@ -215,18 +209,6 @@ public enum AcaoDaProposta
 
     [Display(Name = "Análise dos anexos pendentes concluída")]
     ConcluirAnaliseDosAnexosPendentes = 69,
-
-    [Display(Name = "Devolução na análise de liberação")]
-    DevolucaoNaAnaliseDeLiberacao = 70,
-
-    [Display(Name = "Devolutiva da sede para o gerente")]
-    DevolutivaSuregParaGerentePj = 71,
-
-    [Display(Name = "Ajuste da 1ª análise na GOP")]
-    AjustarPrimeiraAnaliseNaGopBndes = 72,
-
-    [Display(Name = "Enviada para aguardando liberação por pré-formalística (carta)")]
-    EnviarPropostaParaAguardandoLiberacaoGirePorPreFormalisticaCarta = 73,
 
     [Display(Name = "Anexos alterados")]
     AnexosAlterados = 74

@@ -193,26 +193,8 @@ namespace ParceiroRural.Domain.Propostas.Enums
 
         Lojista = 300,
 
-        [Display(Name = "Proposta liberada")]
-        PropostaLiberada = 66,
-
         [Display(Name = "Kit pendente de assinatura")]
         KitPendenteDeAssinatura = 67,
-
-        [Display(Name = "Aguardando assinatura de documentos")]
-        AguardandoAssinaturaDeDocumentos = 68,
-
-        [Display(Name = "Para a próxima etapa pelo coordenador")]
-        ParaProximaEtapaPeloCoordenador = 69,
-
-        [Display(Name = "Aguardando envio do checklist pós-formalização")]
-        AguardandoEnvioDoChecklistPosFormalizacao = 70,
-
-        [Display(Name = "Devolvida pela GOP")]
-        DevolvidaPelaGOP = 71,
-
-        [Display(Name = "Checklist pós-formalização devolvido")]
-        DevolveChecklistPosFormalizacao = 72,
 
         [Display(Name = "Enviada para análise")]
         EnviadaParaAnalise = 73,
@@ -220,25 +202,10 @@ namespace ParceiroRural.Domain.Propostas.Enums
         [Display(Name = "Devolvida para a matriz")]
         DevolvidaParaMatriz = 74,
 
-        [Display(Name = "Aguardando liberação do revendedor")]
-        AguardandoLiberacaoDoRevendedor = 75,
-
-        [Display(Name = "Reprovada pela célula de formalização")]
-        ReprovadaPelaCelulaDeFormalizacao = 76,
-
         [Display(Name = "Oferta pronta efetivada")]
         OfertaProntaEfetivada = 79,
 
-        [Display(Name = "Análise da sede devolvida para pré-aprovação")]
-        AnaliseSuregDevolvidoParaPreAprovacao = 80,
-
-        [Display(Name = "Aguardando liberação por pré-formalística (carta)")]
-        AguardandoLiberacaoGirePorPreFormalisticaCarta = 81,
-
         [Display(Name = "Notificação da apólice")]
-        Notificação_Apólice = 90,
-
-        [Display(Name = "Aguardando liberação do recurso")]
-        AguardandoLiberarRecurso = 91
+        Notificação_Apólice = 90
     }
 }

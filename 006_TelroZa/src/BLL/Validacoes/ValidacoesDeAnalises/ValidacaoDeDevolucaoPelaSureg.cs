@@ -99,6 +99,9 @@ namespace TelroZa.BLL.Validacoes.ValidacoesDeAnalises
         /// </summary>
         public static ValidacaoDeDevolucaoPelaSureg DevolucaoParaAnaliseTecnica(Proposta proposta)
         {
+            if (!proposta.PossuiAnaliseTecnica())
+                throw new ExpectedException("Essa proposta não passou pela análise técnica!");
+
             return new ValidacaoDeDevolucaoPelaSureg(proposta, proposta.AnaliseTecnica.AnaliseTecnicaAnexos,
                 c => !string.IsNullOrWhiteSpace(c.ObservacaoParaOTecnico));
         }
