@@ -49,7 +49,15 @@ namespace Tests.Web
         public static void RecursoLiberado(int idProposta) => Valor(@"INSERT INTO recursoliberado (idproposta, prazo, totaldoprojeto, valorliberado, data, operacaofiname)
  VALUES (@p0, 30, 1000, 800, now(), 0)", idProposta);
 
-        public static void Checkout(int idProposta) => Valor("UPDATE proposta SET idcolaboradorcheckout = 1 WHERE id = @p0", idProposta);
+        public static void Checkout(int idProposta) => Valor("UPDATE proposta SET idcolaboradorcheckout = (SELECT id FROM usuario WHERE login = @p1) WHERE id = @p0", idProposta, Programa.Login);
+
+        /// <summary>Runs the action with the signed-in user holding the given profile for its duration.</summary>
+        public static void ComPerfil(int tipo, Action acao)
+        {
+            var id = Valor("INSERT INTO colaboradorperfil (idcolaborador, tipousuario) SELECT id, @p1 FROM usuario WHERE login = @p0 RETURNING id", Programa.Login, tipo);
+            try { acao(); }
+            finally { Valor("DELETE FROM colaboradorperfil WHERE id = @p0", id); }
+        }
     }
 
     [Collection(Programa.Colecao)]
@@ -124,6 +132,21 @@ namespace Tests.Web
             Assert.Equal((int)StatusDaProposta.AnaliseSureg, Banco.Status(id));
         }
 
+        // 35: sending a proposal that never had a technical analysis back to it is refused with a message.
+        [Fact]
+        public void SuregNaoDevolveParaAnaliseTecnicaSemAnaliseTecnica()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
+            Banco.AnaliseSureg(id);
+            Banco.ComPerfil(4, () =>
+            {
+                Assert.True(_p.PostJson("api/Propostas/Checkout/" + id, new { })["Status"].Value<bool>());
+                var resposta = _p.PostJson("Proposta/_DevolverParaAnaliseTecnica/" + id + "?X-Requested-With=XMLHttpRequest", new { });
+                Assert.Equal("Essa proposta não passou pela análise técnica!", resposta["Message"].Value<string>());
+            });
+            Assert.Equal((int)StatusDaProposta.AnaliseSureg, Banco.Status(id));
+        }
+
         // 36
         [Fact]
         public void AnaliseDoCoordenadorAbreAProposta()
@@ -140,6 +163,22 @@ namespace Tests.Web
             var id = Banco.NovaProposta(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
             Banco.AnaliseSureg(id);
             Pagina("AnaliseCelulaDigitacao/Index/", id);
+        }
+
+        // 37: the data-entry screen stores the SIAC number and due date, and then the operation is registered.
+        [Fact]
+        public void CedulaSiacComVencimentoPermiteCadastrarAOperacao()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
+            Banco.AnaliseSureg(id);
+            Banco.Valor("INSERT INTO analiseceluladigitacao (idproposta, datacriacao, idcolaborador, necessariocontratacaomanual) VALUES (@p0, now(), 1, 0)", id);
+            Assert.True(_p.PostJson("api/Propostas/AtualizarCedulaSiac", new { Id = id, NumeroCedulaSiac = "S" + id, VencimentoCedulaSiac = DateTime.Today.AddYears(1) })["Status"].Value<bool>());
+            Banco.ComPerfil(5, () =>
+            {
+                Assert.True(_p.PostJson("api/Propostas/Checkout/" + id, new { })["Status"].Value<bool>());
+                Assert.True(_p.PostJson("Proposta/_OperacaoCadastrada/" + id + "?X-Requested-With=XMLHttpRequest", new { })["Status"].Value<bool>());
+            });
+            Assert.Equal((int)StatusDaProposta.CelulaDigitacaoAguardandoAprovacaoDeCredito, Banco.Status(id));
         }
 
         // 38: a released kit whose single file was printed is concluded (version 1: KitConcluido); without the print it is refused.
@@ -161,6 +200,42 @@ namespace Tests.Web
         {
             var id = Banco.NovaProposta(StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao);
             Pagina("AnaliseCelulaFormalizacao/Index/", id);
+        }
+
+        // 39: a kit released for e-signature only gets a kit of its own.
+        [Fact]
+        public void KitSoPorAssinaturaEletronicaELiberado()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoLiberacaoDoKit);
+            Banco.ComPerfil(6, () =>
+            {
+                var resposta = _p.PostJson("api/AnalisesCelulaFormalizacao/LiberarKit", new { IdProposta = id, KitAssinaturaEletronica = true });
+                Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+            });
+            Assert.Equal((int)StatusDaProposta.AguardandoAssinaturaEletronica, Banco.Status(id));
+            Assert.NotNull(Banco.Valor("SELECT datakitliberado FROM kit WHERE idproposta = @p0", id));
+        }
+
+        // 39: a release without a flow answers its message (not an HTTP error).
+        [Fact]
+        public void KitSemFluxoNaoELiberado()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoLiberacaoDoKit);
+            var resposta = _p.PostJson("api/AnalisesCelulaFormalizacao/LiberarKit", new { IdProposta = id });
+            Assert.Equal("É necessário selecionar um fluxo para o kit percorrer", resposta["Message"].Value<string>());
+            Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoDoKit, Banco.Status(id));
+        }
+
+        // 39: the printed BNDES kit sends the proposal on to the branch's formalisation documents.
+        [Fact]
+        public void KitBndesImpressoAguardaDocumentosDaFormalizacao()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.KitPendenteDeAssinatura);
+            Banco.Valor("INSERT INTO preformalisticabndes (idproposta, idusuario, data, valor, finame, temrecurso) VALUES (@p0, 1, now(), 1000, 0, 0)", id);
+            Banco.Valor("INSERT INTO kit (idproposta, idcolaborador, data, versao, datakitliberado) VALUES (@p0, 1, now(), 1, now())", id);
+            _p.Get("Kit/AtualizarParaKitImpresso/" + id + "?url=Dashboard");
+            Assert.Equal((int)StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao, Banco.Status(id));
+            Assert.NotNull(Banco.Valor("SELECT dataimpresso FROM kit WHERE idproposta = @p0", id));
         }
 
         // 40
@@ -204,6 +279,28 @@ namespace Tests.Web
             Assert.Equal((int)StatusDaProposta.AnaliseDeLiberacao, Banco.Status(id));
             Pagina("AnaliseChecklistPos/Index/", id);
             Assert.False(_p.GetJson("api/EnviosDoChecklistPos/EncaminharParaAnaliseDeLiberacao/" + id)["Status"].Value<bool>());
+        }
+
+        // 43: the cell analyses the checklist in AnaliseDeLiberacao: returned to the branch, sent again, analysed.
+        [Fact]
+        public void ChecklistPosDevolvidoEAnalisado()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseDeLiberacao);
+            Banco.RecursoLiberado(id);
+            Assert.True(_p.GetJson("api/AnalisesChecklistPos/DevolverParaAgencia/" + id)["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.AguardandoEnvioDoChecklist, Banco.Status(id));
+            Assert.True(_p.GetJson("api/EnviosDoChecklistPos/EncaminharParaAnaliseDeLiberacao/" + id)["Status"].Value<bool>());
+            Assert.True(_p.GetJson("api/AnalisesChecklistPos/Analisado/" + id)["Status"].Value<bool>());
+            Assert.Equal((int)StatusDaProposta.AnalisadoEAguardandoEnvioAGop, Banco.Status(id));
+        }
+
+        // 44: the dossier the branch finished goes into checking when the cell opens it.
+        [Fact]
+        public void DossieFinalizadoPelaAgenciaEntraEmConferencia()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.DossieFinalizadoPelaAgencia);
+            Pagina("ConferenciaDossieDigital/Index/", id);
+            Assert.Equal((int)StatusDaProposta.ConferenciaDoDossieDigital, Banco.Status(id));
         }
 
         // 44
