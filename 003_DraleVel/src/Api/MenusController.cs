@@ -104,11 +104,9 @@ namespace DraleVel.Api
         [HttpGet, Route("~/api/Menus/ListarAcoesPorControle")]
         public IHttpActionResult ListarAcaoPorControle(string controle)
         {
-            // StartsWith takes the first controller whose name begins with the given text, so
-            // "Usuario" can also match "UsuarioPerfilController"; with no match, FirstOrDefault
-            // yields null and GetMethods throws.
+            // With no controller of that name, FirstOrDefault yields null and GetMethods throws.
             var acoes = ListarTipoDosControles()
-                .FirstOrDefault(q => q.Name.StartsWith(controle))
+                .FirstOrDefault(q => q.Name == controle + "Controller")
                 .GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public)
                 .OrderBy(q => q.Name)
                 .Select(q => q.Name)
