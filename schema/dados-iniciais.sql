@@ -122,6 +122,10 @@ INSERT INTO dbo.permissao (id, idmenu, tipousuario) VALUES
   (162, 1, 60), (163, 2, 60), (164, 8, 60), (165, 18, 60), (166, 19, 60), (167, 20, 60), (168, 21, 60), (169, 22, 60), (170, 24, 60), (171, 25, 60), (172, 26, 60), (173, 27, 60), (174, 28, 60), (175, 29, 60), (176, 36, 60), (177, 37, 60),
   (178, 1, 61), (179, 2, 61), (180, 18, 61), (181, 19, 61), (182, 20, 61), (183, 22, 61), (184, 26, 61), (185, 29, 61);
 
+-- The dashboard's counters link to the resale and proposal queues: every type that sees them may open them.
+INSERT INTO dbo.permissao (id, idmenu, tipousuario) VALUES
+  (186, 37, 3), (187, 37, 4), (188, 37, 5), (189, 37, 6), (190, 37, 7), (191, 37, 8), (192, 37, 9), (193, 37, 10), (194, 37, 11), (195, 37, 12), (196, 37, 14), (197, 37, 15), (198, 37, 61), (199, 2, 14);
+
 -- Settings (Chave = property name of IConfiguracoes / method of ConfiguracaoBLL; values as they read them).
 INSERT INTO dbo.configuracao (id, chave, valor) VALUES
   (1, 'IdUsuarioDaAutomacao', '2'),
@@ -141,5 +145,5 @@ ALTER TABLE dbo.unidadeatendimento ALTER COLUMN id RESTART WITH 2;
 ALTER TABLE dbo.usuario ALTER COLUMN id RESTART WITH 3;
 ALTER TABLE dbo.usuariounidadeatendimento ALTER COLUMN id RESTART WITH 2;
 ALTER TABLE dbo.menu ALTER COLUMN id RESTART WITH 78;
-ALTER TABLE dbo.permissao ALTER COLUMN id RESTART WITH 186;
+ALTER TABLE dbo.permissao ALTER COLUMN id RESTART WITH 200;
 ALTER TABLE dbo.configuracao ALTER COLUMN id RESTART WITH 10;
