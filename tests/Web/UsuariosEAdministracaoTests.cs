@@ -222,6 +222,8 @@ namespace Tests.Web
             Falha(_p.PostJson("api/Menus", new { Descricao = "", Controller = "Suporte", Action = "Index" }), "A descrição é obrigatória");
             Assert.Contains(_p.GetJson("api/Menus/ListarControles")["Data"], q => q["Id"].Value<string>() == "Colaborador");
             Assert.Equal(new[] { "Create", "Index" }, _p.GetJson("api/Menus/ListarAcoesPorControle?controle=Menu")["Data"].Select(q => q["Id"].Value<string>()));
+            // The controller of that exact name, not the first one whose name starts with it (RepositorioTecnico).
+            Assert.Equal(new[] { "Consultar", "Create", "Download", "Index" }, _p.GetJson("api/Menus/ListarAcoesPorControle?controle=Repositorio")["Data"].Select(q => q["Id"].Value<string>()));
             Assert.Equal(HttpStatusCode.NotFound, _p.Enviar(HttpMethod.Delete, "api/Menus/999999").StatusCode);
         }
 
