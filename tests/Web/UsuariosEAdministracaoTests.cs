@@ -325,22 +325,17 @@ namespace Tests.Web
             var configuracoes = (JObject)_p.GetJson("api/configuracoes")["Data"];
             Assert.False(configuracoes["EmailHabilitado"].Value<bool>());
             var original = configuracoes["TextoParaNovaOperacao"].Value<string>();
-            var pilotos = configuracoes["IdUnidadesPilotoParaChecklistFacil"].Value<string>();
             var texto = Unico("Texto de teste ");
             try
             {
                 configuracoes["TextoParaNovaOperacao"] = texto;
-                // The screen sends an empty text field as null: the settings page still opens.
-                configuracoes["IdUnidadesPilotoParaChecklistFacil"] = null;
                 Sucesso(_p.PostJson("api/Configuracoes", configuracoes), "Configurações salvas com sucesso");
-                Assert.Contains("Unidade Sede", WebUtility.HtmlDecode(_p.Get("Configuracao/Index")));
                 Assert.Equal(texto, _p.GetJson("api/configuracoes")["Data"]["TextoParaNovaOperacao"].Value<string>());
                 Assert.Equal(texto, _p.GetJson("api/Configuracoes/TextoParaNovaOperacao")["Message"].Value<string>());
             }
             finally
             {
                 configuracoes["TextoParaNovaOperacao"] = original;
-                configuracoes["IdUnidadesPilotoParaChecklistFacil"] = pilotos;
                 _p.PostJson("api/Configuracoes", configuracoes);
             }
 

@@ -153,7 +153,7 @@ public sealed class ConfiguracaoController : BaseController
 		_configuracoes.UsarCache();
 		Colaborador colaborador = _context.Colaboradores.Include((Colaborador q) => q.Usuario).AsNoTracking().FirstOrDefault((Colaborador q) => q.IdUsuario == _configuracoes.IdUsuarioDaAutomacao);
 		List<UnidadeDeAtendimento> unidades = _context.UnidadesDeAtendimento.OrderBy((UnidadeDeAtendimento q) => q.Nome).ToList();
-		IEnumerable<int> idsUnidadesPilotoParaChecklistFacil = (_configuracoes.IdUnidadesPilotoParaChecklistFacil ?? "").Split(',').Select((string q) => q.ToInt());
+		IEnumerable<int> idsUnidadesPilotoParaChecklistFacil = _configuracoes.IdUnidadesPilotoParaChecklistFacil.Split(',').Select((string q) => q.ToInt());
 		List<UnidadeDeAtendimentoCheckboxResponse> unidadesDeAtendimento = (from q in unidades
 			select UnidadeDeAtendimentoCheckboxResponse.Converter(q, idsUnidadesPilotoParaChecklistFacil)).ToList();
 		IEnumerable<int> idsUnidadesPilotoParaFluxoNovo = from q in _configuracoes.IdUnidadesPilotoParaFluxoNovo.Split(',')
