@@ -75,7 +75,7 @@
         // {Collection,Total}, and the other shapes the APIs answer: {lojistas,total}, {items,total}, {Items,Total}, {associados,TotalItens}.
         var chave = Object.keys(json).filter(function (k) { return Array.isArray(json[k]); })[0];
         if (!chave) { return { itens: [], total: 0 }; }
-        var total = [json.Total, json.total, json.TotalItens].filter(function (t) { return typeof t === 'number'; })[0];
+        var total = Object.keys(json).filter(function (k) { return /^total/i.test(k) && typeof json[k] === 'number'; }).map(function (k) { return json[k]; })[0];
         return { itens: json[chave], total: total === undefined ? json[chave].length : total };
     }
 
@@ -223,7 +223,7 @@
             } else if (el.type === 'radio') {
                 el.checked = String(v) === el.value;
             } else if (el.multiple) {
-                var valores = [].concat(v || []).map(function (x) { return String(x && typeof x === 'object' ? x.Id : x); });
+                var valores = [].concat(v || []).map(function (x) { return String(x && typeof x === 'object' ? x[el.getAttribute('data-objeto') || 'Id'] : x); });
                 [].forEach.call(el.options, function (o) { o.selected = valores.indexOf(o.value) >= 0; });
             } else if (el.type === 'date' && typeof v === 'string') {
                 var d = data(v);
@@ -277,6 +277,9 @@
         form.addEventListener('submit', function (evento) {
             evento.preventDefault();
             campos(form).then(function (objeto) {
+                // data-corpo-lista="IdMenu": one copy of the object for each ticked IdMenu, sent as an array.
+                var porItem = form.getAttribute('data-corpo-lista');
+                if (porItem) { objeto = [].concat(objeto[porItem] || []).map(function (v) { var o = JSON.parse(JSON.stringify(objeto)); o[porItem] = v; return o; }); }
                 return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
             }).then(function (r) { if (mostrarResposta(r)) { mostrarConteudo(form, r); depois(form); } }, function (e) { mostrar(String(e), true); });
         });
@@ -333,6 +336,14 @@
             var rotulo = coluna.getAttribute('data-rotulo');
             if (campo) {
                 td.textContent = formatar(valor(item, campo));
+            } else if (coluna.hasAttribute('data-caixa')) {
+                // A checkbox named after the field, valued from the row, ticked from data-marcada.
+                var caixa = document.createElement('input');
+                caixa.type = 'checkbox';
+                caixa.name = coluna.getAttribute('data-caixa');
+                caixa.value = valor(item, caixa.name);
+                caixa.checked = valor(item, coluna.getAttribute('data-marcada')) === true;
+                td.appendChild(caixa);
             } else if (coluna.hasAttribute('data-link')) {
                 var a = document.createElement('a');
                 a.href = preencherModelo(coluna.getAttribute('data-link'), item);
@@ -356,7 +367,7 @@
             var excluir = tabela.getAttribute('data-excluir');
             resultado.itens.forEach(function (item) {
                 var linha = document.createElement('tr');
-                colunas.forEach(function (coluna) { if (coluna.hasAttribute('data-campo') || coluna.hasAttribute('data-link') || coluna.hasAttribute('data-acao')) { celula(linha, coluna, item); } });
+                colunas.forEach(function (coluna) { if (coluna.hasAttribute('data-campo') || coluna.hasAttribute('data-link') || coluna.hasAttribute('data-acao') || coluna.hasAttribute('data-caixa')) { celula(linha, coluna, item); } });
                 var id = valor(item, chave);
                 if (editar !== null || excluir !== null) {
                     var td = document.createElement('td');
