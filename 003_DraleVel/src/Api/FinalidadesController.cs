@@ -19,7 +19,7 @@ namespace DraleVel.Api {
         public IHttpActionResult Save([FromBody]FinalidadeViewModel viewModel) {
             // The id from the request decides the outcome: AddOrUpdate matches on the key, so an
             // existing id updates that row and a new one inserts.
-            var finalidade = new Finalidade() {Id = viewModel.Id, Codigo = viewModel.Codigo, Nome = viewModel.Nome};
+            var finalidade = new Finalidade() {Id = viewModel.Id, IdTipoEmprestimo = viewModel.IdTipoEmprestimo, Codigo = viewModel.Codigo, Nome = viewModel.Nome};
             _context.Finalidades.AddOrUpdate(finalidade);
             _context.SaveChanges();
 

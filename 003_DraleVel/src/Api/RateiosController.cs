@@ -37,7 +37,7 @@ namespace DraleVel.Api
 
             var pagedQuery = query.Paginate(filter);
             pagedQuery.AddSorterField(q => q.FonteDeRecurso.Descricao);
-            return Page<RateioViewModel>(pagedQuery);
+            return Page<RateioViewModel>(pagedQuery, true);
         }
 
         [HttpPost, Route]

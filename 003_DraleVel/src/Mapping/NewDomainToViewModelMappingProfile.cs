@@ -8,6 +8,9 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.EmpresasDeRevenda;
 using ParceiroRural.Domain.Historicos;
+using ParceiroRural.Domain.FontesDeRecurso;
+using ParceiroRural.Domain.Helpers;
+using ParceiroRural.Domain.DeclaracoesDeResponsabilidadeAmbiental;
 using IronBug.Mappers.Configuration;
 
 namespace DraleVel.Mapping
@@ -41,6 +44,19 @@ namespace DraleVel.Mapping
         private void AvalistaToAvalistaViewModel(Avalista domain, AvalistaViewModel viewModel)
         {
             viewModel.Telefone = domain.Associado?.Telefone;
+        }
+
+        private void RateioToRateioViewModel(Rateio domain, RateioViewModel viewModel)
+        {
+            viewModel.DescricaoDaFonteDeRecurso = domain.FonteDeRecurso?.Descricao;
+            viewModel.Saldo = domain.Saldo();
+        }
+
+        private void DeclaracaoDeResponsabilidadeAmbientalToViewModel(DeclaracaoDeResponsabilidadeAmbiental domain, DeclaracaoDeResponsabilidadeAmbientalViewModel viewModel)
+        {
+            viewModel.Nome = domain.Cidade?.Nome;
+            viewModel.Uf = domain.Cidade?.Uf;
+            viewModel.PossuiArquivo = domain.CaminhoDoArquivo != null;
         }
     }
 }

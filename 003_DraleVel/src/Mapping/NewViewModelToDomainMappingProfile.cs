@@ -5,6 +5,7 @@ using ParceiroRural.Domain.Arquivos;
 using ParceiroRural.Domain.OfertasProntas;
 using ParceiroRural.Domain.Solicitacoes;
 using ParceiroRural.Domain.ViewModels;
+using ParceiroRural.Domain.DeclaracoesDeResponsabilidadeAmbiental;
 using IronBug.Mappers.Configuration;
 
 namespace DraleVel.Mapping
@@ -47,6 +48,14 @@ namespace DraleVel.Mapping
                 {
                     Binario = Convert.FromBase64String(viewModel.Base64)
                 };
+            }
+        }
+
+        private void DeclaracaoDeResponsabilidadeAmbientalViewModelToDomain(DeclaracaoDeResponsabilidadeAmbientalViewModel viewModel, DeclaracaoDeResponsabilidadeAmbiental domain)
+        {
+            if (!string.IsNullOrWhiteSpace(viewModel.Base64))
+            {
+                domain.CaminhoDoArquivo = $"{viewModel.Reference}.{viewModel.Extension.TrimStart('.')}";
             }
         }
     }
