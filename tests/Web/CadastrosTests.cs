@@ -100,11 +100,27 @@ namespace Tests.Web
             Assert.True(r["Status"].Value<bool>(), r.ToString());
             var rateio = Lista(_p.GetJson("api/Rateios?Start=0&Number=10&Search=" + Uri.EscapeDataString(fonte))).Single();
             Assert.Equal(1000m, rateio["Valor"].Value<decimal>());
+            Assert.Equal(fonte, (string)rateio["DescricaoDaFonteDeRecurso"]);
+            Assert.Equal(1000m, rateio["Saldo"].Value<decimal>());
             var idRateio = rateio["Id"].Value<int>();
+            var lido = _p.GetJson($"api/Rateios/{idRateio}")["Data"];
+            Assert.Equal(fonte, (string)lido["DescricaoDaFonteDeRecurso"]);
+            Assert.Equal(1000m, lido["Saldo"].Value<decimal>());
             var saldo = _p.PostJson("api/DebitosDeRateio/Saldo", new { IdRateio = idRateio, Valor = 300m });
             Assert.Equal(700m, saldo.Value<decimal>());
             _p.Delete($"api/Rateios/{idRateio}");
             _p.Delete($"api/FontesDeRecurso/{idFonte}");
+        }
+
+        [Fact]
+        public void Job75_FinalidadeGuardaSuaLinhaDeCredito()
+        {
+            var idTipo = Crud(_p, "TiposDeEmprestimo", "Descricao", "{Descricao:'{nome}',Ativo:true,AnexosNecessarios:[],Finalidades:[],CodigosDeExcecaoPelaCultura:[]}", null, remover: false);
+            var nome = Marca();
+            var r = _p.PostJson("api/Finalidades", new { Nome = nome, Codigo = "F1", IdTipoEmprestimo = idTipo });
+            Assert.True(r["Status"].Value<bool>(), r.ToString());
+            var finalidade = _p.GetJson("api/Finalidades")["Data"].Single(q => (string)q["Nome"] == nome);
+            Assert.Equal(idTipo, finalidade["IdTipoEmprestimo"].Value<int>());
         }
 
         [Fact]
@@ -161,15 +177,21 @@ namespace Tests.Web
         }
 
         [Fact]
-        public void Job85_DeclaracaoAmbientalDeUmaCidadeSemArquivo()
+        public void Job85_DeclaracaoAmbientalDeUmaCidadeComArquivo()
         {
             var idCidade = Crud(_p, "Cidades", "Nome", "{Nome:'{nome}',Uf:'SP'}", null, remover: false);
             var nome = (string)_p.GetJson($"api/Cidades?id={idCidade}")["Data"]["Nome"];
-            var r = _p.PostJson("api/DeclaracoesDeResponsabilidadeAmbiental", new { IdCidade = idCidade, Complemento = "sem arquivo" });
+            var r = _p.PostJson("api/DeclaracoesDeResponsabilidadeAmbiental", new { IdCidade = idCidade, Complemento = "com arquivo",
+                Base64 = Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4 declaracao")), Extension = "pdf", ContentType = "application/pdf" });
             Assert.True(r["Status"].Value<bool>(), r.ToString());
             var item = Lista(_p.GetJson($"api/DeclaracoesDeResponsabilidadeAmbiental?Start=0&Number=10&Search={Uri.EscapeDataString(nome)}")).Single();
-            Assert.Equal("sem arquivo", (string)item["Complemento"]);
-            Assert.False(item["PossuiArquivo"].Value<bool>());
+            Assert.Equal("com arquivo", (string)item["Complemento"]);
+            Assert.Equal(nome, (string)item["Nome"]);
+            Assert.Equal("SP", (string)item["Uf"]);
+            Assert.True(item["PossuiArquivo"].Value<bool>());
+            var arquivo = _p.Enviar(HttpMethod.Get, $"DeclaracaoDeResponsabilidadeAmbiental/Download/{idCidade}");
+            Assert.True(arquivo.IsSuccessStatusCode, arquivo.StatusCode.ToString());
+            Assert.Equal(nome + ".pdf", arquivo.Content.Headers.ContentDisposition.FileName);
             _p.Delete($"api/DeclaracoesDeResponsabilidadeAmbiental/{idCidade}");
             _p.Delete($"api/Cidades/{idCidade}");
         }
