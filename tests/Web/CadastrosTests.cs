@@ -191,7 +191,7 @@ namespace Tests.Web
             Assert.True(item["PossuiArquivo"].Value<bool>());
             var arquivo = _p.Enviar(HttpMethod.Get, $"DeclaracaoDeResponsabilidadeAmbiental/Download/{idCidade}");
             Assert.True(arquivo.IsSuccessStatusCode, arquivo.StatusCode.ToString());
-            Assert.Equal(nome + ".pdf", arquivo.Content.Headers.ContentDisposition.FileName);
+            Assert.Equal(nome + ".pdf", arquivo.Content.Headers.ContentDisposition.FileName.Trim('"'));
             _p.Delete($"api/DeclaracoesDeResponsabilidadeAmbiental/{idCidade}");
             _p.Delete($"api/Cidades/{idCidade}");
         }
