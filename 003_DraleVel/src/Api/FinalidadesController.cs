@@ -1,4 +1,5 @@
 using System.Collections.Generic; 
+using System.Linq;
 using System.Data.Entity;
 using System.Data.Entity.Migrations;
 using System.Web.Http;
@@ -31,7 +32,7 @@ namespace DraleVel.Api {
             // Every purpose is returned without filtering or paging.
             DbSet<Finalidade> query = _context.Finalidades;
              
-            return Success(query);
+            return Success(query.Select(FinalidadeViewModel.Conveter));
         }
     }
 }
