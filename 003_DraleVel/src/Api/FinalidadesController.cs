@@ -1,4 +1,5 @@
 using System.Collections.Generic; 
+using System.Linq;
 using System.Data.Entity;
 using System.Data.Entity.Migrations;
 using System.Web.Http;
@@ -19,7 +20,7 @@ namespace DraleVel.Api {
         public IHttpActionResult Save([FromBody]FinalidadeViewModel viewModel) {
             // The id from the request decides the outcome: AddOrUpdate matches on the key, so an
             // existing id updates that row and a new one inserts.
-            var finalidade = new Finalidade() {Id = viewModel.Id, Codigo = viewModel.Codigo, Nome = viewModel.Nome};
+            var finalidade = new Finalidade() {Id = viewModel.Id, IdTipoEmprestimo = viewModel.IdTipoEmprestimo, Codigo = viewModel.Codigo, Nome = viewModel.Nome};
             _context.Finalidades.AddOrUpdate(finalidade);
             _context.SaveChanges();
 
@@ -31,7 +32,7 @@ namespace DraleVel.Api {
             // Every purpose is returned without filtering or paging.
             DbSet<Finalidade> query = _context.Finalidades;
              
-            return Success(query);
+            return Success(query.Select(FinalidadeViewModel.Conveter));
         }
     }
 }
