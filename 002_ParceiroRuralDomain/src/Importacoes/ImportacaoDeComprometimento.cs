@@ -31,7 +31,7 @@ namespace ParceiroRural.Domain.Importacoes
             {
                 if (_regexCabecalho.IsMatch(linha))
                 {
-                    // A block is stored only when the next header begins.
+                    // A block is stored when the next header begins; the last one after the loop.
                     if(detalhe != null)
                         _comprometimentos.Add(detalhe);
                     var match = _regexCabecalho.Match(linha);
@@ -61,6 +61,9 @@ namespace ParceiroRural.Domain.Importacoes
                     detalhe.SaldoAvalista = total;
                 }
             }
+
+            if (detalhe != null)
+                _comprometimentos.Add(detalhe);
 
             // The table is emptied and rebuilt on each import.
             _context.Database.ExecuteSqlCommand("TRUNCATE TABLE Comprometimento");

@@ -11,6 +11,7 @@ using ParceiroRural.Domain.GerenciamentoDeArquivo;
 using ParceiroRural.Domain.Helpers;
 using System.Transactions;
 using ParceiroRural.Domain.OfertasProntas;
+using ParceiroRural.Domain.TiposDeCultura.Enums;
 
 namespace ParceiroRural.Domain.Importacoes
 {
@@ -134,7 +135,7 @@ namespace ParceiroRural.Domain.Importacoes
                                     && q.AnaliseCelulaDigitacao != null
                                     && q.Kit != null
                                     && (q.IdTipoDeCultura != null || q.IdTipoSubcultura != null)
-                                    && (q.TipoDeCultura ?? q.TipoDeSubcultura.TipoDeCultura).Agricola)
+                                    && (q.TipoDeCultura ?? q.TipoDeSubcultura.TipoDeCultura).FinalidadeDaCultura == FinalidadeDaCultura.Agricola)
                         .OrderByDescending(q => q.Id)
                         .Any();
 
@@ -150,7 +151,7 @@ namespace ParceiroRural.Domain.Importacoes
                                     && q.AnaliseCelulaDigitacao != null
                                     && q.Kit != null
                                     && (q.IdTipoDeCultura != null || q.IdTipoSubcultura != null)
-                                    && (q.TipoDeCultura ?? q.TipoDeSubcultura.TipoDeCultura).Agricola)
+                                    && (q.TipoDeCultura ?? q.TipoDeSubcultura.TipoDeCultura).FinalidadeDaCultura == FinalidadeDaCultura.Agricola)
                         .OrderByDescending(q => q.Id)
                         .GroupBy(q => new
                         {
@@ -192,7 +193,7 @@ namespace ParceiroRural.Domain.Importacoes
                         // The query is materialized before filtering because string.Join over the
                         // plots cannot be translated to SQL.
                         propostaGeradora = _context.Propostas.Where(q => q.Associado.ContaCorrente == contaCorrente
-                                                                         && (q.TipoDeCultura ?? q.TipoDeSubcultura.TipoDeCultura).Agricola
+                                                                         && (q.TipoDeCultura ?? q.TipoDeSubcultura.TipoDeCultura).FinalidadeDaCultura == FinalidadeDaCultura.Agricola
                                                                          && q.Kit != null
                                                                          && !q.TipoDeEmprestimo.RenovacaoSimplificada)
                             .ToList()

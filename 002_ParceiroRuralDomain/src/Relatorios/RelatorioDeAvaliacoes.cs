@@ -66,7 +66,7 @@ namespace ParceiroRural.Domain.Relatorios
                     ExcelRangeHelper.Value(excelWorksheet.Cells[lin, col++], avaliacao.Proposta.UnidadeDeAtendimento.Nome);
                     ExcelRangeHelper.Value(excelWorksheet.Cells[lin, col++], avaliacao.Proposta.Associado.Nome);
                     ExcelRangeHelper.Value(excelWorksheet.Cells[lin, col++], avaliacao.Proposta.Associado.ContaCorrente, horizontalAlignment: ExcelHorizontalAlignment.Right);
-                    ExcelRangeHelper.Value(excelWorksheet.Cells[lin, col++], avaliacao.Proposta.AnaliseSureg.Colaborador.Usuario.Nome);
+                    ExcelRangeHelper.Value(excelWorksheet.Cells[lin, col++], avaliacao.Proposta.AnaliseSureg?.Colaborador.Usuario.Nome ?? "");
                     // The proposal may have no Kit. Formalizador is then written as an empty
                     // string, not left as null.
                     ExcelRangeHelper.Value(excelWorksheet.Cells[lin, col++], avaliacao.Proposta.Kit?.Colaborador.Usuario.Nome  ?? "");

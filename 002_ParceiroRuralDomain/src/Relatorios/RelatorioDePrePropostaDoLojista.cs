@@ -152,11 +152,11 @@ namespace ParceiroRural.Domain.Relatorios
                 // proposal has no history, it falls back to the pre-proposal's own date.
                 workhsheet.Cells[linha, coluna++].Value(proposta.HistoricosDaProposta.OrderBy(q => q.DataCriacao).FirstOrDefault()?.DataCriacao ?? item.Data, alignment: ExcelHorizontalAlignment.Center, dateTimeFormat: ExcelRangeHelper.DateTimeFormat.DateTime);
                 workhsheet.Cells[linha, coluna++].Value(proposta.DataCriacao, alignment: ExcelHorizontalAlignment.Center, dateTimeFormat: ExcelRangeHelper.DateTimeFormat.DateTime);
-                workhsheet.Cells[linha, coluna++].Value(item.Associado.Nome, alignment: ExcelHorizontalAlignment.Left);
-                workhsheet.Cells[linha, coluna++].Value(item.Associado.ContaCorrente, alignment: ExcelHorizontalAlignment.Center);
+                workhsheet.Cells[linha, coluna++].Value(item.Associado?.Nome, alignment: ExcelHorizontalAlignment.Left);
+                workhsheet.Cells[linha, coluna++].Value(item.Associado?.ContaCorrente, alignment: ExcelHorizontalAlignment.Center);
                 workhsheet.Cells[linha, coluna++].Value(proposta.UnidadeDeAtendimento.Regiao.Nome, alignment: ExcelHorizontalAlignment.Left);
                 workhsheet.Cells[linha, coluna++].Value(proposta.UnidadeDeAtendimento.Nome, alignment: ExcelHorizontalAlignment.Left);
-                workhsheet.Cells[linha, coluna++].Value(item.Associado.Documento, alignment: ExcelHorizontalAlignment.Left);
+                workhsheet.Cells[linha, coluna++].Value(item.Associado?.Documento, alignment: ExcelHorizontalAlignment.Left);
                 workhsheet.Cells[linha, coluna++].Value(proposta.TecnicoAgronomo?.Usuario.Nome, alignment: ExcelHorizontalAlignment.Left);
                 workhsheet.Cells[linha, coluna++].Value(proposta.AnaliseTecnica?.DataCriacao, alignment: ExcelHorizontalAlignment.Center, dateTimeFormat: ExcelRangeHelper.DateTimeFormat.DateTime);
                 // If the proposal has no matriculas, the sum is 0, so the cell shows zero rather
