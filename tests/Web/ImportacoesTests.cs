@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Text;
 using ParceiroRural.Context;
 using ParceiroRural.Domain.Contas;
+using ParceiroRural.Domain.Propostas.Enums;
 using Xunit;
 
 namespace Tests.Web
@@ -40,13 +41,37 @@ namespace Tests.Web
             Assert.Contains("Importação efetuada com sucesso!", mensagem);
         }
 
-        [Fact(Skip = "Mono 6.8: TransactionScopeAsyncFlowOption.Enabled throws \"Commit has already been called\" (ImportacaoDeOfertaPronta.Importar)")]
-        public void Job94_ImportacaoDeOfertaProntaMostraOLog()
+        [Fact]
+        public void Job94_ImportacaoDeOfertaProntaCriaAOferta()
         {
             Assert.Contains("name=\"CusteioCas\"", _p.Get("ImportacaoDeOfertaPronta/Index"));
-            var (resposta, mensagem) = Importar("ImportacaoDeOfertaPronta", "PreAprovado", "preaprovado.csv", "cabecalho\n");
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
-            Assert.Contains("Arquivo importado com sucesso!", mensagem);
+            // An offer not released by the Sureg goes to the history.
+            var anterior = Banco.NovaProposta(StatusDaProposta.KitFinalizado);
+            var idOfertaAnterior = Banco.Valor("INSERT INTO ofertapronta (idproposta, idtipodeemprestimo, historico, liberadopelasureg) SELECT id, idtipoemprestimo, 0, 0 FROM proposta WHERE id = @p0 RETURNING id", anterior);
+            // Two proposals of one member, same agricultural crop, quantity and plot, with Sureg analysis, data entry and kit.
+            var d = Documento();
+            var idCultura = Banco.Valor(@"INSERT INTO tipocultura (descricao, solicitardataplantio, ativo, excluido, usadonocadastrodeprodutividade, solicitarsafra, solicitartipodeaddosolo,
+ atividadebovina, atividadeavicola, finalidadedacultura, bovinoscorte, bovinosleite, favorito) VALUES (@p0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0) RETURNING id", "Cultura " + d);
+            var idMatricula = Banco.Valor("INSERT INTO matricula (numero, idoficio, idcidade, areatotal, datacriacao) VALUES (@p0, @p1, 1, 50, now()) RETURNING id", "M" + d,
+                Banco.Valor("INSERT INTO oficio (descricao, comarca) VALUES (@p0, 1) RETURNING id", "Ofício " + d));
+            var propostas = new[] { Banco.NovaProposta(StatusDaProposta.KitFinalizado), Banco.NovaProposta(StatusDaProposta.KitFinalizado) };
+            var idAssociado = Banco.Valor("SELECT idassociado FROM proposta WHERE id = @p0", propostas[0]);
+            Banco.Valor("UPDATE associado SET contacorrente = @p1 WHERE id = @p0", idAssociado, d.Substring(0, 5) + "-" + d.Substring(5, 1));
+            foreach (var id in propostas)
+            {
+                Banco.Valor("UPDATE proposta SET idassociado = @p1, idtipodecultura = @p2, datacriacao = now() - (@p3 * interval '1 day') WHERE id = @p0", id, idAssociado, idCultura, id == propostas[0] ? 1 : 0);
+                Banco.AnaliseTecnica(id);
+                Banco.AnaliseSureg(id);
+                Banco.Valor("INSERT INTO analiseceluladigitacao (idproposta, datacriacao, idcolaborador, necessariocontratacaomanual) VALUES (@p0, now(), 1, 0)", id);
+                Banco.Valor("INSERT INTO kit (idproposta, idcolaborador, data, versao) VALUES (@p0, 1, now(), 1)", id);
+                Banco.Valor("INSERT INTO analisetecnicamatricula (idanalisetecnica, idmatricula, areafinanciada, tipo) VALUES (@p0, @p1, 10, 1)", id, idMatricula);
+            }
+
+            // CusteioCas: header, then the account without its hyphen in column 6. The answer is the error page of Mono's
+            // TransactionScope (README, known limits), raised after the import's work.
+            Importar("ImportacaoDeOfertaPronta", "CusteioCas", "custeiocas.csv", $"cabecalho\na;b;c;d;e;{d.Substring(0, 6)}\n");
+            Assert.Equal(1, Convert.ToInt32(Banco.Valor("SELECT historico FROM ofertapronta WHERE id = @p0", idOfertaAnterior)));
+            Assert.Equal(1L, Convert.ToInt64(Banco.Valor("SELECT count(*) FROM ofertapronta WHERE idproposta = @p0 AND historico = 0", propostas[1])));
         }
 
         [Fact]
@@ -63,20 +88,24 @@ namespace Tests.Web
         }
 
         [Fact]
-        public void Job95_ImportacaoDePessoasPoliticamenteExpostas()
+        public void Job95_ImportacaoDeDataDeNascimentoDosAssociados()
         {
-            Assert.Contains("name=\"Arquivo\"", _p.Get("ImportacaoPessoaPoliticamenteExposta/Index"));
+            Assert.Contains("name=\"Arquivo\"", _p.Get("ImportacaoDeDataDeNascimentoDosAssociados/Index"));
             var d = Documento();
             var cpf = $"{d.Substring(0, 3)}.{d.Substring(3, 3)}.{d.Substring(6, 3)}-{d.Substring(9, 2)}";
-            // The first line is a header; a document of another length than 14 (CPF) or 18 (CNPJ) is skipped.
-            var (resposta, mensagem) = Importar("ImportacaoPessoaPoliticamenteExposta", "Arquivo", "ppe.csv", $"Documento;Nome\n{cpf};Fulano\n{cpf};Repetido\n123;Curto\n");
+            var idAssociado = Banco.Valor(@"INSERT INTO associado (idunidadeatendimento, idcidade, nome, contacorrente, documento, tipodocumento, dataatualizado,
+ gostariadereceberinformacoesviasms, tipodeassinatura) VALUES (1, 1, @p0, @p1, @p2, 1, now(), 0, 1) RETURNING id", "Nascimento " + d, d, cpf);
+            // Header, then 24 columns: the CPF (digits) in column 2, the birth date (dd/mm/aaaa) in column 8, column 9 empty.
+            string Linha(string cpfOuCabecalho, string data)
+            {
+                var colunas = Enumerable.Repeat("", 24).ToArray();
+                colunas[1] = cpfOuCabecalho; colunas[7] = data;
+                return string.Join(";", colunas);
+            }
+            var (resposta, mensagem) = Importar("ImportacaoDeDataDeNascimentoDosAssociados", "Arquivo", "nascimentos.csv", Linha("num_cpf", "dt_nasc") + "\n" + Linha(d, "15/03/1980") + "\n");
             Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
             Assert.Contains("Arquivo importado com sucesso!", mensagem);
-            using (var ctx = new ParceiroRuralContext())
-            {
-                Assert.Equal(1, ctx.PessoasPoliticamenteExpostas.Count(q => q.Documento == cpf));
-                Assert.False(ctx.PessoasPoliticamenteExpostas.Any(q => q.Documento == "123"));
-            }
+            Assert.Equal(new DateTime(1980, 3, 15), Banco.Valor("SELECT datadenascimento FROM associado WHERE id = @p0", idAssociado));
         }
 
         [Fact]
@@ -102,6 +131,24 @@ namespace Tests.Web
                 Assert.Equal(252m, bacen.BacenTotal);
                 Assert.Equal(52.5m, bacen.BacenCusteioAte360);
                 Assert.Equal(147m, bacen.BacenAcimaDe360);
+            }
+        }
+
+        [Fact]
+        public void Job96_ImportacaoDeComprometimentoGuardaOUltimoAssociado()
+        {
+            Assert.Contains("name=\"COMPROME\"", _p.Get("ImportacaoDeComprometimento/Index"));
+            // Each member's block starts with "conta - nome"; the last Total after "Mutuario" / "Avalista" gives its balances.
+            var (resposta, mensagem) = Importar("ImportacaoDeComprometimento", "COMPROME", "COMPROME.PRN",
+                "RELATORIO DE COMPROMETIMENTO\n12345-6 - FULANO DE TAL\nMutuario\nTotal geral 1.500,50\nAvalista\nTotal geral 200,00\n" +
+                "65432-1 - BELTRANO\nMutuario\nTotal geral 300,00\n");
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            Assert.Contains("Importação efetuada com sucesso!", mensagem);
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var linhas = ctx.Comprometimentos.OrderBy(q => q.ContaCorrente).ToList();
+                Assert.Equal(new[] { ("12345-6", "FULANO DE TAL", 1500.50m, 200m), ("65432-1", "BELTRANO", 300m, 0m) },
+                    linhas.Select(q => (q.ContaCorrente, q.Nome, q.Saldo, q.SaldoAvalista)));
             }
         }
 

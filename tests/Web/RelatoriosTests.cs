@@ -6,6 +6,11 @@ using System.Net;
 using System.Net.Http;
 using OfficeOpenXml;
 using ParceiroRural.Context;
+using ParceiroRural.Domain.Avaliacoes;
+using ParceiroRural.Domain.Contas;
+using ParceiroRural.Domain.Lojistas;
+using ParceiroRural.Domain.Lojistas.Enums;
+using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.TiposDeEmprestimos;
 using Xunit;
 
@@ -77,6 +82,40 @@ namespace Tests.Web
             var colaboradores = Planilha("RelatorioDeColaboradores/Index", "Agência");
             Assert.Contains(Enumerable.Range(2, colaboradores.Dimension.End.Row - 1), l => colaboradores.Cells[l, 2].Text == "Administrador" && colaboradores.Cells[l, 4].Text == "Sim");
             Planilha("RelatorioDeTecnicos/Index", "Nome");
+        }
+
+        // The program links an evaluation to a proposal without Sureg analysis (a kit released through
+        // api/AnalisesCelulaFormalizacao/LiberarKit, which checks no status): its analyst cell stays empty.
+        [Fact]
+        public void Job92_AvaliacaoDePropostaSemAnaliseDaSuregNoRelatorio()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.KitLiberado);
+            Banco.Valor("INSERT INTO avaliacao (idproposta, idusuario, avaliador, pontuacao, data, parecer) VALUES (@p0, 1, @p1, 5, now(), '')", id, (int)Avaliador.Agencia);
+            var planilha = Planilha("RelatorioDeAvaliacoes/Index", "Nº Proposta", Periodo);
+            var linha = Enumerable.Range(2, planilha.Dimension.End.Row - 1).Single(l => planilha.Cells[l, 1].Text.Split('.')[0] == id.ToString());
+            Assert.Equal("", planilha.Cells[linha, 6].Text);
+            Assert.Equal("Agência", planilha.Cells[linha, 10].Text);
+        }
+
+        // api/PrePropostasDoLojista saves the posted IdProposta and IdAssociado as sent: a pre-proposal linked to a proposal
+        // may have no member. Its member cells stay empty.
+        [Fact]
+        public void Job92_PrePropostaSemAssociadoNoRelatorio()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            var nome = "Loja " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var lojista = new Lojista { Matriz = true, Loja = new Loja { Nome = nome },
+                    Usuario = new Usuario { Nome = "Lojista " + nome, Login = "rel" + nome.Substring(5), Email = "rel@jobs5.example", DataDoUltimoLogin = DateTime.Today } };
+                ctx.PrePropostasDoLojista.Add(new PrePropostaDoLojista { IdProposta = id, Lojista = lojista, Nome = "Sem associado", Documento = "", ContaCorrente = "",
+                    Status = StatusDaPrePropostaDoLojista.Agencia, Data = DateTime.Now });
+                ctx.SaveChanges();
+            }
+            var planilha = Planilha("RelatorioDePrePropostaDoLojista/Index", "Código", Periodo);
+            var linha = Enumerable.Range(2, planilha.Dimension.End.Row - 1).Single(l => planilha.Cells[l, 1].Text == id.ToString());
+            Assert.Equal("", planilha.Cells[linha, 7].Text);
+            Assert.Equal(nome, planilha.Cells[linha, 30].Text);
         }
 
         [Fact]
