@@ -39,6 +39,15 @@ namespace Tests.Web
             var (resposta, mensagem) = Importar("ImportacaoDeOperacoesBndesFinalizadas", "Arquivo", "bndes.csv", "a;b;c;CEDULA-INEXISTENTE-" + Documento() + "\n");
             Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
             Assert.Contains("Importação efetuada com sucesso!", mensagem);
+            // A missing file or one of another type goes back to the form with the error.
+            var (semArquivo, mensagem1) = Importar("ImportacaoDaAutomacao", "Arquivo", null, null);
+            Assert.Equal(HttpStatusCode.Redirect, semArquivo.StatusCode);
+            Assert.Contains("Não foi possível efetuar a leitura do arquivo!", mensagem1);
+            var (outroTipo, mensagem2) = Importar("ImportacaoDaAutomacao", "Arquivo", "automacao.txt", "x");
+            Assert.Equal(HttpStatusCode.Redirect, outroTipo.StatusCode);
+            Assert.Contains("Favor enviar um arquivo do tipo .CSV!", mensagem2);
+            // The .PRN importers refuse a .csv the same way.
+            Assert.Contains("Favor enviar um arquivo do tipo .PRN!", Importar("ImportacaoDeAssociado", "Associados", "associados.csv", "x").mensagem);
         }
 
         [Fact]
@@ -72,19 +81,6 @@ namespace Tests.Web
             Importar("ImportacaoDeOfertaPronta", "CusteioCas", "custeiocas.csv", $"cabecalho\na;b;c;d;e;{d.Substring(0, 6)}\n");
             Assert.Equal(1, Convert.ToInt32(Banco.Valor("SELECT historico FROM ofertapronta WHERE id = @p0", idOfertaAnterior)));
             Assert.Equal(1L, Convert.ToInt64(Banco.Valor("SELECT count(*) FROM ofertapronta WHERE idproposta = @p0 AND historico = 0", propostas[1])));
-        }
-
-        [Fact]
-        public void Job94_ArquivoAusenteOuDeOutroTipoVoltaAoFormulario()
-        {
-            var (semArquivo, mensagem) = Importar("ImportacaoDaAutomacao", "Arquivo", null, null);
-            Assert.Equal(HttpStatusCode.Redirect, semArquivo.StatusCode);
-            Assert.Contains("Não foi possível efetuar a leitura do arquivo!", mensagem);
-            var (outroTipo, mensagem2) = Importar("ImportacaoDaAutomacao", "Arquivo", "automacao.txt", "x");
-            Assert.Equal(HttpStatusCode.Redirect, outroTipo.StatusCode);
-            Assert.Contains("Favor enviar um arquivo do tipo .CSV!", mensagem2);
-            // The .PRN importers refuse a .csv the same way.
-            Assert.Contains("Favor enviar um arquivo do tipo .PRN!", Importar("ImportacaoDeAssociado", "Associados", "associados.csv", "x").mensagem);
         }
 
         [Fact]

@@ -54,11 +54,6 @@ namespace Tests.Web
             Planilha("RelatorioDeTimelineDePropostas/Index", "Nº Proposta", Periodo);
             Planilha("RelatorioAnaliticoDePropostas/Index", "Data", Periodo);
             Planilha("RelatorioDeAutomacaoDaContratacao/Index", "CONTA PROPONENTE");
-        }
-
-        [Fact]
-        public void Job90_GerencialParaGerenteTecnicoSoParaTecnicoAgronomo()
-        {
             // admin is no agronomist: Gerar's First throws, BaseController sends the user to the error page.
             var resposta = _p.Enviar(HttpMethod.Post, "RelatorioGerencialDePropostasParaGerenteTecnico/Index", new FormUrlEncodedContent(Periodo));
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
