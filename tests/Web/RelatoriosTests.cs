@@ -80,13 +80,14 @@ namespace Tests.Web
         }
 
         // The program links an evaluation to a proposal without Sureg analysis (a kit released through
-        // api/AnalisesCelulaFormalizacao/LiberarKit, which checks no status): its analyst cell stays empty.
+        // api/AnalisesCelulaFormalizacao/LiberarKit, which checks no status, adds an unfilled one): over the whole period
+        // its analyst cell stays empty.
         [Fact]
         public void Job92_AvaliacaoDePropostaSemAnaliseDaSuregNoRelatorio()
         {
             var id = Banco.NovaProposta(StatusDaProposta.KitLiberado);
-            Banco.Valor("INSERT INTO avaliacao (idproposta, idusuario, avaliador, pontuacao, data, parecer) VALUES (@p0, 1, @p1, 5, now(), '')", id, (int)Avaliador.Agencia);
-            var planilha = Planilha("RelatorioDeAvaliacoes/Index", "Nº Proposta", Periodo);
+            Banco.Valor("INSERT INTO avaliacao (idproposta, idusuario, avaliador, pontuacao, data, parecer) VALUES (@p0, 1, @p1, NULL, NULL, '')", id, (int)Avaliador.Agencia);
+            var planilha = Planilha("RelatorioDeAvaliacoes/Index", "Nº Proposta", new Dictionary<string, string>());
             var linha = Enumerable.Range(2, planilha.Dimension.End.Row - 1).Single(l => planilha.Cells[l, 1].Text.Split('.')[0] == id.ToString());
             Assert.Equal("", planilha.Cells[linha, 6].Text);
             Assert.Equal("Agência", planilha.Cells[linha, 10].Text);
