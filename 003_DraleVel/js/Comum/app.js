@@ -30,8 +30,13 @@
     }
 
     // Values: dotted names, booleans, dates.
+    // "Anexos[0].Base64" -> ["Anexos", "0", "Base64"]
+    function partesDe(campo) {
+        return campo.replace(/\[(\d+)\]/g, '.$1').split('.');
+    }
+
     function valor(objeto, campo) {
-        return campo.split('.').reduce(function (o, parte) { return o === null || o === undefined ? undefined : o[parte]; }, objeto);
+        return partesDe(campo).reduce(function (o, parte) { return o === null || o === undefined ? undefined : o[parte]; }, objeto);
     }
 
     function data(texto) {
@@ -70,7 +75,7 @@
         // {Collection,Total}, and the other shapes the APIs answer: {lojistas,total}, {items,total}, {Items,Total}, {associados,TotalItens}.
         var chave = Object.keys(json).filter(function (k) { return Array.isArray(json[k]); })[0];
         if (!chave) { return { itens: [], total: 0 }; }
-        var total = [json.Total, json.total, json.TotalItens].filter(function (t) { return typeof t === 'number'; })[0];
+        var total = Object.keys(json).filter(function (k) { return /^total/i.test(k) && typeof json[k] === 'number'; }).map(function (k) { return json[k]; })[0];
         return { itens: json[chave], total: total === undefined ? json[chave].length : total };
     }
 
@@ -91,7 +96,7 @@
         area.innerHTML = '';
         area.className = erro ? 'erro' : 'sucesso';
         var p = document.createElement('p');
-        p.textContent = texto;
+        p.textContent = String(texto).replace(/<br\s*\/?>/gi, '\n').replace(/<[^>]+>/g, '').trim();
         area.appendChild(p);
         if (detalhes && detalhes.length) {
             var ul = document.createElement('ul');
@@ -113,9 +118,22 @@
         return detalhes;
     }
 
+    // The MVC actions' message (BaseController.MensagemDeSucesso/MensagemDeErro): the cookie "Mensagem", JSON {tipo, mensagem}.
+    function mensagemDoCookie() {
+        var m = /(?:^|;\s*)Mensagem=([^;]*)/.exec(document.cookie);
+        if (!m || !m[1]) { return false; }
+        document.cookie = 'Mensagem=; expires=Thu, 01 Jan 1970 00:00:00 GMT; path=/';
+        var conteudo;
+        try { conteudo = JSON.parse(m[1]); } catch (e) { try { conteudo = JSON.parse(decodeURIComponent(m[1])); } catch (e2) { return false; } }
+        if (!conteudo || !conteudo.mensagem) { return false; }
+        mostrar(conteudo.mensagem, conteudo.tipo === false);
+        return conteudo.tipo !== false;
+    }
+
     // Shows an answer; true when it was a success.
     function mostrarResposta(r) {
         var json = r.json;
+        if (r.ok && !(json && json.Message) && /(?:^|;\s*)Mensagem=[^;]/.test(document.cookie)) { return mensagemDoCookie(); }
         if (!r.ok || (json && json.Status === false)) {
             var texto = json && (json.Message || json.ExceptionMessage) ? (json.Message + (json.ExceptionMessage ? ' ' + json.ExceptionMessage : '')) : 'Erro ' + r.status;
             if (!json && r.texto) { texto += ': ' + r.texto.replace(/<[^>]+>/g, ' ').replace(/\s+/g, ' ').trim().slice(0, 300); }
@@ -126,6 +144,13 @@
         return true;
     }
 
+    // data-mostrar="Data.resumo": the answer's HTML (made by the program) shown under the message.
+    function mostrarConteudo(elemento, r) {
+        var campo = elemento.getAttribute('data-mostrar');
+        var html = campo && r.json ? valor(r.json, campo) : null;
+        if (html) { var div = document.createElement('div'); div.innerHTML = html; areaDeMensagem().appendChild(div); }
+    }
+
     function depois(elemento) {
         var voltar = elemento.getAttribute('data-voltar');
         if (voltar) { setTimeout(function () { window.location.href = voltar; }, 1000); } else if (elemento.hasAttribute('data-recarregar')) { setTimeout(function () { window.location.reload(); }, 1000); }
@@ -133,9 +158,9 @@
 
     // Form fields to a JSON object (dotted names nested).
     function colocar(objeto, nome, v) {
-        var partes = nome.split('.');
+        var partes = partesDe(nome);
         var o = objeto;
-        for (var i = 0; i < partes.length - 1; i++) { o = o[partes[i]] = o[partes[i]] || {}; }
+        for (var i = 0; i < partes.length - 1; i++) { o = o[partes[i]] = o[partes[i]] || (/^\d+$/.test(partes[i + 1]) ? [] : {}); }
         o[partes[partes.length - 1]] = v;
     }
 
@@ -168,10 +193,19 @@
                 return;
             }
             if (el.type === 'radio') { if (el.checked) { colocar(objeto, el.name, el.value); } return; }
-            if (el.multiple) { colocar(objeto, el.name, [].filter.call(el.options, function (o) { return o.selected; }).map(function (o) { return o.value; })); return; }
+            if (el.multiple) {
+                var objetoDe = el.getAttribute('data-objeto');
+                colocar(objeto, el.name, [].filter.call(el.options, function (o) { return o.selected; }).map(function (o) {
+                    if (!objetoDe) { return o.value; }
+                    var item = {};
+                    item[objetoDe] = o.value;
+                    return item;
+                }));
+                return;
+            }
             if (el.hasAttribute('data-lista')) { colocar(objeto, el.name, el.value.split(',').map(function (s) { return s.trim(); }).filter(function (s) { return s; })); return; }
             if (el.value === '') {
-                if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, null); }
+                if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, ''); }
                 return;
             }
             colocar(objeto, el.name, el.value);
@@ -189,7 +223,7 @@
             } else if (el.type === 'radio') {
                 el.checked = String(v) === el.value;
             } else if (el.multiple) {
-                var valores = [].concat(v || []).map(function (x) { return String(x && typeof x === 'object' ? x.Id : x); });
+                var valores = [].concat(v || []).map(function (x) { return String(x && typeof x === 'object' ? x[el.getAttribute('data-objeto') || 'Id'] : x); });
                 [].forEach.call(el.options, function (o) { o.selected = valores.indexOf(o.value) >= 0; });
             } else if (el.type === 'date' && typeof v === 'string') {
                 var d = data(v);
@@ -206,7 +240,7 @@
     function carregarOpcoes(select) {
         var campoValor = select.getAttribute('data-valor') || 'Id', campoTexto = select.getAttribute('data-texto');
         return pedir('GET', select.getAttribute('data-api')).then(function (r) {
-            var atual = select.value;
+            var atuais = [].filter.call(select.options, function (o) { return o.selected; }).map(function (o) { return o.value; });
             var vazio = select.multiple ? null : select.querySelector('option[value=""]');
             select.innerHTML = '';
             if (!select.multiple) { var o0 = document.createElement('option'); o0.value = ''; o0.textContent = vazio ? vazio.textContent : ''; select.appendChild(o0); }
@@ -218,7 +252,7 @@
                 } else { o.value = item; o.textContent = item; }
                 select.appendChild(o);
             });
-            select.value = atual;
+            [].forEach.call(select.options, function (o) { o.selected = atuais.indexOf(o.value) >= 0; });
         });
     }
 
@@ -243,8 +277,11 @@
         form.addEventListener('submit', function (evento) {
             evento.preventDefault();
             campos(form).then(function (objeto) {
+                // data-corpo-lista="IdMenu": one copy of the object for each ticked IdMenu, sent as an array.
+                var porItem = form.getAttribute('data-corpo-lista');
+                if (porItem) { objeto = [].concat(objeto[porItem] || []).map(function (v) { var o = JSON.parse(JSON.stringify(objeto)); o[porItem] = v; return o; }); }
                 return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
-            }).then(function (r) { if (mostrarResposta(r)) { depois(form); } }, function (e) { mostrar(String(e), true); });
+            }).then(function (r) { if (mostrarResposta(r)) { mostrarConteudo(form, r); depois(form); } }, function (e) { mostrar(String(e), true); });
         });
     }
 
@@ -259,6 +296,7 @@
             .then(function (r) {
                 botao.disabled = false;
                 var ok = mostrarResposta(r);
+                if (ok) { mostrarConteudo(botao, r); }
                 if (ok && aoTerminar) { aoTerminar(); }
                 if (ok) { depois(botao); }
             }, function (e) { botao.disabled = false; mostrar(String(e), true); });
@@ -298,6 +336,14 @@
             var rotulo = coluna.getAttribute('data-rotulo');
             if (campo) {
                 td.textContent = formatar(valor(item, campo));
+            } else if (coluna.hasAttribute('data-caixa')) {
+                // A checkbox named after the field, valued from the row, ticked from data-marcada.
+                var caixa = document.createElement('input');
+                caixa.type = 'checkbox';
+                caixa.name = coluna.getAttribute('data-caixa');
+                caixa.value = valor(item, caixa.name);
+                caixa.checked = valor(item, coluna.getAttribute('data-marcada')) === true;
+                td.appendChild(caixa);
             } else if (coluna.hasAttribute('data-link')) {
                 var a = document.createElement('a');
                 a.href = preencherModelo(coluna.getAttribute('data-link'), item);
@@ -321,7 +367,7 @@
             var excluir = tabela.getAttribute('data-excluir');
             resultado.itens.forEach(function (item) {
                 var linha = document.createElement('tr');
-                colunas.forEach(function (coluna) { if (coluna.hasAttribute('data-campo') || coluna.hasAttribute('data-link') || coluna.hasAttribute('data-acao')) { celula(linha, coluna, item); } });
+                colunas.forEach(function (coluna) { if (coluna.hasAttribute('data-campo') || coluna.hasAttribute('data-link') || coluna.hasAttribute('data-acao') || coluna.hasAttribute('data-caixa')) { celula(linha, coluna, item); } });
                 var id = valor(item, chave);
                 if (editar !== null || excluir !== null) {
                     var td = document.createElement('td');
@@ -377,6 +423,7 @@
     }
 
     document.addEventListener('DOMContentLoaded', function () {
+        mensagemDoCookie();
         [].forEach.call(document.querySelectorAll('table[data-api]'), iniciarLista);
         [].forEach.call(document.querySelectorAll('form[data-api]'), iniciarFormulario);
         [].forEach.call(document.querySelectorAll('select[data-api]'), function (select) { if (!select.form || !select.form.hasAttribute('data-api')) { carregarOpcoes(select); } });
