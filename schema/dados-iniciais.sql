@@ -138,6 +138,9 @@ INSERT INTO dbo.configuracao (id, chave, valor) VALUES
   (8, 'EmailHabilitado', 'False'),
   (9, 'SmsHabilitado', 'False');
 
+-- An interest indexer: the new proposal's operation terms (and loan types) need one; the code compares none by name.
+INSERT INTO dbo.indexadorjuro (id, descricao) VALUES (1, 'Pré-fixado');
+
 -- Identity columns continue after the explicit ids.
 ALTER TABLE dbo.regiao ALTER COLUMN id RESTART WITH 2;
 ALTER TABLE dbo.cidade ALTER COLUMN id RESTART WITH 2;
@@ -147,3 +150,4 @@ ALTER TABLE dbo.usuariounidadeatendimento ALTER COLUMN id RESTART WITH 2;
 ALTER TABLE dbo.menu ALTER COLUMN id RESTART WITH 78;
 ALTER TABLE dbo.permissao ALTER COLUMN id RESTART WITH 200;
 ALTER TABLE dbo.configuracao ALTER COLUMN id RESTART WITH 10;
+ALTER TABLE dbo.indexadorjuro ALTER COLUMN id RESTART WITH 2;
