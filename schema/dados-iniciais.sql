@@ -98,7 +98,11 @@ INSERT INTO dbo.menu (id, descricao, controller, action, invisivel) VALUES
   (74, 'Declarações vinculadas', 'DeclaracaoVinculada', 'Index', 0),
   (75, 'Repositório (cadastro)', 'Repositorio', 'Index', 0),
   (76, 'Categorias do repositório', 'CategoriaDoRepositorio', 'Index', 0),
-  (77, 'Eventos Proagro', 'EventoProagro', 'Index', 0);
+  (77, 'Eventos Proagro', 'EventoProagro', 'Index', 0),
+  (78, 'Indexadores de juros', 'IndexadorJuro', 'Index', 0),
+  (79, 'Motivos de anexo pendente', 'MotivoAnexoPendente', 'Index', 0),
+  (80, 'Tipos de cultura (legado)', 'TipoCultura', 'Index', 0),
+  (81, 'Unidades de atendimento (legado)', 'UnidadeAtendimento', 'Index', 0);
 
 -- Permissions per user type (Permissao.TipoUsuario = TipoDeUsuario: collaborators by profile; technicians 7 (+9 for a
 -- manager); sellers 13; head-office shopkeepers 15), after the role checks of the code. Every type gets the Dashboard,
@@ -147,7 +151,7 @@ ALTER TABLE dbo.cidade ALTER COLUMN id RESTART WITH 2;
 ALTER TABLE dbo.unidadeatendimento ALTER COLUMN id RESTART WITH 2;
 ALTER TABLE dbo.usuario ALTER COLUMN id RESTART WITH 3;
 ALTER TABLE dbo.usuariounidadeatendimento ALTER COLUMN id RESTART WITH 2;
-ALTER TABLE dbo.menu ALTER COLUMN id RESTART WITH 78;
+ALTER TABLE dbo.menu ALTER COLUMN id RESTART WITH 82;
 ALTER TABLE dbo.permissao ALTER COLUMN id RESTART WITH 200;
 ALTER TABLE dbo.configuracao ALTER COLUMN id RESTART WITH 10;
 ALTER TABLE dbo.indexadorjuro ALTER COLUMN id RESTART WITH 2;

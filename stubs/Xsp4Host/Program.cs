@@ -32,7 +32,9 @@ namespace Xsp4Host
         public override string GetFilePath() => Uri.UnescapeDataString(_c.Request.Url.AbsolutePath);
         public override string GetPathInfo() => "";
         public override string GetHttpVerbName() => _c.Request.HttpMethod;
-        public override string GetHttpVersion() => "HTTP/" + _c.Request.ProtocolVersion;
+        // HTTP/1.0 to ASP.NET: an unbuffered answer (File(path), TransmitFile) is then not chunked by ASP.NET, since
+        // HttpListener chunks it itself (twice, the framing ended up in the file).
+        public override string GetHttpVersion() => "HTTP/1.0";
         public override string GetRawUrl() => _c.Request.RawUrl;
         public override string GetRemoteAddress() => _c.Request.RemoteEndPoint.Address.ToString();
         public override int GetRemotePort() => _c.Request.RemoteEndPoint.Port;

@@ -192,6 +192,7 @@ namespace Tests.Web
             var arquivo = _p.Enviar(HttpMethod.Get, $"DeclaracaoDeResponsabilidadeAmbiental/Download/{idCidade}");
             Assert.True(arquivo.IsSuccessStatusCode, arquivo.StatusCode.ToString());
             Assert.Equal(nome + ".pdf", arquivo.Content.Headers.ContentDisposition.FileName.Trim('"'));
+            Assert.Equal("%PDF-1.4 declaracao", arquivo.Content.ReadAsStringAsync().Result);
             _p.Delete($"api/DeclaracoesDeResponsabilidadeAmbiental/{idCidade}");
             _p.Delete($"api/Cidades/{idCidade}");
         }
