@@ -272,6 +272,14 @@
                 if (!r.ok || (r.json && r.json.Status === false)) { mostrarResposta(r); return; }
                 var dados = r.json && r.json.Status !== undefined && r.json.Data !== undefined ? r.json.Data : r.json;
                 if (dados) { preencher(form, dados); }
+                // select[data-obter="~/api/X/ListarPorY/{id}"]: its selected values come from a second API.
+                [].forEach.call(form.querySelectorAll('select[data-obter]'), function (select) {
+                    pedir('GET', select.getAttribute('data-obter').replace('{id}', encodeURIComponent(id))).then(function (r2) {
+                        var campo = select.getAttribute('data-valor') || 'Id';
+                        var valores = lista(r2.json).itens.map(function (x) { return String(x !== null && typeof x === 'object' ? valor(x, campo) : x); });
+                        [].forEach.call(select.options, function (o) { o.selected = valores.indexOf(o.value) >= 0; });
+                    });
+                });
             });
         });
         form.addEventListener('submit', function (evento) {
