@@ -3,6 +3,7 @@
 //                         paging, edit link (data-editar), delete (data-excluir), per-row actions (th[data-acao]) and links (th[data-link]).
 //  form[data-api]         an edit form: loads GET data-obter or {api}/{id} when data-id isn't 0; sends its fields as JSON (data-metodo, POST).
 //  select[data-api]       options from its API (data-valor, data-texto).
+//  [data-linhas="Lista"]  in a form: rows from its <template> ("Lista[#].Campo" names), one per stored item plus a new one sent when filled.
 //  [data-acao]            a button sending its request (data-metodo, data-form, data-corpo, data-confirmar, data-voltar, data-recarregar).
 //  [data-mensagem]        where the answers are shown.
 (function () {
@@ -177,6 +178,8 @@
         var objeto = {}, arquivos = [];
         [].forEach.call(form.elements, function (el) {
             if (!el.name || el.disabled || el.type === 'submit' || el.type === 'button') { return; }
+            var nova = el.closest('[data-nova]');
+            if (nova && ![].some.call(nova.querySelectorAll('input:not([type=hidden]), select, textarea'), function (c) { return c.type === 'checkbox' ? c.checked : c.value; })) { return; }
             if (el.type === 'file') {
                 if (el.files.length) {
                     arquivos.push(lerArquivo(el.files[0]).then(function (b) {
@@ -216,7 +219,7 @@
     function preencher(form, objeto) {
         [].forEach.call(form.elements, function (el) {
             if (!el.name || el.type === 'file') { return; }
-            var v = valor(objeto, el.name);
+            var v = valor(objeto, el.getAttribute('data-ler') || el.name);
             if (v === undefined) { return; }
             if (el.type === 'checkbox') {
                 el.checked = Array.isArray(v) ? v.map(String).indexOf(el.value) >= 0 : v === true || v === 'true' || v === 'True';
@@ -256,12 +259,27 @@
         });
     }
 
+    // [data-linhas="Lista"] holding a <template> whose names carry "Lista[#]": one row per stored item, plus a new row sent only when filled.
+    function linhas(form, dados) {
+        return Promise.all([].map.call(form.querySelectorAll('[data-linhas]'), function (area) {
+            var n = [].concat(valor(dados || {}, area.getAttribute('data-linhas')) || []).length, selects = [];
+            for (var i = 0; i <= n; i++) {
+                var linha = document.createElement('div');
+                linha.innerHTML = area.querySelector('template').innerHTML.replace(/\[#\]/g, '[' + i + ']');
+                if (i === n) { linha.setAttribute('data-nova', ''); }
+                area.appendChild(linha);
+                selects = selects.concat([].map.call(linha.querySelectorAll('select[data-api]'), carregarOpcoes));
+            }
+            return Promise.all(selects);
+        }));
+    }
+
     // form[data-api]
     function iniciarFormulario(form) {
         var selects = [].map.call(form.querySelectorAll('select[data-api]'), carregarOpcoes);
         var id = form.getAttribute('data-id');
         Promise.all(selects).then(function () {
-            if (!id || id === '0') { return; }
+            if (!id || id === '0') { return linhas(form, null); }
             var api = form.getAttribute('data-api');
             var obter = form.getAttribute('data-obter');
             var url = obter ? obter.replace('{id}', encodeURIComponent(id)) : api + '/' + encodeURIComponent(id);
@@ -271,6 +289,9 @@
             }).then(function (r) {
                 if (!r.ok || (r.json && r.json.Status === false)) { mostrarResposta(r); return; }
                 var dados = r.json && r.json.Status !== undefined && r.json.Data !== undefined ? r.json.Data : r.json;
+                return linhas(form, dados).then(function () { return dados; });
+            }).then(function (dados) {
+                if (dados === undefined) { return; }
                 if (dados) { preencher(form, dados); }
                 // select[data-obter="~/api/X/ListarPorY/{id}"]: its selected values come from a second API.
                 [].forEach.call(form.querySelectorAll('select[data-obter]'), function (select) {
