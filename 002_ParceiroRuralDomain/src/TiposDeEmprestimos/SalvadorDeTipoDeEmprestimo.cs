@@ -94,6 +94,7 @@ namespace ParceiroRural.Domain.TiposDeEmprestimos
             _context.CodigosDeExcecaoPelaCultura.RemoveRange(queryCodigosDeExcecaoAntigos.Where(q => idsARemover.Contains(q.IdTipoDeCultura)));
             foreach (var item in _codigosDeExcecaoPelaCultura)
             {
+                item.IdTipoDeEmprestimo = _tipoDeEmprestimo.Id;
                 _context.CodigosDeExcecaoPelaCultura.AddOrUpdate(item);
             }
             _context.SaveChanges();
