@@ -61,7 +61,6 @@ namespace Tests.Web
         [InlineData(72, "TiposDeInstrumentoDeCredito", "Descricao", "{Descricao:'{nome}'}", "api/TiposDeInstrumentoDeCredito/{id}")]
         [InlineData(72, "TiposDeGarantia", "Descricao", "{Descricao:'{nome}',Ativo:true}", "api/TiposDeGarantia/{id}")]
         [InlineData(72, "TiposDePendencia", "Descricao", "{Descricao:'{nome}',Area:1}", "api/TiposDePendencia/{id}")]
-        [InlineData(73, "TiposDeCultura", "Descricao", "{Descricao:'{nome}',Ativo:true}", "api/TiposDeCultura/{id}")]
         [InlineData(74, "SistemasDeProducao", "Nome", "{Nome:'{nome}',Codigo:{num},Tipo:1}", "api/SistemasDeProducao/{id}")]
         [InlineData(75, "RegimesDeCriacao", "Nome", "{Nome:'{nome}',AnimaisPorHectare:3}", "api/RegimesDeCriacao/{id}")]
         [InlineData(75, "Empreendimentos", "Nome", "{Nome:'{nome}',Codigo:'{num}'}", "api/Empreendimentos/{id}")]
@@ -80,6 +79,19 @@ namespace Tests.Web
         {
             Assert.InRange(job, 61, 88);
             Crud(_p, api, campo, corpo, get);
+        }
+
+        [Fact]
+        public void Job73_CulturaSalvaPeloFormularioMantemSuasSubculturas()
+        {
+            var id = Crud(_p, "TiposDeCultura", "Descricao", "{Descricao:'{nome}',Ativo:true,Favorito:true,FinalidadeDaCultura:1,TecnologiasDoTipoDeCultura:[{Tecnologia:1,ValorBase:150}]}", "api/TiposDeCultura/{id}", remover: false);
+            _p.PostForm("TipoSubcultura/_Add", new System.Collections.Generic.Dictionary<string, string> { ["Id"] = "0", ["IdTipoCultura"] = id.ToString(), ["Descricao"] = "Sub " + id, ["Valor"] = "12,50" });
+            // What the edit form sends back: the loaded crop, its sub-crops (added on TipoSubcultura/DialogForm) included.
+            _p.PostJson("api/TiposDeCultura", _p.GetJson($"api/TiposDeCultura/{id}")["Data"]);
+            var lido = _p.GetJson($"api/TiposDeCultura/{id}")["Data"];
+            Assert.Equal("Sub " + id, (string)lido["TiposDeSubcultura"].Single()["Descricao"]);
+            Assert.True(lido["Favorito"].Value<bool>());
+            Assert.Equal(150m, lido["TecnologiasDoTipoDeCultura"].Single(q => (int)q["Tecnologia"] == 1)["ValorBase"].Value<decimal>());
         }
 
         [Fact]
@@ -265,7 +277,22 @@ namespace Tests.Web
             Assert.InRange(job, 61, 88);
             var pagina = _p.Get(controle + "/Index");
             Assert.True(pagina.Contains($"<h1>{titulo}</h1>"), System.Text.RegularExpressions.Regex.Match(pagina, "<title>.*?</title>|<h1>.*?</h1>|<h2>.*?</h2>").Value + pagina.Substring(Math.Max(0, pagina.Length - 600)));
-            if (temCreate) Assert.Contains("<form", _p.Get(controle + "/Create"));
+            var formulario = temCreate ? _p.Get(controle + "/Create") : pagina;
+            if (temCreate) Assert.Contains("<form", formulario);
+            foreach (var campo in CamposQueOSalvarGrava.TryGetValue(controle, out var campos) ? campos.Split(' ') : new string[0])
+                Assert.Contains($"name=\"{campo}\"", formulario);
         }
+
+        // The edit forms' fields for what their saves write (links and lists included), so an edit doesn't reset them.
+        private static readonly System.Collections.Generic.Dictionary<string, string> CamposQueOSalvarGrava = new System.Collections.Generic.Dictionary<string, string>
+        {
+            ["TipoDeEmprestimo"] = "Finalidades[#].Id Finalidades[#].Nome CodigosDeExcecaoPelaCultura[#].Id CodigosDeExcecaoPelaCultura[#].IdTipoDeCultura CodigosDeExcecaoPelaCultura[#].Codigo AnexosNecessarios",
+            ["FonteDeRecurso"] = "FontesDeRecursoTipoEmprestimo[#].Id FontesDeRecursoTipoEmprestimo[#].IdTipoEmprestimo",
+            ["TipoGarantia"] = "SolicitarGrau SolicitarTipoDeInstrumentoDeCredito PermitirQualquerPortePatrimonialNaCapag AcaoDaGarantia Excluido",
+            ["TipoDeCultura"] = "SolicitarDataPlantio Excluido FinalidadeDaCultura UsadoNoCadastroDeProdutividade SolicitarSafra SolicitarTipoDeAdDoSolo AtividadeBovina AtividadeAvicola BovinosCorte BovinosLeite Favorito TiposDeSubcultura[#].Id TiposDeSubcultura[#].Valor TecnologiasDoTipoDeCultura[1].ValorBase",
+            ["SistemaDeProducao"] = "TiposDeCultura",
+            ["AnexoNecessario"] = "IdAnexoNecessario IdAnexoNecessarioSubstituto DescricaoParaContratacao DicaAoAnexar DicaParaOAnalista PalavrasChaves LocalUso Multiplo SolicitarVencimentoAoCadastrar SolicitarQuandoEmpregador SolicitarJustificativaBacenVencido AnosVencimento ObrigatorioPdf AdicionarCodigoPropostaQuandoPdf EnviarDuranteIntegracao DeveSerAnexadoAoKit DeveSerAnexadoAoKitAssinaturaEletronica DeveSerAnexadoAImpressaoDoPdfCompostoDoProagro VisivelNaCelulaDeDigitacao SolicitarEmissaoAoCadastrar SolicitarValorDaComprovacao Tipo DicaEmAlertaParaDossie ApresentarIndividualmenteNoKit Finame DeveCopiarAoDuplicar FluxoAntigo Excluido IdsDeAnexosNecessarios IdsDeTiposDeGarantia IdsDeTiposDeEmprestimo",
+            ["AgrupamentoDeAnexoNecessario"] = "MesclarSolicitacaoEDeclaracoes MesclarDeclaracaoDeResponsabilidadeAmbiental UtilizarNomePadraoParaPortalDeAssinatura AnexosNecessarios",
+        };
     }
 }
