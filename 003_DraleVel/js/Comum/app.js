@@ -173,10 +173,18 @@
         });
     }
 
+    // [data-se-preenchido]: a new row whose fields are sent only when one of its typed or chosen fields is filled.
+    function vazio(el) {
+        for (var linha = el.closest('[data-se-preenchido]'); linha; linha = linha.parentElement && linha.parentElement.closest('[data-se-preenchido]')) {
+            if (![].some.call(linha.querySelectorAll('input, select, textarea'), function (c) { return c.name && c.type !== 'checkbox' && c.type !== 'radio' && c.type !== 'hidden' && c.value !== ''; })) { return true; }
+        }
+        return false;
+    }
+
     function campos(form) {
         var objeto = {}, arquivos = [];
         [].forEach.call(form.elements, function (el) {
-            if (!el.name || el.disabled || el.type === 'submit' || el.type === 'button') { return; }
+            if (!el.name || el.disabled || el.type === 'submit' || el.type === 'button' || vazio(el)) { return; }
             if (el.type === 'file') {
                 if (el.files.length) {
                     arquivos.push(lerArquivo(el.files[0]).then(function (b) {
