@@ -117,6 +117,8 @@ namespace Tests.Web
         {
             var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
             Pagina("AnaliseSureg/Index/", id);
+            // The insured-asset answer is chosen on the screen (approval refuses a proposal without it).
+            Assert.Contains("<select name=\"BemPassivelDeSeguro\">", _p.Get("AnaliseSureg/Index/" + id));
         }
 
         // 35: the SUREG cannot return a proposal for editing without an opinion or a returned attachment and a reason.
