@@ -72,9 +72,9 @@ namespace ParceiroRural.Domain.Menus
                 return ListarPorTipoUsuario(tipos.ToArray());
             }
 
-            // Only a head-office shopkeeper gets menus; a branch shopkeeper falls through to the
-            // empty list.
-            if (UsuarioHelper.EhLojista(usuario) && usuario.Lojista.Matriz)
+            // Head-office and branch shopkeepers get the shopkeeper menus: the pre-proposal
+            // workflow has branch steps (SubmeterParaMatriz, DevolverParaFilial).
+            if (UsuarioHelper.EhLojista(usuario))
             {
                 var tipos = new List<int> { (int)TipoUsuarioPermissao.Lojista };
 

@@ -8,6 +8,7 @@ using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.EmpresasDeRevenda;
 using ParceiroRural.Domain.Historicos;
+using ParceiroRural.Domain.Lojistas;
 using ParceiroRural.Domain.FontesDeRecurso;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.DeclaracoesDeResponsabilidadeAmbiental;
@@ -28,6 +29,8 @@ namespace DraleVel.Mapping
                 .ForMember(dest => dest.NomeDaUnidadeDeAtendimento, o => o.MapFrom(src => src.Associado.UnidadeDeAtendimento.Nome))
                 .ForMember(dest => dest.NomeDoTipoDeCultura, o => o.MapFrom(src => src.TipoDeCultura.Descricao))
                 .ForMember(dest => dest.TemPropostaRelacionada, o => o.MapFrom(src => src.IdProposta != null));
+            CreateMap<PrePropostaDoLojista, PrePropostaDoLojistaListViewModel>()
+                .ForMember(dest => dest.NomeDaAgencia, o => o.MapFrom(src => src.UnidadeDeAtendimento.Nome));
         }
 
         private void AnexoToAnexoViewModelMapping(Anexo anexo, AnexoViewModel viewModel)
