@@ -3,6 +3,7 @@
 //                         paging, edit link (data-editar), delete (data-excluir), per-row actions (th[data-acao]) and links (th[data-link]).
 //  form[data-api]         an edit form: loads GET data-obter or {api}/{id} when data-id isn't 0; sends its fields as JSON (data-metodo, POST).
 //  select[data-api]       options from its API (data-valor, data-texto).
+//  fieldset[data-campos]  one input per field of data-campos with its answer from data-respostas (form data-raiz sends one field).
 //  [data-acao]            a button sending its request (data-metodo, data-form, data-corpo, data-confirmar, data-voltar, data-recarregar).
 //  [data-mensagem]        where the answers are shown.
 (function () {
@@ -256,6 +257,27 @@
         });
     }
 
+    // fieldset[data-campos="{api}"][data-respostas="{api}"][data-anexo="{IdAnexo}"]: one input per field that the first API lists,
+    // holding its stored answer from the second (same IdCampo and IdAnexo), named Respostas[i].Id/IdCampo/IdAnexo/Descricao.
+    function iniciarCampos(fieldset) {
+        var idAnexo = fieldset.getAttribute('data-anexo');
+        Promise.all([pedir('GET', fieldset.getAttribute('data-campos')), pedir('GET', fieldset.getAttribute('data-respostas'))]).then(function (r) {
+            var respostas = lista(r[1].json).itens;
+            lista(r[0].json).itens.forEach(function (campo) {
+                var resposta = respostas.filter(function (x) { return String(x.IdCampo) === String(campo.Id) && String(x.IdAnexo) === idAnexo; })[0] || {};
+                var prefixo = 'Respostas[' + (fieldset.form || fieldset).querySelectorAll('[name$=".IdCampo"]').length + '].';
+                var rotulo = document.createElement('label'), entrada = document.createElement(campo.TipoDeCampo === 2 ? 'textarea' : 'input');
+                if (entrada.tagName === 'INPUT') { entrada.type = { 7: 'number', 8: 'date' }[campo.TipoDeCampo] || 'text'; entrada.step = 'any'; }
+                entrada.name = prefixo + 'Descricao';
+                entrada.value = resposta.Descricao || '';
+                rotulo.appendChild(document.createTextNode(campo.Nome + ' '));
+                rotulo.appendChild(entrada);
+                [['Id', resposta.Id || 0], ['IdCampo', campo.Id], ['IdAnexo', idAnexo]].forEach(function (p) { var h = document.createElement('input'); h.type = 'hidden'; h.name = prefixo + p[0]; h.value = p[1]; rotulo.appendChild(h); });
+                fieldset.appendChild(rotulo);
+            });
+        });
+    }
+
     // form[data-api]
     function iniciarFormulario(form) {
         var selects = [].map.call(form.querySelectorAll('select[data-api]'), carregarOpcoes);
@@ -288,6 +310,8 @@
                 // data-corpo-lista="IdMenu": one copy of the object for each ticked IdMenu, sent as an array.
                 var porItem = form.getAttribute('data-corpo-lista');
                 if (porItem) { objeto = [].concat(objeto[porItem] || []).map(function (v) { var o = JSON.parse(JSON.stringify(objeto)); o[porItem] = v; return o; }); }
+                // data-raiz="Respostas": only that field of the object is sent (e.g. the array of a fieldset[data-campos]).
+                if (form.getAttribute('data-raiz')) { objeto = valor(objeto, form.getAttribute('data-raiz')) || []; }
                 return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
             }).then(function (r) { if (mostrarResposta(r)) { mostrarConteudo(form, r); depois(form); } }, function (e) { mostrar(String(e), true); });
         });
@@ -433,6 +457,7 @@
     document.addEventListener('DOMContentLoaded', function () {
         mensagemDoCookie();
         [].forEach.call(document.querySelectorAll('table[data-api]'), iniciarLista);
+        [].forEach.call(document.querySelectorAll('fieldset[data-campos]'), iniciarCampos);
         [].forEach.call(document.querySelectorAll('form[data-api]'), iniciarFormulario);
         [].forEach.call(document.querySelectorAll('select[data-api]'), function (select) { if (!select.form || !select.form.hasAttribute('data-api')) { carregarOpcoes(select); } });
         [].forEach.call(document.querySelectorAll('[data-acao]'), function (botao) {
