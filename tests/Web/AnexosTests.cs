@@ -39,15 +39,22 @@ namespace Tests.Web
             Assert.DoesNotContain("matricula-nova.pdf", historico);
         }
 
-        // 47
+        // 47: the answer to a field of a proposal's attachment is saved and read back; the proposal's attachments screen asks for it.
         [Fact]
         public void CampoDinamicoESalvoEListadoPeloAnexoNecessario()
         {
             var idNecessario = NovoAnexoNecessario("Anexo com campo " + DateTime.Now.Ticks);
             _p.PostJson("api/Campos", new { IdAnexoNecessario = idNecessario, TipoDeCampo = 1, Nome = "Área", Ordem = 1, Ativo = true });
             _p.PostJson("api/Campos", new { IdAnexoNecessario = idNecessario, TipoDeCampo = 1, Nome = "Inativo", Ordem = 2, Ativo = false });
-            var campos = _p.GetJson("api/Campos/ListarPorAnexoNecessario/" + idNecessario)["Data"];
-            Assert.Equal("Área", campos.Single()["Nome"].Value<string>());
+            var campo = _p.GetJson("api/Campos/ListarPorAnexoNecessario/" + idNecessario)["Data"].Single();
+            Assert.Equal("Área", campo["Nome"].Value<string>());
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            var idAnexo = NovoAnexo(id, idNecessario, "matricula.pdf", DBNull.Value);
+            Banco.Valor("INSERT INTO propostaanexo (idproposta, idanexo) VALUES (@p0, @p1)", id, idAnexo);
+            Assert.Contains($"data-anexo=\"{idAnexo}\"", _p.Get("PendenciaDeAnexo/Index/" + id));
+            _p.PostJson("api/Respostas", new[] { new { Id = 0, IdCampo = campo["Id"].Value<int>(), IdAnexo = idAnexo, Descricao = "12,5 ha" } });
+            var respostas = _p.GetJson("api/Respostas/ListarPorProposta/" + id)["Data"];
+            Assert.Equal("12,5 ha", respostas.Single(q => q["IdCampo"].Value<int>() == campo["Id"].Value<int>())["Descricao"].Value<string>());
         }
 
         // 48: an attachment marked as pending on the proposal shows in its pendencies.
@@ -65,6 +72,9 @@ namespace Tests.Web
             Assert.Equal(idTipo, pendencia["IdTipoPendencia"].Value<int>());
             Assert.Equal("Ilegível", pendencia["Motivo"].Value<string>());
             Assert.Contains($"proposta {id}</h1>", _p.Get("PendenciaDeAnexo/Index/" + id));
+            var detalhes = _p.Get("Proposta/Details/" + id);
+            Assert.Contains("/PendenciaDeAnexo/Index/" + id + "\"", detalhes);
+            Assert.Contains("/PendenciaDeAnexo/Unidade/" + id + "\"", detalhes);
         }
 
         /// <summary>Regularises a document marked as missing on the proposal with a new file, as PendenciaDeAnexo/Index posts it; answers the new attachment's id.</summary>

@@ -7,6 +7,7 @@ using Newtonsoft.Json.Linq;
 using ParceiroRural.Context;
 using ParceiroRural.Domain.Lojistas;
 using ParceiroRural.Domain.Lojistas.Enums;
+using ParceiroRural.Domain.Menus;
 using ParceiroRural.Domain.Revendas;
 using Xunit;
 
@@ -22,11 +23,11 @@ namespace Tests.Web
 
         private static string Num(int digitos) => string.Concat(Guid.NewGuid().ToByteArray().Take(digitos).Select(b => (char)('0' + b % 10)));
 
-        private int NovoLojista(int idLoja)
+        private int NovoLojista(int idLoja, bool matriz = true)
         {
             var login = "t4" + Num(10);
             return CadastrosTests.Crud(_p, "Lojistas", "Nome",
-                "{IdLoja:" + idLoja + ",Matriz:true,Usuario:{Nome:'{nome}',Login:'" + login + "',Email:'" + login + "@exemplo.com.br',Ativo:true}}", "api/Lojistas/{id}", "IdUsuario", false, "Usuario.Nome");
+                "{IdLoja:" + idLoja + ",Matriz:" + (matriz ? "true" : "false") + ",Usuario:{Nome:'{nome}',Login:'" + login + "',Email:'" + login + "@exemplo.com.br',Ativo:true}}", "api/Lojistas/{id}", "IdUsuario", false, "Usuario.Nome");
         }
 
         private int NovoVendedor(int idEmpresa)
@@ -112,8 +113,20 @@ namespace Tests.Web
                 Assert.Equal(StatusDaPrePropostaDoLojista.Recusada, pre.Status);
                 Assert.Equal((string)associado["ContaCorrente"], pre.ContaCorrente);
             }
-            foreach (var tela in new[] { "PrePropostaDoLojista/Index", "PrePropostaDoLojista/Create" })
-                Assert.Contains("<h1>", _p.Get(tela));
+            // The list chooses its dashboard filter; the edit form sends back the member and proposal set on other steps.
+            Assert.Contains("api/Dashboards/ListarFiltrosPrePropostaDoLojista", _p.Get("PrePropostaDoLojista/Index"));
+            var edicao = _p.Get($"PrePropostaDoLojista/Create/{id}");
+            foreach (var campo in new[] { "IdProposta", "IdAssociado", "IdUsuarioQueCancelou", "DataDeCancelamento" })
+                Assert.Contains($"name=\"{campo}\"", edicao);
+        }
+
+        // 55: a branch shopkeeper (Matriz unticked) gets the shopkeeper menus, the pre-proposals among them.
+        [Fact]
+        public void Job55_LojistaDaFilialRecebeOsMenusDoLojista()
+        {
+            var idLojista = NovoLojista(CadastrosTests.Crud(_p, "Lojas", "Nome", "{Nome:'{nome}'}", null, remover: false), matriz: false);
+            using (var ctx = new ParceiroRuralContext())
+                Assert.Contains(new ListadorDeMenu(ctx).ListarPorUsuario(idLojista), m => m.Controller == "PrePropostaDoLojista" && m.Action == "Index");
         }
 
         private int NovaPrePropostaDoLojista()
@@ -229,7 +242,9 @@ namespace Tests.Web
             Assert.Equal((string)associado["Nome"], (string)lido["Nome"]);
             Assert.Equal(2, lido["TipoDeAssinatura"].Value<int>()); // NaoDefinido becomes ADistancia
             Assert.Contains((string)associado["Nome"], _p.Get("Associado/AjaxSearchSingle?busca=" + associado["ContaCorrente"]));
-            Assert.Contains("<form", _p.Get("Associado/Create"));
+            var formulario = _p.Get("Associado/Create");
+            foreach (var campo in new[] { "IdCidade", "Celular", "GostariaDeReceberInformacoesViaSms" })
+                Assert.Contains($"name=\"{campo}\"", formulario);
             Assert.Contains("<h1>", _p.Get("Associado/Index"));
             Assert.Contains("<h1>", _p.Get("UnidadeDeAtendimento/Contatos"));
         }
@@ -270,7 +285,7 @@ namespace Tests.Web
         public void Job60_SenhaDoAssociadoGuardadaComoSha512()
         {
             var associado = NovoAssociado();
-            Assert.Contains("<form", _p.Get($"Associado/AlterarSenha/{associado["Id"]}"));
+            Assert.Single(Regex.Matches(_p.Get($"Associado/AlterarSenha/{associado["Id"]}"), "type=\"password\""));
             Assert.True(_p.PostJson("api/Associados/AlterarSenha", new { Id = associado["Id"], Senha = "segredo" })["Status"].Value<bool>());
             using (var sha = SHA512.Create())
             using (var ctx = new ParceiroRuralContext())
