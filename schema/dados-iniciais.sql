@@ -105,7 +105,7 @@ INSERT INTO dbo.menu (id, descricao, controller, action, invisivel) VALUES
   (81, 'Unidades de atendimento (legado)', 'UnidadeAtendimento', 'Index', 0);
 
 -- Permissions per user type (Permissao.TipoUsuario = TipoDeUsuario: collaborators by profile; technicians 7 (+9 for a
--- manager); sellers 13; head-office shopkeepers 15), after the role checks of the code. Every type gets the Dashboard,
+-- manager); sellers 13; shopkeepers 15, head office and branch), after the role checks of the code. Every type gets the Dashboard,
 -- where each sign-in lands, and the FAQ, support, privacy and document pages.
 INSERT INTO dbo.permissao (id, idmenu, tipousuario) VALUES
   (1, 1, 1), (2, 2, 1), (3, 18, 1), (4, 19, 1), (5, 20, 1), (6, 22, 1), (7, 23, 1), (8, 24, 1), (9, 25, 1), (10, 26, 1), (11, 27, 1), (12, 28, 1), (13, 29, 1), (14, 36, 1), (15, 37, 1),
