@@ -173,10 +173,20 @@
         });
     }
 
+    // data-com="A B": the field is sent only when one of the form's fields A, B has a value (a file chosen, or text),
+    // e.g. an attachment's IdAnexoNecessario with its file, or the fields of a list's blank "new" row.
+    function temValor(form, nomes) {
+        return nomes.split(/\s+/).some(function (nome) {
+            var campo = form.querySelector('[name="' + nome + '"]');
+            return campo && (campo.type === 'file' ? campo.files.length > 0 : campo.value !== '');
+        });
+    }
+
     function campos(form) {
         var objeto = {}, arquivos = [];
         [].forEach.call(form.elements, function (el) {
             if (!el.name || el.disabled || el.type === 'submit' || el.type === 'button') { return; }
+            if (el.hasAttribute('data-com') && !temValor(form, el.getAttribute('data-com'))) { return; }
             if (el.type === 'file') {
                 if (el.files.length) {
                     arquivos.push(lerArquivo(el.files[0]).then(function (b) {
@@ -229,7 +239,8 @@
                 var d = data(v);
                 el.value = d && !(d instanceof Date) ? d.ano + '-' + d.mes + '-' + d.dia : v;
             } else if (el.hasAttribute('data-lista') && Array.isArray(v)) {
-                el.value = v.join(', ');
+                // Objects of the list come back through their indexed fields (Lista[0].Campo), not as text.
+                el.value = v.filter(function (x) { return typeof x !== 'object'; }).join(', ');
             } else {
                 el.value = v === null ? '' : v;
             }

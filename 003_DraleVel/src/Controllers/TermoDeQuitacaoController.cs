@@ -38,6 +38,8 @@ namespace DraleVel.Controllers
             var tipoDeDocumentoDoTermoDeQuitacao = EnumHelper.ToViewModel<TipoDeDocumentoDoTermoDeQuitacao>();
 
             ViewBag.PodeImprimir = proposta.TermoDeQuitacao != null;
+            // The form has one row per stored registry entry, plus one for a new entry.
+            ViewBag.QuantidadeDeRegistros = proposta.TermoDeQuitacao?.Registros.Count ?? 0;
 
             return View(new { IdProposta = id, TiposDeInstrumentoDeCredito = tipoDeInstrumentoDeCredito, TiposDeTermoDeQuitacao = tipoDeTermoDeQuitacao, TiposDeDocumentoDoTermoDeQuitacao = tipoDeDocumentoDoTermoDeQuitacao });
         }
