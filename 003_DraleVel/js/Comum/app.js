@@ -186,7 +186,7 @@
         var objeto = {}, arquivos = [];
         [].forEach.call(form.elements, function (el) {
             if (!el.name || el.disabled || el.type === 'submit' || el.type === 'button') { return; }
-            if (el.hasAttribute('data-com') && !temValor(form, el.getAttribute('data-com'))) { return; }
+            if (el.getAttribute('data-com') && !temValor(form, el.getAttribute('data-com'))) { return; }
             if (el.type === 'file') {
                 if (el.files.length) {
                     arquivos.push(lerArquivo(el.files[0]).then(function (b) {
