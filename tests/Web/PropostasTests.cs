@@ -104,7 +104,9 @@ namespace Tests.Web
             var resposta = Bruto("NovaProposta/Criar");
             var html = _p.Get("NovaProposta/Erro");
             Tem("Configuração incompleta", html);
-            if ((int)resposta.StatusCode == 302) Assert.EndsWith("NovaProposta/Erro", resposta.Headers.Location.OriginalString);
+            // Criar sends to Erro while this page lists something missing (as on an empty database), and not once all is set.
+            var falta = Regex.IsMatch(html, "sem cadastro:</p>\\s*<ul>\\s*<li>") || html.Contains("Nenhum tipo de empréstimo");
+            Assert.Equal(falta, resposta.Headers.Location?.OriginalString.EndsWith("NovaProposta/Erro") == true);
         }
 
         // The save is committed before the call to the outside Belterel Sydavia service (cadastre date), which is
@@ -275,11 +277,12 @@ namespace Tests.Web
                 ctx.SaveChanges();
                 idTipo = tipo.Id;
             }
-            Ok(_p.PostJson("api/Garantias", new { IdProposta = p.Id, IdTipoGarantia = idTipo, Grau = 1, JustificativaGrau = "Primeiro grau" }));
+            Ok(_p.PostJson("api/Garantias", new { IdProposta = p.Id, IdTipoGarantia = idTipo, Grau = 1, Reforco = 30, JustificativaGrau = "Primeiro grau" }));
             var garantia = ((JArray)_p.GetJson("api/Garantias/ListarPorProposta/" + p.Id)["Data"]).Single();
             Assert.Equal("Garantia " + p.Conta, (string)garantia["NomeTipoDeGarantia"]);
+            Assert.Equal(30, (int)garantia["Reforco"]);
             Tem("Primeiro grau", _p.Get("Garantia/ListarPorProposta/" + p.Id));
-            Tem("<form", _p.Get("Garantia/DialogForm"));
+            Tem("name=\"Reforco\"", _p.Get("Garantia/DialogForm"));
             Ok(_p.Delete("api/Garantias/" + (int)garantia["Id"]));
             Assert.Empty((JArray)_p.GetJson("api/Garantias/ListarPorProposta/" + p.Id)["Data"]);
         }
@@ -332,7 +335,11 @@ namespace Tests.Web
         public void TermoDeQuitacaoAbreATelaDaProposta()
         {
             var p = NovaProposta();
-            Tem("Termo de quitação - proposta " + p.Id, _p.Get("TermoDeQuitacao/Create/" + p.Id));
+            var tela = _p.Get("TermoDeQuitacao/Create/" + p.Id);
+            Tem("Termo de quitação - proposta " + p.Id, tela);
+            // The form sends back the print date and the registry entries (here, the row for a new one) that the save writes.
+            Tem("name=\"DataDeImpressao\"", tela);
+            Tem("name=\"Registros[0].Livro\"", tela);
             // Without a data-entry analysis the form is still prefilled from the associate.
             var termo = _p.GetJson("api/TermosDeQuitacao/" + p.Id);
             Ok(termo);
