@@ -133,9 +133,9 @@ namespace ParceiroRural.Domain.Importacoes
           }
         }
 
-        // With no matching row the risk comes from the first row of the file, even when it belongs
-        // to another document.
-        limite       ??= _limites.FirstOrDefault();
+        // With no row of the loan's resource type the risk comes from the borrower's own first row;
+        // a borrower absent from the file keeps its risk.
+        limite       ??= _limites.FirstOrDefault(q => q.Documento == proposta.Associado.Documento);
         if (limite != null)
         {
           proposta.Risco = limite.Risco;

@@ -47,7 +47,7 @@ namespace DraleVel.Api
 
             _context.SaveChanges();
 
-            return Success("Empresa de perícia salva com sucesso");
+            return Success("Empreendimento salvo com sucesso");
         }
 
         [HttpDelete]
@@ -63,7 +63,7 @@ namespace DraleVel.Api
 
             _context.SaveChanges();
 
-            return Success("Empresa de perícia removida com sucesso");
+            return Success("Empreendimento removido com sucesso");
         }
 
         [HttpGet]
