@@ -9,6 +9,7 @@ namespace ParceiroRural.Domain.ViewModels
         public int IdUsuario { get; set; }
         public int? IdGerente { get; set; }
         public int? IdEmpresaDePericia { get; set; }
+        public string NomeDaEmpresaDePericia { get; set; }
         public string Nome { get; set; }
         public string Email { get; set; }
         public string NomeDaUnidadeDeAtendimento { get; set; }

@@ -205,7 +205,8 @@
             }
             if (el.hasAttribute('data-lista')) { colocar(objeto, el.name, el.value.split(',').map(function (s) { return s.trim(); }).filter(function (s) { return s; })); return; }
             if (el.value === '') {
-                if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel') { colocar(objeto, el.name, ''); }
+                // A blank password goes as "": the user saves keep the stored password then (null would store the hash of "").
+                if (el.tagName === 'TEXTAREA' || el.type === 'text' || el.type === 'email' || el.type === 'tel' || el.type === 'password') { colocar(objeto, el.name, ''); }
                 return;
             }
             colocar(objeto, el.name, el.value);
@@ -223,7 +224,9 @@
             } else if (el.type === 'radio') {
                 el.checked = String(v) === el.value;
             } else if (el.multiple) {
-                var valores = [].concat(v || []).map(function (x) { return String(x && typeof x === 'object' ? x[el.getAttribute('data-objeto') || 'Id'] : x); });
+                // data-marcada="Selecionado": of the loaded objects, only those with that flag are selected.
+                var marcada = el.getAttribute('data-marcada');
+                var valores = [].concat(v || []).filter(function (x) { return !marcada || (x && x[marcada] === true); }).map(function (x) { return String(x && typeof x === 'object' ? x[el.getAttribute('data-objeto') || 'Id'] : x); });
                 [].forEach.call(el.options, function (o) { o.selected = valores.indexOf(o.value) >= 0; });
             } else if (el.type === 'date' && typeof v === 'string') {
                 var d = data(v);

@@ -55,6 +55,7 @@ namespace DraleVel.Api
             var query = _context.TecnicosAgronomos
                 .AsNoTracking()
                 .Include(q => q.Usuario.UsuariosUnidadeDeAtendimento)
+                .Include(q => q.EmpresaDePericia)
                 .Where(q => !q.Excluido);
 
             // Ativos and Ativo both filter on the user's active flag; when both are set the

@@ -48,6 +48,11 @@ namespace DraleVel.Mapping
             viewModel.Telefones = string.Join(", ", domain.Telefones.Select(q => q.Numero));
         }
 
+        private void TecnicoAgronomoToTecnicoAgronomoListViewModel(TecnicoAgronomo domain, TecnicoAgronomoListViewModel viewModel)
+        {
+            viewModel.NomeDaEmpresaDePericia = domain.EmpresaDePericia?.Nome;
+        }
+
         private void AvalistaToAvalistaViewModel(Avalista domain, AvalistaViewModel viewModel)
         {
             viewModel.Telefone = domain.Associado?.Telefone;
