@@ -73,7 +73,6 @@ namespace Tests.Web
         [InlineData(81, "MotivosAnexo", "Descricao", "{Descricao:'{nome}',Modelo:'m',Status:1}", "api/MotivosAnexo/{id}")]
         [InlineData(82, "MotivosDeDevolucao", "Nome", "{Nome:'{nome}'}", null)]
         [InlineData(83, "Apontamentos", "Nome", "{Nome:'{nome}'}", "api/Apontamentos/{id}")]
-        [InlineData(84, "Oficios", "Descricao", "{Descricao:'{nome}',Comarca:1,Cidade:{Id:1}}", "api/Oficios?id={id}")]
         [InlineData(87, "CategoriasDoRepositorio", "Nome", "{Nome:'{nome}'}", "api/CategoriasDoRepositorio/{id}")]
         [InlineData(88, "EventosProagro", "Descricao", "{Descricao:'{nome}'}", "api/EventosProagro/{id}")]
         public void CadastroPadraoSalvaListaLeEExclui(int job, string api, string campo, string corpo, string get)
@@ -83,11 +82,17 @@ namespace Tests.Web
         }
 
         [Fact]
-        public void Job66_TecnicoAgronomoSalvaComUsuarioEListaPeloNome()
+        public void Job66_TecnicoAgronomoSalvaComUsuarioEListaPeloNomeComSuaEmpresaDePericia()
         {
+            var empresa = Marca();
+            _p.PostJson("api/EmpresasDePericia", new { Nome = empresa });
+            var idEmpresa = Lista(_p.GetJson("api/EmpresasDePericia?Start=0&Number=10&Search=" + Uri.EscapeDataString(empresa))).Single()["Id"].Value<int>();
             var login = "t4" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Crud(_p, "TecnicosAgronomos", "Usuario.Nome", "{Gerente:false,ContaCorrenteParaAstec:'{num}',Usuario:{Nome:'{nome}',Login:'" + login + "',Email:'" + login + "@exemplo.com.br',Ativo:true},TecnicosAgronomos:[]}",
-                "api/TecnicosAgronomos/{id}", "IdUsuario");
+            var id = Crud(_p, "TecnicosAgronomos", "Usuario.Nome", "{Gerente:false,IdEmpresaDePericia:" + idEmpresa + ",ContaCorrenteParaAstec:'{num}',Usuario:{Nome:'{nome}',Login:'" + login + "',Email:'" + login + "@exemplo.com.br',Ativo:true},TecnicosAgronomos:[]}",
+                "api/TecnicosAgronomos/{id}", "IdUsuario", remover: false);
+            // The list's "Empresa de perícia" column.
+            Assert.Equal(empresa, (string)Lista(_p.GetJson("api/TecnicosAgronomos?Start=0&Number=10&Search=" + login)).Single()["NomeDaEmpresaDePericia"]);
+            _p.Delete($"api/TecnicosAgronomos/{id}");
         }
 
         [Fact]
@@ -121,6 +126,8 @@ namespace Tests.Web
             Assert.True(r["Status"].Value<bool>(), r.ToString());
             var finalidade = _p.GetJson("api/Finalidades")["Data"].Single(q => (string)q["Nome"] == nome);
             Assert.Equal(idTipo, finalidade["IdTipoEmprestimo"].Value<int>());
+            Assert.Equal("Empreendimento salvo com sucesso", (string)_p.PostJson("api/Empreendimentos", new { Codigo = "E75", Nome = nome })["Message"]);
+            _p.Delete($"api/Empreendimentos/{Lista(_p.GetJson("api/Empreendimentos?Start=0&Number=10&Search=" + Uri.EscapeDataString(nome))).Single()["Id"]}");
         }
 
         [Fact]
@@ -209,6 +216,17 @@ namespace Tests.Web
             _p.Delete($"api/TiposDeEmprestimo/{idTipo}");
         }
 
+        [Fact]
+        public void Job84_OficioListaACidadeDaSuaComarca()
+        {
+            // Comarca is the key to Cidade: the list shows that city.
+            var id = Crud(_p, "Oficios", "Descricao", "{Descricao:'{nome}',Comarca:1}", "api/Oficios?id={id}", remover: false);
+            var descricao = (string)_p.GetJson($"api/Oficios?id={id}")["Data"]["Descricao"];
+            var item = Lista(_p.GetJson("api/Oficios?Start=0&Number=10&Search=" + Uri.EscapeDataString(descricao))).Single();
+            Assert.Equal((string)_p.GetJson("api/Cidades?id=1")["Data"]["Nome"], (string)item["Cidade"]["Nome"]);
+            _p.Delete($"api/Oficios/{id}");
+        }
+
         [Fact(Skip = "Mono 6.8: TransactionScopeAsyncFlowOption.Enabled (SalvadorDeRepositorio.Salvar) throws \"Commit has already been called\" on Complete+Dispose")]
         public void Job87_RepositorioSalvaUmDocumentoDeUmaCategoriaEOBaixa()
         {
@@ -265,6 +283,7 @@ namespace Tests.Web
             Assert.InRange(job, 61, 88);
             var pagina = _p.Get(controle + "/Index");
             Assert.True(pagina.Contains($"<h1>{titulo}</h1>"), System.Text.RegularExpressions.Regex.Match(pagina, "<title>.*?</title>|<h1>.*?</h1>|<h2>.*?</h2>").Value + pagina.Substring(Math.Max(0, pagina.Length - 600)));
+            if (temCreate) Assert.Contains($"href=\"/{controle}/Create\"", pagina);
             if (temCreate) Assert.Contains("<form", _p.Get(controle + "/Create"));
         }
     }

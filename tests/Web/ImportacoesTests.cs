@@ -130,6 +130,20 @@ namespace Tests.Web
             }
         }
 
+        // Limits report: a member without a row of the loan's resource type takes the risk of its own row; a member absent from the file keeps its risk.
+        [Fact]
+        public void Job96_RelatorioDeLimiteDaORiscoSoAosAssociadosDoArquivo()
+        {
+            var (noArquivo, foraDoArquivo) = (Banco.NovaProposta(StatusDaProposta.Edicao), Banco.NovaProposta(StatusDaProposta.Edicao));
+            var colunas = Enumerable.Repeat("x", 28).ToArray();
+            colunas[0] = "1"; colunas[4] = (string)Banco.Valor("SELECT a.documento FROM associado a JOIN proposta p ON p.idassociado = a.id WHERE p.id = @p0", noArquivo);
+            colunas[9] = "3_B1"; colunas[13] = "TIPO SEM CADASTRO"; colunas[18] = "VIGENTE"; colunas[21] = "100,00"; colunas[22] = "1000,00"; colunas[27] = "01/01/2027";
+            var (_, mensagem) = Importar("ImportadorDeRelatorioDeLimite", "rural", "rural.CSV", "cabecalho\n" + string.Join(";", colunas) + "\n");
+            Assert.Contains("Importação efetuada com sucesso!", mensagem);
+            Assert.Equal("B 1", Banco.Valor("SELECT risco FROM proposta WHERE id = @p0", noArquivo));
+            Assert.Equal(DBNull.Value, Banco.Valor("SELECT risco FROM proposta WHERE id = @p0", foraDoArquivo));
+        }
+
         [Fact]
         public void Job96_ImportacaoDeComprometimentoGuardaOUltimoAssociado()
         {
