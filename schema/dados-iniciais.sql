@@ -130,6 +130,11 @@ INSERT INTO dbo.permissao (id, idmenu, tipousuario) VALUES
 INSERT INTO dbo.permissao (id, idmenu, tipousuario) VALUES
   (186, 37, 3), (187, 37, 4), (188, 37, 5), (189, 37, 6), (190, 37, 7), (191, 37, 8), (192, 37, 9), (193, 37, 10), (194, 37, 11), (195, 37, 12), (196, 37, 14), (197, 37, 15), (198, 37, 61), (199, 2, 14);
 
+-- The Proagro claims (seguros Proagro), where the dashboard's Proagro counters lead: the agency (creator, manager) and the
+-- technicians open and send their claims, the head-office analyst runs the workflow.
+INSERT INTO dbo.menu (id, descricao, controller, action, invisivel) VALUES (82, 'Seguros Proagro', 'SeguroProagro', 'Index', 0);
+INSERT INTO dbo.permissao (id, idmenu, tipousuario) VALUES (200, 82, 1), (201, 82, 2), (202, 82, 4), (203, 82, 7), (204, 82, 9);
+
 -- Settings (Chave = property name of IConfiguracoes / method of ConfiguracaoBLL; values as they read them).
 INSERT INTO dbo.configuracao (id, chave, valor) VALUES
   (1, 'IdUsuarioDaAutomacao', '2'),
