@@ -33,7 +33,7 @@ namespace Tests.Web
         {
             Banco.NovaProposta(StatusDaProposta.Edicao);
             var html = WebUtility.HtmlDecode(_p.Get("Dashboard/Index"));
-            var contador = System.Text.RegularExpressions.Regex.Match(html, $"<a href=\"Proposta/Index\\?IdFiltro={EmEdicao}\">Em edição</a>: (\\d+)");
+            var contador = System.Text.RegularExpressions.Regex.Match(html, $"<a href=\"/Proposta/Index\\?IdFiltro={EmEdicao}\">Em edição</a>: (\\d+)");
             Assert.True(contador.Success, html);
             Assert.True(int.Parse(contador.Groups[1].Value) >= 1);
 
@@ -42,6 +42,15 @@ namespace Tests.Web
             Assert.Equal("Em edição", filtro["Text"].Value<string>());
             Assert.Contains(_p.GetJson("api/Dashboards/ListarFiltrosPrePropostaDoLojista")["Data"], q => q["Text"].Value<string>() == "Todas");
             Assert.Contains(_p.GetJson("api/Dashboards/ListarFiltrosRevenda")["Data"], q => q["Grupo"].Value<string>() == "Direcionado");
+        }
+
+        // Job 13: the Proagro counters' link (SeguroProagro/Index?IdFiltro=N) opens the claims list with that filter chosen.
+        [Fact]
+        public void ListaDeSegurosProagroAbreComOFiltroDoDashboard()
+        {
+            var pagina = _p.Get("SeguroProagro/Index?IdFiltro=2");
+            Assert.Contains("<h1>Seguros Proagro</h1>", pagina);
+            Assert.Contains("<option value=\"2\" selected>", pagina);
         }
 
         // Job 14: a proposal is found in the queue by its member's name under its dashboard filter, and not under another one.
