@@ -3,6 +3,7 @@
 //                         paging, edit link (data-editar), delete (data-excluir), per-row actions (th[data-acao]) and links (th[data-link]).
 //  form[data-api]         an edit form: loads GET data-obter or {api}/{id} when data-id isn't 0; sends its fields as JSON (data-metodo, POST).
 //  select[data-api]       options from its API (data-valor, data-texto).
+//  input[data-pesquisar]  a search box: typing reloads the options of the select it names from its API with Search.
 //  [data-acao]            a button sending its request (data-metodo, data-form, data-corpo, data-confirmar, data-voltar, data-recarregar).
 //  [data-mensagem]        where the answers are shown.
 (function () {
@@ -237,10 +238,13 @@
     }
 
     // select[data-api]
-    function carregarOpcoes(select) {
+    function carregarOpcoes(select, busca) {
         var campoValor = select.getAttribute('data-valor') || 'Id', campoTexto = select.getAttribute('data-texto');
-        return pedir('GET', select.getAttribute('data-api')).then(function (r) {
-            var atuais = [].filter.call(select.options, function (o) { return o.selected; }).map(function (o) { return o.value; });
+        var api = select.getAttribute('data-api');
+        if (busca) { api += (api.indexOf('?') >= 0 ? '&' : '?') + 'Search=' + encodeURIComponent(busca); }
+        return pedir('GET', api).then(function (r) {
+            var selecionadas = [].filter.call(select.options, function (o) { return o.selected; });
+            var atuais = selecionadas.map(function (o) { return o.value; });
             var vazio = select.multiple ? null : select.querySelector('option[value=""]');
             select.innerHTML = '';
             if (!select.multiple) { var o0 = document.createElement('option'); o0.value = ''; o0.textContent = vazio ? vazio.textContent : ''; select.appendChild(o0); }
@@ -252,13 +256,22 @@
                 } else { o.value = item; o.textContent = item; }
                 select.appendChild(o);
             });
+            // A chosen option the API didn't list (e.g. beyond the first page) is kept.
+            selecionadas.forEach(function (o) { if (o.value !== '' && ![].some.call(select.options, function (x) { return x.value === o.value; })) { select.appendChild(o); } });
             [].forEach.call(select.options, function (o) { o.selected = atuais.indexOf(o.value) >= 0; });
         });
     }
 
+    // input[data-pesquisar="#select"]: typing (or Enter) reloads that select's options with Search=the typed text.
+    function iniciarPesquisa(caixa) {
+        var select = document.querySelector(caixa.getAttribute('data-pesquisar')), espera;
+        caixa.addEventListener('input', function () { clearTimeout(espera); espera = setTimeout(function () { carregarOpcoes(select, caixa.value.trim()); }, 300); });
+        caixa.addEventListener('keydown', function (evento) { if (evento.key === 'Enter') { evento.preventDefault(); clearTimeout(espera); carregarOpcoes(select, caixa.value.trim()); } });
+    }
+
     // form[data-api]
     function iniciarFormulario(form) {
-        var selects = [].map.call(form.querySelectorAll('select[data-api]'), carregarOpcoes);
+        var selects = [].map.call(form.querySelectorAll('select[data-api]'), function (select) { return carregarOpcoes(select); });
         var id = form.getAttribute('data-id');
         Promise.all(selects).then(function () {
             if (!id || id === '0') { return; }
@@ -435,6 +448,7 @@
         [].forEach.call(document.querySelectorAll('table[data-api]'), iniciarLista);
         [].forEach.call(document.querySelectorAll('form[data-api]'), iniciarFormulario);
         [].forEach.call(document.querySelectorAll('select[data-api]'), function (select) { if (!select.form || !select.form.hasAttribute('data-api')) { carregarOpcoes(select); } });
+        [].forEach.call(document.querySelectorAll('input[data-pesquisar]'), iniciarPesquisa);
         [].forEach.call(document.querySelectorAll('[data-acao]'), function (botao) {
             if (botao.tagName === 'TH') { return; }
             botao.addEventListener('click', function (evento) { evento.preventDefault(); acao(botao, botao.getAttribute('data-acao')); });

@@ -17,7 +17,9 @@ namespace DraleVel.Componentes
                 return null;
             }
 
-            var tipoDeRecurso = (TipoDeRecurso)request.Form["TipoEmprestimo.TipoDeRecurso"].ToInt32();
+            // The chosen loan type's own resource type: the form's field holds the one the proposal
+            // had when the page was drawn (0 for a new proposal).
+            var tipoDeRecurso = (TipoDeRecurso)(tipoEmprestimo?.TipoDeRecurso ?? request.Form["TipoEmprestimo.TipoDeRecurso"].ToInt32());
 
             if (tipoDeRecurso == TipoDeRecurso.Comercializacao)
             {

@@ -37,6 +37,11 @@ namespace DraleVel.Controllers
             var capacDePagamento = _context.CapacidadesDePagamento.FirstOrDefault(q => q.IdProposta == id);
             var verificadorDeCap = _fabricaDeVerificadorDeCapacidadeDePagamento.Criar(capacDePagamento);
 
+            // The factory then returns no verifier (also for Comercializacao): the page opens with
+            // no steps, so a pre-approved proposal can still be calculated and revoked from it.
+            if (verificadorDeCap == null)
+                return View(new System.Collections.Generic.List<string>());
+
             // Debug must be set before Verificar so the steps are logged; the view shows only the
             // logs, so results are discarded.
             verificadorDeCap.Debug = true;

@@ -111,6 +111,7 @@ namespace DraleVel.Controllers
                 .Include(q => q.TipoDeEmprestimo)
                 .Include(q => q.TecnicoAgronomo.Usuario)
                 .Include(q => q.PreAprovado)
+                .Include(q => q.CapacidadeDePagamento.Movimentacoes)
                 .Include(q => q.AnalisesTecnicaMatriculas.Select(atm => atm.Matricula.Oficio.Cidade))
                 .Include(q => q.AnalisesTecnicaMatriculas.Select(atm => atm.Matricula.Cidade))
                 .Include(q => q.Garantias.Select(g => g.Matricula.AnexosDaMatricula.Select(am => am.Anexo)))

@@ -407,7 +407,7 @@ namespace DraleVel.Controllers
             await ExecutarAcao<AcaoExcluirProposta>(id);
             MensagemInformacao("Proposta excluída com sucesso!");
 
-            return Json(null);
+            return Json();
         }
 
         public async Task<ActionResult> Cancelar(int id)
