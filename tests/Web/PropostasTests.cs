@@ -26,7 +26,11 @@ namespace Tests.Web
 
         private sealed class Criada { public int Id, IdAssociado, IdTipo; public string Nome, Conta; }
 
-        // A proposal of admin (colaborador 1) in unit 1, with its own associate and loan type (unique names).
+        // The signed-in collaborator ($DRALEVEL_LOGIN; admin is 1).
+        private static readonly int IdDoColaborador = IdDoLogin();
+        private static int IdDoLogin() { using (var ctx = new ParceiroRuralContext()) return ctx.Usuarios.Single(q => q.Login == Programa.Login).Id; }
+
+        // A proposal of the signed-in collaborator in unit 1, with its own associate and loan type (unique names).
         private static Criada NovaProposta(StatusDaProposta status = StatusDaProposta.Edicao, Action<Proposta, ParceiroRuralContext> ajustar = null)
         {
             var marca = Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -36,7 +40,7 @@ namespace Tests.Web
                 var tipo = new TipoDeEmprestimo { Descricao = "Empréstimo " + marca, Ativo = true };
                 var proposta = new Proposta
                 {
-                    Associado = associado, TipoDeEmprestimo = tipo, IdColaborador = 1, IdUnidadeAtendimento = 1, Valor = 1000,
+                    Associado = associado, TipoDeEmprestimo = tipo, IdColaborador = IdDoColaborador, IdUnidadeAtendimento = 1, Valor = 1000,
                     Status = status, DataCriacao = DateTime.Now, DataDoUltimoStatus = DateTime.Now, Versao = 1,
                     SeguroTranquilidadeFinanceira = SeguroTranquilidadeFinanceira.NaoDefinido
                 };
@@ -47,7 +51,7 @@ namespace Tests.Web
             }
         }
 
-        // Creating/editing needs the CriadorProposta profile; admin (colaborador 1) gets it for the call and loses it after.
+        // Creating/editing needs the CriadorProposta profile; the signed-in collaborator gets it for the call and loses it after.
         private static void ComoCriador(Action acao) => ComPerfil(TipoDeUsuario.CriadorProposta, acao);
 
         private static void ComPerfil(TipoDeUsuario tipo, Action acao)
@@ -55,7 +59,7 @@ namespace Tests.Web
             int id;
             using (var ctx = new ParceiroRuralContext())
             {
-                var perfil = ctx.ColaboradorPerfis.Add(new ColaboradorPerfil { IdColaborador = 1, TipoUsuario = tipo });
+                var perfil = ctx.ColaboradorPerfis.Add(new ColaboradorPerfil { IdColaborador = IdDoColaborador, TipoUsuario = tipo });
                 ctx.SaveChanges();
                 id = perfil.Id;
             }
@@ -93,6 +97,8 @@ namespace Tests.Web
             Tem("<h1>Proposta " + p.Id + "</h1>", html);
             Tem(p.Nome, html);
             Tem("name=\"IdTipoEmprestimo\"", html);
+            // The member picker searches api/Associados/Buscar (it lists only 10).
+            Tem("data-pesquisar=\"#associado\"", html);
             Tem("<h2>Proposta " + p.Id + "</h2>", _p.Get("Proposta/HeaderProposta/" + p.Id));
             Tem("<h2>Proposta " + p.Id + "</h2>", _p.Get("Proposta/HeaderFormProposta/" + p.Id));
             Tem("<ul>", _p.Get("Proposta/Menu/" + p.Id));
@@ -167,7 +173,7 @@ namespace Tests.Web
         {
             var p = NovaProposta();
             Ok(_p.PostJson("api/Propostas/Checkout/" + p.Id, new { }));
-            Assert.Equal(1, Ler(p.Id, q => q.IdColaboradorCheckout));
+            Assert.Equal(IdDoColaborador, Ler(p.Id, q => q.IdColaboradorCheckout));
             Ok(_p.PostJson("api/Propostas/Checkin/" + p.Id, new { }));
             Assert.Null(Ler(p.Id, q => q.IdColaboradorCheckout));
 
@@ -176,7 +182,7 @@ namespace Tests.Web
             HttpResponseMessage checkout = null;
             ComPerfil(TipoDeUsuario.AnalistaSureg, () => checkout = Bruto("Proposta/Checkout/" + emAnalise.Id));
             Assert.EndsWith("/Proposta/AnaliseSureg/" + emAnalise.Id, checkout.Headers.Location.OriginalString);
-            Assert.Equal(1, Ler(emAnalise.Id, q => q.IdColaboradorCheckout));
+            Assert.Equal(IdDoColaborador, Ler(emAnalise.Id, q => q.IdColaboradorCheckout));
         }
 
         [Fact] // 21
@@ -203,6 +209,10 @@ namespace Tests.Web
             Ok(_p.PostJson("api/Propostas/AlterarPrioridade/" + q2.Id, new { }));
             Assert.True(Ler(q2.Id, q => q.Prioridade));
             Ok(_p.Delete("api/Propostas/" + q2.Id));
+            // The legacy action answers its success (Json(null) threw after deleting).
+            var legado = NovaProposta();
+            Ok(_p.PostJson("Proposta/_Delete/" + legado.Id, new { }));
+            using (var ctx = new ParceiroRuralContext()) Assert.False(ctx.Propostas.Any(q => q.Id == legado.Id));
 
             var original = NovaProposta();
             var duplicar = Bruto("Proposta/Duplicar/" + original.Id);
@@ -248,6 +258,8 @@ namespace Tests.Web
             Ok(calculo);
             Assert.Equal(JTokenType.Boolean, calculo["Data"]["aprovada"].Type);
             Tem("<h1>Capacidade de pagamento</h1>", _p.Get("CapacidadeDePagamento/Visualizar/" + p.Id));
+            // Without a capacity (a pre-approved proposal) the page opens too, to calculate and revoke.
+            Tem("Revogar pré-aprovado", _p.Get("CapacidadeDePagamento/Visualizar/" + NovaProposta().Id));
         }
 
         [Fact] // 26
@@ -301,8 +313,17 @@ namespace Tests.Web
         [Fact] // 28
         public void OfertaProntaDisponivelPodeSerSolicitada()
         {
-            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.OfertasProntas.Add(new ParceiroRural.Domain.OfertasProntas.OfertaPronta { TipoDeEmprestimo = q.TipoDeEmprestimo }));
-            Tem("Solicitar oferta pronta - proposta " + p.Id, _p.Get("OfertaPronta/Solicitar/" + p.Id));
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => { ComAnaliseSureg(q, c); q.OfertasProntas.Add(new ParceiroRural.Domain.OfertasProntas.OfertaPronta { TipoDeEmprestimo = q.TipoDeEmprestimo }); });
+            var html = _p.Get("OfertaPronta/Solicitar/" + p.Id);
+            Tem("Solicitar oferta pronta - proposta " + p.Id, html);
+            // As imported, the offer isn't released: the page forwards it to the agency by the offer's id, then it is requested.
+            int idOferta;
+            using (var ctx = new ParceiroRuralContext()) idOferta = ctx.OfertasProntas.Single(q => q.IdProposta == p.Id).Id;
+            Tem("api/OfertasProntas/EncaminharParaAgencia/" + idOferta, html);
+            Ok(_p.GetJson("api/OfertasProntas/EncaminharParaAgencia/" + idOferta));
+            // The request ends on Mono's TransactionScope error (README, known limits) after storing the new proposal.
+            _p.Enviar(HttpMethod.Get, "api/OfertasProntas/Solicitar/" + p.Id);
+            using (var ctx = new ParceiroRuralContext()) Assert.Equal(StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia, ctx.Propostas.Single(q => q.IdDaPropostaOriginal == p.Id).Status);
             var naAgencia = NovaProposta(StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia);
             Tem("Oferta pronta - proposta " + naAgencia.Id, _p.Get("OfertaPronta/Index/" + naAgencia.Id));
             // Without an available offer the page sends back to the dashboard.
