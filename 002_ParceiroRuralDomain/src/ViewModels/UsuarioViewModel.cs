@@ -16,5 +16,6 @@ namespace ParceiroRural.Domain.ViewModels
         public bool Ativo { get; set; }
         public DateTime DataDoUltimoLogin { get; set; }
         public List<TelefoneViewModel> Telefones { get; set; } = new List<TelefoneViewModel>();
+        public List<UsuarioUnidadeDeAtendimentoViewModel> UsuariosUnidadeDeAtendimento { get; set; } = new List<UsuarioUnidadeDeAtendimentoViewModel>();
     }
 }
