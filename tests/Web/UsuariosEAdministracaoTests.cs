@@ -250,6 +250,22 @@ namespace Tests.Web
             Assert.Single(Pagina("api/Logs", "Removeu o usuário Colaborador " + login)["Collection"]);
         }
 
+        // Job 7: a collaborator sent back as its form loads it (renamed) keeps the units linked on UsuarioUnidadeAtendimento/List.
+        [Fact]
+        public void ColaboradorEditadoMantemSuasUnidadesDeAtendimento()
+        {
+            var login = Unico("colab");
+            var id = NovoColaborador(login);
+            _p.PostForm("UsuarioUnidadeAtendimento/_Add", new Dictionary<string, string> { ["IdUsuario"] = id.ToString(), ["IdUnidadeAtendimento"] = "1" });
+            var colaborador = _p.GetJson("api/Colaboradores/" + id)["Data"];
+            Assert.Equal(new[] { 1 }, colaborador["Usuario"]["UsuariosUnidadeDeAtendimento"].Select(q => q["UnidadeDeAtendimento"].Value<int>()));
+
+            colaborador["Usuario"]["Nome"] = "Editado " + login;
+            Sucesso(_p.PostJson("api/Colaboradores", colaborador), "Colaborador salvo com sucesso");
+            Assert.Contains("<td>Unidade Sede</td>", _p.Get("UsuarioUnidadeAtendimento/List/" + id));
+            _p.Delete("api/Colaboradores/" + id);
+        }
+
         // Job 7 rules: an active login can't be taken twice; unknown ids are refused.
         [Fact]
         public void ColaboradorComLoginRepetidoEIdsDesconhecidosSaoRecusados()
