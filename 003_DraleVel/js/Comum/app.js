@@ -288,7 +288,10 @@
                 // data-corpo-lista="IdMenu": one copy of the object for each ticked IdMenu, sent as an array.
                 var porItem = form.getAttribute('data-corpo-lista');
                 if (porItem) { objeto = [].concat(objeto[porItem] || []).map(function (v) { var o = JSON.parse(JSON.stringify(objeto)); o[porItem] = v; return o; }); }
-                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
+                // data-vetor sends the object inside an array; data-vetor="Lista" sends the list its Lista[0].Campo fields build.
+                var vetor = form.getAttribute('data-vetor');
+                if (form.hasAttribute('data-vetor')) { objeto = vetor ? objeto[vetor] || [] : [objeto]; }
+                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), objeto);
             }).then(function (r) { if (mostrarResposta(r)) { mostrarConteudo(form, r); depois(form); } }, function (e) { mostrar(String(e), true); });
         });
     }
