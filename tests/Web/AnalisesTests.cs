@@ -233,17 +233,28 @@ namespace Tests.Web
             var id = Banco.NovaProposta(StatusDaProposta.KitPendenteDeAssinatura);
             Banco.Valor("INSERT INTO preformalisticabndes (idproposta, idusuario, data, valor, finame, temrecurso) VALUES (@p0, 1, now(), 1000, 0, 0)", id);
             Banco.Valor("INSERT INTO kit (idproposta, idcolaborador, data, versao, datakitliberado) VALUES (@p0, 1, now(), 1, now())", id);
+            Assert.Contains("/Kit/AtualizarParaKitImpresso/" + id + "?url=Proposta%2FDetails%2F" + id, _p.Get("AnaliseCelulaFormalizacao/Index/" + id));
             _p.Get("Kit/AtualizarParaKitImpresso/" + id + "?url=Dashboard");
             Assert.Equal((int)StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao, Banco.Status(id));
             Assert.NotNull(Banco.Valor("SELECT dataimpresso FROM kit WHERE idproposta = @p0", id));
         }
 
-        // 40
+        // 40: the screen sends the findings it renders with the new one, so a second finding keeps the first; then the kit's formalisation.
         [Fact]
         public void PrimeiraAnaliseNaGopEncaminhaParaFormalizacaoDoKit()
         {
             var id = Banco.NovaProposta(StatusDaProposta.BndesPrimeiraAnaliseNaGop);
-            Pagina("PrimeiraAnaliseNaGopBndes/Index/", id);
+            Banco.Valor("INSERT INTO preformalisticabndes (idproposta, idusuario, data, valor, finame, temrecurso) VALUES (@p0, 1, now(), 1000, 0, 0)", id);
+            Assert.True(_p.PostJson("api/ApontamentosDaPrimeiraAnaliseNaGopBndes", new[] { new { IdPreFormalisticaBndes = id, Parecer = "Primeiro" } })["Status"].Value<bool>());
+            var html = _p.Get("PrimeiraAnaliseNaGopBndes/Index/" + id);
+            var idPrimeiro = Convert.ToInt32(Banco.Valor("SELECT id FROM apontamentodaprimeiraanalisenagopbndes WHERE idpreformalisticabndes = @p0", id));
+            Assert.Contains($"name=\"Apontamentos[0].Id\" value=\"{idPrimeiro}\"", html);
+            Assert.Contains("name=\"Apontamentos[1].Parecer\"", html);
+            Assert.True(_p.PostJson("api/ApontamentosDaPrimeiraAnaliseNaGopBndes", new object[] {
+                new { Id = idPrimeiro, IdPreFormalisticaBndes = id, IdUsuarioQueApontou = 1, Parecer = "Primeiro", Data = DateTime.Today },
+                new { Id = 0, IdPreFormalisticaBndes = id, IdUsuarioQueApontou = 0, Parecer = "Segundo", Data = DateTime.MinValue } })["Status"].Value<bool>());
+            var lista = _p.GetJson("api/ApontamentosDaPrimeiraAnaliseNaGopBndes/ListarPorProposta/" + id);
+            Assert.Equal(2, (lista is JArray ? lista : lista["Data"]).Count());
             Assert.True(_p.GetJson("api/PrimeirasAnalisesNaGopBndes/EncaminharParaFormalizacaoDoKit/" + id)["Status"].Value<bool>());
             Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoDoKitAposPreFormalisticaBndes, Banco.Status(id));
             Assert.False(_p.GetJson("api/PrimeirasAnalisesNaGopBndes/EncaminharParaFormalizacaoDoKit/" + id)["Status"].Value<bool>());
@@ -259,14 +270,18 @@ namespace Tests.Web
             Assert.Equal((int)StatusDaProposta.PreFormalisticaFinalizada, Banco.Status(id));
         }
 
-        // 42
+        // 42: the release is stored and read back; a change of term made on the screen records its reason with the previous term.
         [Fact]
         public void RecursoLiberadoESalvoELido()
         {
             var id = Banco.NovaProposta(StatusDaProposta.PreFormalisticaFinalizada);
             _p.PostJson("api/RecursosLiberados", new { IdProposta = id, Prazo = 30, TotalDoProjeto = 1000m, ValorLiberado = 800m, Data = DateTime.Today });
+            Assert.Contains($"name=\"HistoricosDoRecursoLiberado[0].Parecer\"", _p.Get("AnaliseCelulaFormalizacao/Index/" + id));
+            _p.PostJson("api/RecursosLiberados", new { IdProposta = id, Prazo = 45, TotalDoProjeto = 1000m, ValorLiberado = 800m, Data = DateTime.Today,
+                HistoricosDoRecursoLiberado = new[] { new { Parecer = "Prorrogado" } } });
             var lido = _p.GetJson("api/RecursosLiberados/" + id);
             Assert.Equal(800m, (lido["Data"] ?? lido)["ValorLiberado"].Value<decimal>());
+            Assert.Equal(30, (lido["Data"] ?? lido)["HistoricosDoRecursoLiberado"].Single()["Prazo"].Value<int>());
         }
 
         // 43: the agency sends the checklist, the formalisation cell opens its analysis.
