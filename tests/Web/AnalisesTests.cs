@@ -156,13 +156,16 @@ namespace Tests.Web
             Pagina("AnaliseCoordenador/Index/", id);
         }
 
-        // 37
+        // 37: the data-entry screen opens with the proposal's current findings selected, so saving a new one sends them back too.
         [Fact]
         public void CelulaDeDigitacaoAbreAProposta()
         {
             var id = Banco.NovaProposta(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
             Banco.AnaliseSureg(id);
+            var idApontamento = Banco.Valor("INSERT INTO apontamento (nome) VALUES (@p0) RETURNING id", "Apontamento de teste " + id);
+            Banco.Valor("INSERT INTO propostaapontamento (idproposta, idapontamento) VALUES (@p0, @p1)", id, idApontamento);
             Pagina("AnaliseCelulaDigitacao/Index/", id);
+            Assert.Contains($"<option value=\"{idApontamento}\" selected", _p.Get("AnaliseCelulaDigitacao/Index/" + id));
         }
 
         // 37: the data-entry screen stores the SIAC number and due date, and then the operation is registered.
