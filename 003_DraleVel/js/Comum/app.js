@@ -4,7 +4,7 @@
 //  form[data-api]         an edit form: loads GET data-obter or {api}/{id} when data-id isn't 0; sends its fields as JSON (data-metodo, POST).
 //  select[data-api]       options from its API (data-valor, data-texto).
 //  [data-linhas="Lista"]  in a form: rows from its <template> ("Lista[#].Campo" names), one per stored item plus a new one sent when filled.
-//  fieldset[data-campos]  one input per field of data-campos with its answer from data-respostas (form data-raiz sends one field).
+//  fieldset[data-campos]  one input per field of data-campos with its answer from data-respostas (form data-vetor="Respostas" sends that list).
 //  input[data-pesquisar]  a search box: typing reloads the options of the select it names from its API with Search.
 //  [data-acao]            a button sending its request (data-metodo, data-form, data-corpo, data-confirmar, data-voltar, data-recarregar).
 //  [data-mensagem]        where the answers are shown.
@@ -364,9 +364,10 @@
                 // data-corpo-lista="IdMenu": one copy of the object for each ticked IdMenu, sent as an array.
                 var porItem = form.getAttribute('data-corpo-lista');
                 if (porItem) { objeto = [].concat(objeto[porItem] || []).map(function (v) { var o = JSON.parse(JSON.stringify(objeto)); o[porItem] = v; return o; }); }
-                // data-raiz="Respostas": only that field of the object is sent (e.g. the array of a fieldset[data-campos]).
-                if (form.getAttribute('data-raiz')) { objeto = valor(objeto, form.getAttribute('data-raiz')) || []; }
-                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), form.hasAttribute('data-vetor') ? [objeto] : objeto);
+                // data-vetor sends the object inside an array; data-vetor="Lista" sends the list its Lista[0].Campo fields build.
+                var vetor = form.getAttribute('data-vetor');
+                if (form.hasAttribute('data-vetor')) { objeto = vetor ? valor(objeto, vetor) || [] : [objeto]; }
+                return pedir(form.getAttribute('data-metodo') || 'POST', form.getAttribute('data-api'), objeto);
             }).then(function (r) { if (mostrarResposta(r)) { mostrarConteudo(form, r); depois(form); } }, function (e) { mostrar(String(e), true); });
         });
     }
