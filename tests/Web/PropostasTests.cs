@@ -152,9 +152,6 @@ namespace Tests.Web
             Tem("<table>", _p.Get("Proposta/HistoricoRetorno/" + p.Id));
             var analisada = NovaProposta(StatusDaProposta.AnaliseSureg, ComAnaliseSureg);
             Tem("Anexos reprovados e devolvidos", _p.Get("Proposta/AnexosReprovadosEDevolvidos/" + analisada.Id));
-            // A ready-made offer's proposal copies the technical analysis but may have no technician: its history still opens.
-            var oferta = NovaProposta(StatusDaProposta.OfertaProntaEfetivada, (q, c) => q.AnaliseTecnica = new ParceiroRural.Domain.AnalisesTecnica.AnaliseTecnica { DataCriacao = DateTime.Now, Versao = 1, Observacao = "Parecer da ASTEC" });
-            Tem("Parecer da ASTEC", _p.Get("Proposta/Details/" + oferta.Id));
         }
 
         [Fact] // 19

@@ -192,12 +192,12 @@ namespace ParceiroRural.Domain.Historicos
             // past versions are always listed.
             if (!_proposta.EstaEmAnaliseTecnica())
             {
-                AdicionarHistorico($"Análise da ASTEC: {tecnico?.Usuario.Nome}", analiseTecnica.DataCriacao, analiseTecnica.Observacao);
+                AdicionarHistorico($"Análise da ASTEC: {tecnico.Usuario.Nome}", analiseTecnica.DataCriacao, analiseTecnica.Observacao);
             }
 
             foreach (var historico in analiseTecnica.HistoricosDaDaAnaliseTecnica)
             {
-                AdicionarHistorico($"Análise da ASTEC: {tecnico?.Usuario.Nome}", historico.DataCriacao, historico.Observacao);
+                AdicionarHistorico($"Análise da ASTEC: {tecnico.Usuario.Nome}", historico.DataCriacao, historico.Observacao);
             }
         }
 
