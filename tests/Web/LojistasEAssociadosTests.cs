@@ -103,7 +103,11 @@ namespace Tests.Web
             Assert.True(_p.PostJson("api/PrePropostasDoLojista/VincularAssociado", new { Id = id, IdAssociado = associado["Id"] })["Status"].Value<bool>());
             Assert.False(_p.PostJson("api/PrePropostasDoLojista/VincularAssociado", new { Id = id, IdAssociado = 0 })["Status"].Value<bool>());
             Assert.Contains(nome, _p.Get($"PrePropostaDoLojista/Details/{id}"));
-            Assert.Contains(nome, _p.Get($"PrePropostaDoLojista/Analisar/{id}"));
+            var analisar = _p.Get($"PrePropostaDoLojista/Analisar/{id}");
+            Assert.Contains(nome, analisar);
+            // The member is picked by name (search box over api/Associados/Buscar); the linked one comes selected.
+            Assert.Contains("data-pesquisar=\"#associado\"", analisar);
+            Assert.Contains($"<option value=\"{associado["Id"]}\" selected>", analisar);
 
             Assert.True(_p.GetJson($"api/PrePropostasDoLojista/Recusar/{id}")["Status"].Value<bool>());
             Assert.False(_p.GetJson("api/PrePropostasDoLojista/Recusar/0")["Status"].Value<bool>());
@@ -192,7 +196,9 @@ namespace Tests.Web
             var lida = _p.GetJson($"api/Revendas/{id}")["Data"];
             Assert.Equal(nome, (string)lida["Nome"]);
             Assert.Equal(idVendedor, lida["IdVendedor"].Value<int>());
-            Assert.Contains(nome, _p.Get($"Revenda/Details/{id}"));
+            var detalhes = _p.Get($"Revenda/Details/{id}");
+            Assert.Contains(nome, detalhes);
+            Assert.Contains("data-pesquisar=\"#associado\"", detalhes);
             Assert.True(_p.GetJson($"api/Revendas/Cancelar/{id}")["Status"].Value<bool>());
             using (var ctx = new ParceiroRuralContext())
                 Assert.NotNull(ctx.Revendas.Find(id).DataDeCancelamento);
