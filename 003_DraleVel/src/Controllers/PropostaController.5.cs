@@ -291,7 +291,7 @@ namespace DraleVel.Controllers
                 MensagemErro(ex);
             }
 
-            return RedirectToAction("Kit", new { id = proposta.Id });
+            return RedirectToAction("Details", new { id = proposta.Id });
         }
 
         public async Task<ActionResult> BaixarKit(int id)
