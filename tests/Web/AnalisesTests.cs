@@ -205,6 +205,8 @@ namespace Tests.Web
         {
             var id = Banco.NovaProposta(StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao);
             Pagina("AnaliseCelulaFormalizacao/Index/", id);
+            // 38: the kit's attachments are sent from this screen (Proposta/Kit).
+            Assert.Contains("action=\"/Proposta/Kit\"", _p.Get("AnaliseCelulaFormalizacao/Index/" + id));
         }
 
         // 39: a kit released for e-signature only gets a kit of its own.
