@@ -205,8 +205,9 @@ namespace Tests.Web
         {
             var id = Banco.NovaProposta(StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao);
             Pagina("AnaliseCelulaFormalizacao/Index/", id);
-            // 38: the kit's attachments are sent from this screen (Proposta/Kit).
-            Assert.Contains("action=\"/Proposta/Kit\"", _p.Get("AnaliseCelulaFormalizacao/Index/" + id));
+            // 38: this screen leads to the kit's attachments page, where Proposta/Kit's POST returns.
+            Assert.Contains($"href=\"/Proposta/Kit/{id}\"", _p.Get("AnaliseCelulaFormalizacao/Index/" + id));
+            Assert.Contains("name=\"Anexo\"", _p.Get("Proposta/Kit/" + id));
         }
 
         // 39: a kit released for e-signature only gets a kit of its own.

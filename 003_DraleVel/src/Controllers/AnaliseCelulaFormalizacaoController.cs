@@ -60,7 +60,6 @@ namespace DraleVel.Controllers
                  q.AnalisesTecnicaAnexo.Any(a => a.IdAnaliseTecnica == id) || 
                  q.AnalisesSuregAnexo.Any(a => a.IdAnaliseSureg == id) || 
                  q.AnalisesCelulaDigitacaoAnexo.Any(a => a.IdAnaliseCelulaDigitacao == id)));
-            ViewBag.AnexosDoKit = _context.AnexosNecessarios.Where(q => q.Ativo && q.LocalUso == ParceiroRural.Domain.AnexosNecessarios.Enums.LocalDeUso.Kit).OrderBy(q => q.Descricao).ToList();
             
             return View(proposta);
         }

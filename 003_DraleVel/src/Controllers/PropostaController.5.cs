@@ -247,6 +247,16 @@ namespace DraleVel.Controllers
             ViewBag.AnexosSeparados = itensDeMenu.OrderBy(q => q.Ordem);
         }
 
+        /// <summary>
+        /// The kit's attachments page, where its POST below returns: one file per active kit attachment, then the signed kit.
+        /// </summary>
+        public ActionResult Kit(int id)
+        {
+            ViewBag.AnexosDoKit = _context.AnexosNecessarios.Where(q => q.Ativo && q.LocalUso == ParceiroRural.Domain.AnexosNecessarios.Enums.LocalDeUso.Kit).OrderBy(q => q.Descricao).ToList();
+
+            return View(_context.Propostas.First(q => q.Id == id));
+        }
+
         [HttpPost]
         public async Task<ActionResult> Kit(Proposta proposta)
         {
@@ -291,7 +301,7 @@ namespace DraleVel.Controllers
                 MensagemErro(ex);
             }
 
-            return RedirectToAction("Details", new { id = proposta.Id });
+            return RedirectToAction("Kit", new { id = proposta.Id });
         }
 
         public async Task<ActionResult> BaixarKit(int id)
