@@ -119,6 +119,11 @@ namespace Tests.Web
             Pagina("AnaliseSureg/Index/", id);
             // The insured-asset answer is chosen on the screen (approval refuses a proposal without it).
             Assert.Contains("<select name=\"BemPassivelDeSeguro\">", _p.Get("AnaliseSureg/Index/" + id));
+            // Its attachments list names each attachment's required document.
+            Banco.AnaliseSureg(id);
+            var idAnexo = Banco.Valor("INSERT INTO anexo (idanexonecessario, nomearquivo, datacriacao) VALUES (@p0, 'a.pdf', now()) RETURNING id", AnexosTests.NovoAnexoNecessario("Necessário " + id));
+            Banco.Valor("INSERT INTO analisesureganexo (idanalisesureg, idanexo, status) VALUES (@p0, @p1, 3)", id, idAnexo);
+            Assert.Equal("Necessário " + id, (string)_p.GetJson("api/AnalisesSuregAnexo/ListarPorProposta/" + id)["Data"].Single()["DescricaoDoAnexoNecessario"]);
         }
 
         // 35: the SUREG cannot return a proposal for editing without an opinion or a returned attachment and a reason.
@@ -210,6 +215,27 @@ namespace Tests.Web
             Assert.Contains("name=\"Anexo\"", _p.Get("Proposta/Kit/" + id));
         }
 
+        // 39: the formalisation documents are listed with their file, document type and analyst.
+        [Fact]
+        public void Job39_DocumentosDaFormalizacaoListamArquivoDocumentoEAnalista()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoEnvioDeDocumentosDaFormalizacao);
+            Banco.Valor("INSERT INTO preformalisticabndes (idproposta, idusuario, data, valor, finame, temrecurso) VALUES (@p0, 1, now(), 1000, 0, 0)", id);
+            _p.PostJson("api/AnexosNecessarios", new { Descricao = "Contrato social " + id, Ativo = true, Ordem = 1,
+                LocalUso = ParceiroRural.Domain.AnexosNecessarios.Enums.LocalDeUso.DocumentoParaFormalizacao });
+            var idNecessario = CadastrosTests.Lista(_p.GetJson("api/AnexosNecessarios?Start=0&Number=10&Search=Contrato social " + id)).Single()["Id"].Value<int>();
+            // The upload stores its rows, then ends on Mono's TransactionScope error (README, known limits).
+            _p.PostJson("api/AnalisesCelulaFormalizacao/SalvarEnvioDeDocumentosDaFormalizacao", new { IdProposta = id, Anexos = new[] {
+                new { IdAnexoNecessario = idNecessario, NomeArquivo = "contrato.pdf", ContentType = "application/pdf", Base64 = Convert.ToBase64String(new byte[] { 37, 80, 68, 70 }) } } });
+            var documento = _p.GetJson("api/DocumentosDaFormalizacaoAnexo/ListarPorProposta/" + id)["Data"].Single();
+            Assert.Equal("contrato.pdf", (string)documento["NomeDoArquivo"]);
+            Assert.Equal("Contrato social " + id, (string)documento["NomeDoAnexoNecessario"]);
+            _p.PostJson("api/DocumentosDaFormalizacaoAnexo", new[] { new { Id = (int)documento["Id"], IdPreFormalisticaBndes = id,
+                IdUsuarioQueAnexou = (int)documento["IdUsuarioQueAnexou"], IdAnexo = (int)documento["IdAnexo"], Status = 2, Parecer = "Conferido" } });
+            Assert.Equal((string)Banco.Valor("SELECT nome FROM usuario WHERE login = @p0", Programa.Login),
+                (string)_p.GetJson("api/DocumentosDaFormalizacaoAnexo/ListarTodosPorProposta/" + id)["Data"].Single()["NomeDoAnalista"]);
+        }
+
         // 39: a kit released for e-signature only gets a kit of its own.
         [Fact]
         public void KitSoPorAssinaturaEletronicaELiberado()
@@ -255,6 +281,7 @@ namespace Tests.Web
             Banco.Valor("INSERT INTO preformalisticabndes (idproposta, idusuario, data, valor, finame, temrecurso) VALUES (@p0, 1, now(), 1000, 0, 0)", id);
             Assert.True(_p.PostJson("api/ApontamentosDaPrimeiraAnaliseNaGopBndes", new[] { new { IdPreFormalisticaBndes = id, Parecer = "Primeiro" } })["Status"].Value<bool>());
             var html = _p.Get("PrimeiraAnaliseNaGopBndes/Index/" + id);
+            Assert.Contains("<th data-campo=\"Data\">", html); // the attachments list shows a member its API answers
             var idPrimeiro = Convert.ToInt32(Banco.Valor("SELECT id FROM apontamentodaprimeiraanalisenagopbndes WHERE idpreformalisticabndes = @p0", id));
             Assert.Contains($"name=\"Apontamentos[0].Id\" value=\"{idPrimeiro}\"", html);
             Assert.Contains("name=\"Apontamentos[1].Parecer\"", html);
@@ -335,6 +362,9 @@ namespace Tests.Web
             Pagina("ConferenciaDossieDigital/Index/", id);
             Assert.True(_p.GetJson("api/ConferenciasDossieDigital/Finalizar/" + id)["Status"].Value<bool>());
             Assert.Equal((int)StatusDaProposta.Finalizado, Banco.Status(id));
+            // The opinions list names who checked each attachment.
+            Banco.Valor("WITH a AS (INSERT INTO anexo (nomearquivo, datacriacao) VALUES ('d.pdf', now()) RETURNING id) INSERT INTO parecerdoanexododossie (idanexo, idproposta, idcolaborador, status, data) SELECT id, @p0, 1, 2, now() FROM a", id);
+            Assert.Equal("Administrador", (string)_p.GetJson("api/PareceresDoAnexoDoDossie/" + id)["Data"].Single()["NomeDoColaborador"]);
         }
 
         // 45

@@ -16,7 +16,7 @@ namespace Tests.Web
         private readonly Programa _p;
         public AnexosTests(Programa p) { _p = p; }
 
-        private static int NovoAnexoNecessario(string descricao) => (int)Banco.Valor(@"INSERT INTO anexonecessario (descricao, localuso, multiplo,
+        internal static int NovoAnexoNecessario(string descricao) => (int)Banco.Valor(@"INSERT INTO anexonecessario (descricao, localuso, multiplo,
  solicitaremissaoaocadastrar, solicitarvencimentoaocadastrar, solicitarquandoempregador, solicitarjustificativabacenvencido, obrigatorio, ativo, excluido, ordem,
  obrigatoriopdf, adicionarcodigopropostaquandopdf, enviarduranteintegracao, deveseranexadoaokit, deveseranexadoaokitassinaturaeletronica,
  deveseranexadoaimpressaodopdfcompostodoproagro, visivelnaceluladedigitacao, solicitarvalordacomprovacao, dicaemalertaparadossie, apresentarindividualmentenokit,

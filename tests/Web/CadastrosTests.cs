@@ -125,6 +125,13 @@ namespace Tests.Web
             Assert.Equal(1000m, lido["Saldo"].Value<decimal>());
             var saldo = _p.PostJson("api/DebitosDeRateio/Saldo", new { IdRateio = idRateio, Valor = 300m });
             Assert.Equal(700m, saldo.Value<decimal>());
+            // The debits' list shows its allocation's funding source ("Rateio" column).
+            var descricao = "Débito " + fonte;
+            _p.PostJson("api/DebitosDeRateio", new { IdProposta = Banco.NovaProposta(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.Edicao), IdRateio = idRateio,
+                Descricao = descricao, Valor = 300m, DataDeDebito = new DateTime(2026, 1, 10) });
+            var debito = Lista(_p.GetJson("api/DebitosDeRateio?Start=0&Number=10&Search=" + Uri.EscapeDataString(descricao))).Single();
+            Assert.Equal(fonte, (string)debito["FonteDeRecurso"]);
+            _p.Delete($"api/DebitosDeRateio/{debito["Id"]}");
             _p.Delete($"api/Rateios/{idRateio}");
             _p.Delete($"api/FontesDeRecurso/{idFonte}");
         }

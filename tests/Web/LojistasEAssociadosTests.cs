@@ -247,6 +247,7 @@ namespace Tests.Web
             var lido = _p.GetJson($"api/Associados/{associado["Id"]}")["Data"];
             Assert.Equal((string)associado["Nome"], (string)lido["Nome"]);
             Assert.Equal(2, lido["TipoDeAssinatura"].Value<int>()); // NaoDefinido becomes ADistancia
+            Assert.Equal("Unidade Sede", (string)CadastrosTests.Lista(_p.GetJson("api/Associados?Start=0&Number=10&Search=" + associado["ContaCorrente"])).Single()["NomeDaUnidadeDeAtendimento"]);
             Assert.Contains((string)associado["Nome"], _p.Get("Associado/AjaxSearchSingle?busca=" + associado["ContaCorrente"]));
             var formulario = _p.Get("Associado/Create");
             foreach (var campo in new[] { "IdCidade", "Celular", "GostariaDeReceberInformacoesViaSms" })

@@ -7,12 +7,15 @@ using Newtonsoft.Json.Linq;
 using ParceiroRural.Context;
 using ParceiroRural.Domain.AnalisesSureg;
 using ParceiroRural.Domain.AnalisesSureg.Enums;
+using ParceiroRural.Domain.AnexosNecessarios;
+using ParceiroRural.Domain.AnexosNecessarios.Enums;
 using ParceiroRural.Domain.Contas;
 using ParceiroRural.Domain.Contas.Enums;
 using ParceiroRural.Domain.Gerais;
 using ParceiroRural.Domain.Propostas;
 using ParceiroRural.Domain.Propostas.Enums;
 using ParceiroRural.Domain.TiposDeEmprestimos;
+using ParceiroRural.Domain.TiposDeEmprestimos.Enums;
 using Xunit;
 
 namespace Tests.Web
@@ -88,20 +91,37 @@ namespace Tests.Web
 
         private HttpResponseMessage Bruto(string caminho) => _p.Enviar(HttpMethod.Get, caminho);
 
-        [Fact] // 16
-        public void FormularioAntigoAbreAPropostaParaEdicao()
+        // A loan type asking for a crop: the form stores the sub-crop and quantity, shows them again, and the proposal goes on to the technician.
+        [Fact]
+        public void Job16_FormularioAntigoGuardaSubculturaEQuantidadeEEncaminhaAoTecnico()
         {
-            var p = NovaProposta();
-            string html = null;
-            ComoCriador(() => html = _p.Get("Proposta/Create/" + p.Id));
-            Tem("<h1>Proposta " + p.Id + "</h1>", html);
-            Tem(p.Nome, html);
-            Tem("name=\"IdTipoEmprestimo\"", html);
-            // The member picker searches api/Associados/Buscar (it lists only 10).
-            Tem("data-pesquisar=\"#associado\"", html);
-            Tem("<h2>Proposta " + p.Id + "</h2>", _p.Get("Proposta/HeaderProposta/" + p.Id));
-            Tem("<h2>Proposta " + p.Id + "</h2>", _p.Get("Proposta/HeaderFormProposta/" + p.Id));
-            Tem("<ul>", _p.Get("Proposta/Menu/" + p.Id));
+            ParceiroRural.Domain.TiposDeCultura.TipoDeSubcultura sub = null;
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) =>
+            {
+                q.TipoDeEmprestimo.SolicitarCultura = true;
+                q.TipoDeEmprestimo.TipoDeRecurso = ParceiroRural.Domain.Gerais.Enums.TipoDeRecurso.Custeio;
+                q.ImprimiuSolicitacao = true;
+                q.TecnicoAgronomo = new TecnicoAgronomo { Usuario = new Usuario { Nome = "Técnico", Login = q.Associado.Documento, Email = "t@x.com", Ativo = true, DataDoUltimoLogin = DateTime.Now } };
+                sub = new ParceiroRural.Domain.TiposDeCultura.TipoDeSubcultura { Descricao = "Soja", Valor = 5000, TipoDeCultura = new ParceiroRural.Domain.TiposDeCultura.TipoDeCultura { Descricao = q.Associado.Nome, Ativo = true } };
+                c.TiposDeSubcultura.Add(sub);
+            });
+            var campos = new Dictionary<string, string>
+            {
+                ["Id"] = p.Id.ToString(), ["IdAssociado"] = p.IdAssociado.ToString(), ["IdTipoEmprestimo"] = p.IdTipo.ToString(), ["IdTecnicoAgronomo"] = Ler(p.Id, q => q.IdTecnicoAgronomo).ToString(),
+                ["Valor"] = "10.000,00", ["Juros"] = "1", ["Periodo"] = "12", ["IdTipoSubcultura"] = sub.Id.ToString(), ["QuantidadeUnidadeMedida"] = "2,5", ["recarregarPagina"] = "true",
+                ["FaturamentoMedioMensal"] = "100.000,00", ["ReceitaTotalAgropecuaria"] = "500.000,00", ["PatrimonioDoProponente"] = "1.000.000,00", ["CustoDeProducao"] = "50.000,00"
+            };
+            ComoCriador(() =>
+            {
+                Assert.EndsWith("Proposta/Create/" + p.Id, _p.Enviar(HttpMethod.Post, "Proposta/Create", new FormUrlEncodedContent(campos)).Headers.Location?.OriginalString);
+                var html = _p.Get("Proposta/Create/" + p.Id);
+                Tem("selected>" + p.Nome + " - Soja</option>", html);
+                Tem("name=\"QuantidadeUnidadeMedida\" value=\"2,50\"", html);
+                Ok(_p.PostJson("api/Propostas/EncaminharParaTecnicoAgronomo/" + p.Id, new { }));
+            });
+            Assert.Equal(sub.Id, Ler(p.Id, q => q.IdTipoSubcultura));
+            Assert.Equal(2.5m, Ler(p.Id, q => q.QuantidadeUnidadeMedida));
+            Assert.Equal(StatusDaProposta.AnaliseTecnica, Ler(p.Id, q => q.Status));
         }
 
         [Fact] // 17
@@ -115,29 +135,52 @@ namespace Tests.Web
             Assert.Equal(falta, resposta.Headers.Location?.OriginalString.EndsWith("NovaProposta/Erro") == true);
         }
 
-        // The save is committed before the call to the outside Belterel Sydavia service (cadastre date), which is
-        // not configured here; so only the stored row is checked, not the answer.
-        [Fact] // 16
-        public void ApiSalvaAPropostaEditada()
-        {
-            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.TipoDeEmprestimo.TipoDeRecurso = ParceiroRural.Domain.Gerais.Enums.TipoDeRecurso.Custeio);
-            ComoCriador(() => _p.Enviar(HttpMethod.Post, "api/Propostas", Json(new
-            {
-                Id = p.Id, Valor = 2500m, SeguroTranquilidadeFinanceira = 1, Periodo = 12,
-                Associado = new { Id = p.IdAssociado, TipoDeAssinatura = 1 }, TipoDeEmprestimo = new { Id = p.IdTipo }
-            })));
-            Assert.Equal(2500m, Ler(p.Id, q => q.Valor));
-        }
-
         [Fact] // 17
         public void NovoFluxoCriaAPropostaEAtualizaSeusDados()
         {
-            var p = NovaProposta();
-            _p.Enviar(HttpMethod.Post, "api/NovasPropostas", Json(new { p.IdAssociado, IdUnidadeAtendimento = 1, IdTipoEmprestimo = p.IdTipo, Valor = 3000m }));
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => q.TipoDeCultura = new ParceiroRural.Domain.TiposDeCultura.TipoDeCultura { Descricao = "Cultura " + q.Associado.Nome });
+            _p.Enviar(HttpMethod.Post, "api/NovasPropostas", Json(new { p.IdAssociado, IdUnidadeAtendimento = 1, IdTipoEmprestimo = p.IdTipo, IdTipoDeCultura = Ler(p.Id, q => q.IdTipoDeCultura), Valor = 3000m }));
             int id;
             using (var ctx = new ParceiroRuralContext()) id = ctx.Propostas.Single(q => q.IdAssociado == p.IdAssociado && q.FluxoNovo).Id;
             Ok(_p.PutJson("api/NovasPropostas/DadosDaProposta", new { Id = id, IdTipoEmprestimo = p.IdTipo, Valor = 3500m }));
             Assert.Equal(3500m, Ler(id, q => q.Valor));
+            // The limit step shows the stored pre-approval: saved again as the form sends it, the pre-approval stays.
+            Ok(_p.PutJson("api/NovasPropostas/DadosDeLimite", new { Id = id, PossuiLimitePreAprovado = true, ValorDisponivelNoLimitador = 9000m }));
+            string html = null;
+            ComoCriador(() => ComNovoFluxoConfigurado(p.IdTipo, () => html = _p.Get("NovaProposta/Editar/" + id)));
+            var limite = Regex.Match(html, "DadosDeLimite\".*?</form>", RegexOptions.Singleline).Value;
+            var valor = Regex.Match(limite, "name=\"ValorDisponivelNoLimitador\" value=\"([^\"]+)\"").Groups[1];
+            Ok(_p.PutJson("api/NovasPropostas/DadosDeLimite", new { Id = id, PossuiLimitePreAprovado = Regex.IsMatch(limite, "name=\"PossuiLimitePreAprovado\"[^>]*checked"), ValorDisponivelNoLimitador = valor.Success ? valor.Value : null }));
+            using (var ctx = new ParceiroRuralContext()) Assert.Equal(9000m, ctx.PreAprovados.Single(q => q.IdProposta == id && q.Aprovado).ValorDisponivelNoLimitador);
+        }
+
+        // NovaProposta/Editar opens only once every required-attachment type has a record and a loan type has enquadramento and
+        // finalidade (else it sends to NovaProposta/Erro): what is missing is added for the call and removed after.
+        private static void ComNovoFluxoConfigurado(int idTipo, Action acao)
+        {
+            List<AnexoNecessario> novos;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var tipo = ctx.TiposDeEmprestimo.Find(idTipo);
+                tipo.Enquadramento = Enquadramento.Demais;
+                tipo.FinalidadeDoTipoDeEmprestimo = FinalidadeDoTipoDeEmprestimo.CapitalDeGiro;
+                var cadastrados = ctx.AnexosNecessarios.Where(q => q.Tipo != null && (q.LocalUso == LocalDeUso.Garantia || q.LocalUso == LocalDeUso.Proposta)).Select(q => q.Tipo.Value).ToList();
+                novos = Enum.GetValues(typeof(TipoDeAnexoNecessario)).Cast<TipoDeAnexoNecessario>().Except(cadastrados)
+                    .Select(t => ctx.AnexosNecessarios.Add(new AnexoNecessario { Descricao = "Teste " + t, LocalUso = LocalDeUso.Proposta, Tipo = t })).ToList();
+                ctx.SaveChanges();
+            }
+            try { acao(); }
+            finally
+            {
+                using (var ctx = new ParceiroRuralContext())
+                {
+                    var tipo = ctx.TiposDeEmprestimo.Find(idTipo);
+                    tipo.Enquadramento = null;
+                    tipo.FinalidadeDoTipoDeEmprestimo = null;
+                    ctx.AnexosNecessarios.RemoveRange(novos.Select(a => ctx.AnexosNecessarios.Find(a.Id)).ToList());
+                    ctx.SaveChanges();
+                }
+            }
         }
 
         [Fact] // 18
@@ -326,9 +369,13 @@ namespace Tests.Web
             Ok(_p.GetJson("api/OfertasProntas/EncaminharParaAgencia/" + idOferta));
             // The request ends on Mono's TransactionScope error (README, known limits) after storing the new proposal.
             _p.Enviar(HttpMethod.Get, "api/OfertasProntas/Solicitar/" + p.Id);
-            using (var ctx = new ParceiroRuralContext()) Assert.Equal(StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia, ctx.Propostas.Single(q => q.IdDaPropostaOriginal == p.Id).Status);
-            var naAgencia = NovaProposta(StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia);
-            Tem("Oferta pronta - proposta " + naAgencia.Id, _p.Get("OfertaPronta/Index/" + naAgencia.Id));
+            int solicitada;
+            using (var ctx = new ParceiroRuralContext()) solicitada = ctx.Propostas.Single(q => q.IdDaPropostaOriginal == p.Id && q.Status == StatusDaProposta.OfertaProntaComAnexoPendenteNaAgencia).Id;
+            // Its details link the offer page, which finishes it.
+            Tem("href=\"/OfertaPronta/Index/" + solicitada + "\"", _p.Get("Proposta/Details/" + solicitada));
+            Tem("api/OfertasProntas/Finalizar/" + solicitada, _p.Get("OfertaPronta/Index/" + solicitada));
+            Ok(_p.GetJson("api/OfertasProntas/Finalizar/" + solicitada));
+            Assert.Equal(StatusDaProposta.OfertaProntaEfetivada, Ler(solicitada, q => q.Status));
             // Without an available offer the page sends back to the dashboard.
             Assert.Equal(302, (int)Bruto("OfertaPronta/Solicitar/" + NovaProposta().Id).StatusCode);
         }

@@ -16,6 +16,8 @@ namespace ParceiroRural.Domain.ViewModels
 
         public string Motivo { get; set; }
 
+        public string DescricaoDoAnexoNecessario { get; set; }
+
         /// <summary>
         /// Converter never fills Anexo, so callers must set it themselves.
         /// </summary>

@@ -12,6 +12,10 @@ using ParceiroRural.Domain.Lojistas;
 using ParceiroRural.Domain.FontesDeRecurso;
 using ParceiroRural.Domain.Helpers;
 using ParceiroRural.Domain.DeclaracoesDeResponsabilidadeAmbiental;
+using ParceiroRural.Domain.PreFormalisticasBndes;
+using ParceiroRural.Domain.Gerais;
+using ParceiroRural.Domain.Dossies;
+using ParceiroRural.Domain.AnalisesSureg;
 using IronBug.Mappers.Configuration;
 
 namespace DraleVel.Mapping
@@ -31,6 +35,8 @@ namespace DraleVel.Mapping
                 .ForMember(dest => dest.TemPropostaRelacionada, o => o.MapFrom(src => src.IdProposta != null));
             CreateMap<PrePropostaDoLojista, PrePropostaDoLojistaListViewModel>()
                 .ForMember(dest => dest.NomeDaAgencia, o => o.MapFrom(src => src.UnidadeDeAtendimento.Nome));
+            CreateMap<Associado, AssociadoViewModel>()
+                .ForMember(dest => dest.NomeDaUnidadeDeAtendimento, o => o.MapFrom(src => src.UnidadeDeAtendimento.Nome));
         }
 
         private void AnexoToAnexoViewModelMapping(Anexo anexo, AnexoViewModel viewModel)
@@ -67,11 +73,33 @@ namespace DraleVel.Mapping
             viewModel.Saldo = domain.Saldo();
         }
 
+        private void DebitoDeRateioToDebitoDeRateioViewModel(DebitoDeRateio domain, DebitoDeRateioViewModel viewModel)
+        {
+            viewModel.FonteDeRecurso = domain.Rateio?.FonteDeRecurso?.Descricao;
+        }
+
+        private void DocumentoDaFormalizacaoAnexoToViewModel(DocumentoDaFormalizacaoAnexo domain, DocumentoDaFormalizacaoAnexoViewModel viewModel)
+        {
+            viewModel.NomeDoArquivo = domain.Anexo?.NomeArquivo;
+            viewModel.NomeDoAnexoNecessario = domain.Anexo?.AnexoNecessario?.Descricao;
+            viewModel.NomeDoAnalista = domain.UsuarioQueAnalisou?.Nome;
+        }
+
         private void DeclaracaoDeResponsabilidadeAmbientalToViewModel(DeclaracaoDeResponsabilidadeAmbiental domain, DeclaracaoDeResponsabilidadeAmbientalViewModel viewModel)
         {
             viewModel.Nome = domain.Cidade?.Nome;
             viewModel.Uf = domain.Cidade?.Uf;
             viewModel.PossuiArquivo = domain.CaminhoDoArquivo != null;
+        }
+
+        private void ParecerDoAnexoDoDossieToViewModel(ParecerDoAnexoDoDossie domain, ParecerDoAnexoDoDossieViewModel viewModel)
+        {
+            viewModel.NomeDoColaborador = domain.Colaborador?.Usuario?.Nome;
+        }
+
+        private void AnaliseSuregAnexoToViewModel(AnaliseSuregAnexo domain, AnaliseSuregAnexoViewModel viewModel)
+        {
+            viewModel.DescricaoDoAnexoNecessario = domain.Anexo?.AnexoNecessario?.Descricao;
         }
     }
 }

@@ -12,6 +12,7 @@ namespace ParceiroRural.Domain.ViewModels.Propostas
     public sealed record CapacidadeDePagamentoDaPropostaEditadaViewModel
     {
         public decimal ValorAFinanciar { get; set; }
+        public string PropostasIncluidasNoCalculo { get; set; }
         public decimal BacenCusteio { get; set; }
         public decimal BacenTotal { get; set; }
         public decimal BacenAcimaDe360Dias { get; set; }
@@ -49,6 +50,7 @@ namespace ParceiroRural.Domain.ViewModels.Propostas
             var capacidadeDePagamentoConvertida = new CapacidadeDePagamentoDaPropostaEditadaViewModel
             {
                 ValorAFinanciar = capacidadeDePagamento.ValorAFinanciar,
+                PropostasIncluidasNoCalculo = capacidadeDePagamento.PropostasIncluidasNoCalculo,
                 BacenCusteio = capacidadeDePagamento.BacenCusteio,
                 BacenTotal = capacidadeDePagamento.BacenTotal,
                 BacenAcimaDe360Dias = capacidadeDePagamento.BacenAcimaDe360Dias,
