@@ -105,6 +105,21 @@ namespace Tests.Web
         }
 
         [Fact]
+        public void Job95_ImportacaoDeTelefoneDosAssociadosFormataOCelular()
+        {
+            Assert.Contains("name=\"TelefoneDosAssociados\"", _p.Get("ImportacaoDeTelefoneDosAssociados/Index"));
+            var d = Documento();
+            var conta = d.Substring(0, 5) + "-" + d.Substring(5, 1);
+            var idAssociado = Banco.Valor(@"INSERT INTO associado (idunidadeatendimento, idcidade, nome, contacorrente, documento, tipodocumento, dataatualizado,
+ gostariadereceberinformacoesviasms, tipodeassinatura) VALUES (1, 1, @p0, @p1, @p2, 1, now(), 0, 1) RETURNING id", "Celular " + d, conta, d);
+            // Phone; mobile; account (6 digits): the first number with 8 or 9 as its third digit, ten digits getting a 9.
+            var (resposta, mensagem) = Importar("ImportacaoDeTelefoneDosAssociados", "TelefoneDosAssociados", "telefones.CSV", $"6133334444;6187654321;{d.Substring(0, 6)}\n");
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            Assert.Contains("Importação efetuada com sucesso!", mensagem);
+            Assert.Equal("(61) 98765-4321", Banco.Valor("SELECT celular FROM associado WHERE id = @p0", idAssociado));
+        }
+
+        [Fact]
         public void Job96_ImportacaoDoBacenSomaAsColunasPorDocumento()
         {
             Assert.Contains("name=\"Bacen\"", _p.Get("ImportacaoDeBacen/Index"));
@@ -160,6 +175,24 @@ namespace Tests.Web
                 Assert.Equal(new[] { ("12345-6", "FULANO DE TAL", 1500.50m, 200m), ("65432-1", "BELTRANO", 300m, 0m) },
                     linhas.Select(q => (q.ContaCorrente, q.Nome, q.Saldo, q.SaldoAvalista)));
             }
+        }
+
+        [Fact]
+        public void Job96_ImportacaoDoLimiteDoCartaoGuardaOsCentavos()
+        {
+            Assert.Contains("name=\"LimiteDoCartao\"", _p.Get("ImportacaoDoLimiteDoCartao/Index"));
+            // Header, then ';'-separated lines: the account in column 10, the limit (decimal comma) in column 17; a zero limit is skipped.
+            string Linha(string conta, string limite)
+            {
+                var colunas = Enumerable.Repeat("x", 17).ToArray();
+                colunas[9] = conta; colunas[16] = limite;
+                return string.Join(";", colunas);
+            }
+            var (resposta, mensagem) = Importar("ImportacaoDoLimiteDoCartao", "LimiteDoCartao", "limites.CSV", "cabecalho\n" + Linha("123456", "321,50") + "\n" + Linha("654321", "0,00") + "\n");
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            Assert.Contains("Importação efetuada com sucesso!", mensagem);
+            using (var ctx = new ParceiroRuralContext())
+                Assert.Equal(new[] { ("12345-6", 321.50m) }, ctx.LimitesDoCartao.Select(q => new { q.ContaCorrente, q.Valor }).ToList().Select(q => (q.ContaCorrente, q.Valor)));
         }
 
         [Fact]

@@ -63,8 +63,7 @@ namespace ParceiroRural.Domain.Importacoes
 
             celular = celular.Insert(0, "(");
             celular = celular.Insert(3, ") ");
-            celular = celular.Insert(6, " ");
-            celular = celular.Insert(11, "-");
+            celular = celular.Insert(10, "-");
             return celular;
         }
     }

@@ -28,8 +28,8 @@ namespace ParceiroRural.Domain.Importacoes
 
       foreach (var linha in linhas.Skip(1))
       {
-        // Splitting on both ';' and ',' means a comma inside a field shifts the column positions.
-        var colunas = linha.Split(';', ',');
+        // Split on ';' alone: the limit keeps its decimal comma.
+        var colunas = linha.Split(';');
         var contaCorrente = StringHelper.AccountFormat(colunas[9]);
         var limite = DecimalHelper.ToDecimal(colunas[16], App.CulturaPadrao);
         // Rows with a zero limit are not stored.
