@@ -20,7 +20,7 @@ namespace ParceiroRural.Context.Types.AnalisesSureg
             HasRequired(q => q.AnaliseSureg).WithOptional(q => q.AnaliseCoordenador);
             HasOptional(q => q.HistoricoAnaliseSureg).WithMany().HasForeignKey(q => q.IdHistoricoAnaliseSureg);
             HasRequired(q => q.Colaborador).WithMany().HasForeignKey(q => q.IdColaborador);
-            HasMany(q => q.HistoricosAnaliseCoordenador).WithOptional().HasForeignKey(q => q.IdAnaliseCoordenador);
+            HasMany(q => q.HistoricosAnaliseCoordenador).WithRequired().HasForeignKey(q => q.IdAnaliseCoordenador);
         }
     }
 }
