@@ -12,7 +12,7 @@ namespace ParceiroRural.Context.Types.AnalisesSureg
             Property(q => q.IdProposta).HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None);
 
             // Proposta is the principal; AnaliseSureg is the dependent and takes its key from it.
-            HasRequired(q => q.Proposta).WithRequiredDependent(q => q.AnaliseSureg);
+            HasRequired(q => q.Proposta).WithOptional(q => q.AnaliseSureg);
             HasRequired(q => q.Colaborador).WithMany().HasForeignKey(q => q.IdColaborador);
             HasOptional(q => q.TipoDeSeguro).WithMany().HasForeignKey(q => q.IdTipoDeSeguro);
             HasOptional(q => q.TipoDeInstrumentoDeCredito).WithMany().HasForeignKey(q => q.IdTipoDeInstrumentoDeCredito);
