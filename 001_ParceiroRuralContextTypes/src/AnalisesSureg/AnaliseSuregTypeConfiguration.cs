@@ -22,14 +22,14 @@ namespace ParceiroRural.Context.Types.AnalisesSureg
             HasOptional(q => q.AnaliseCoordenador).WithRequired(q => q.AnaliseSureg);
             HasOptional(q => q.HistoricoDaProposta).WithMany().HasForeignKey(q => q.IdHistoricoProposta);
 
-            // Instalments, capacity history and return reasons may exist with a null
-            // IdAnaliseSureg; attachments, signers and history rows may not.
-            HasMany(q => q.Parcelas).WithOptional().HasForeignKey(q => q.IdAnaliseSureg);
+            // Capacity history may exist with a null IdAnaliseSureg; instalments, return reasons,
+            // attachments, signers and history rows may not.
+            HasMany(q => q.Parcelas).WithRequired().HasForeignKey(q => q.IdAnaliseSureg);
             HasMany(q => q.AnalisesSuregAnexo).WithRequired().HasForeignKey(q => q.IdAnaliseSureg);
             HasMany(q => q.Assinantes).WithRequired().HasForeignKey(q => q.IdAnaliseSureg);
             HasMany(q => q.HistoricosDaAnaliseSureg).WithRequired().HasForeignKey(q => q.IdAnaliseSureg);
             HasMany(q => q.HistoricosDaCapacidadeDePagamento).WithOptional().HasForeignKey(q => q.IdAnaliseSureg);
-            HasMany(q => q.MotivosDeDevolucaoDaAnaliseDaSureg).WithOptional().HasForeignKey(q => q.IdAnaliseSureg);
+            HasMany(q => q.MotivosDeDevolucaoDaAnaliseDaSureg).WithRequired().HasForeignKey(q => q.IdAnaliseSureg);
 
             // Many-to-many with no entity class; link rows live in AnaliseSuregSistemaDeProducao
             // with the two keys below.

@@ -9,8 +9,8 @@ namespace ParceiroRural.Context.Types.AnalisesSureg
         {
             HasKey(q => q.Id);
 
-            // Required here, while AnaliseSureg maps the same key as optional; the two
-            // declarations of IdAnaliseSureg disagree.
+            // Required here, as AnaliseSureg maps the same key as required; the two
+            // declarations of IdAnaliseSureg agree.
             HasRequired(q => q.AnaliseSureg).WithMany().HasForeignKey(q => q.IdAnaliseSureg);
         }
     }
