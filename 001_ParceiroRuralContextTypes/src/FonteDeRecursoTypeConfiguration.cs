@@ -17,9 +17,9 @@ namespace ParceiroRural.Context.Types
             Property(q => q.Descricao)
                 .HasMaxLength(255);
 
-            // Mapped optional from this side though the link entity declares it required.
+            // Mapped required from this side, as the link entity declares it.
             HasMany(q => q.FontesDeRecursoTipoEmprestimo)
-                .WithOptional()
+                .WithRequired()
                 .HasForeignKey(q => q.IdFonteDeRecurso);
 
             // Every allocation must belong to a funding source.
