@@ -19,6 +19,7 @@ namespace ParceiroRural.Context.Migrations
             // Nullable so existing attachments are accepted without a category; a required column
             // would need a default value for them.
             AddColumn("dbo.Anexo", "IdCategoriaDoAnexo", c => c.Int(nullable: true));
+            CreateIndex("dbo.Anexo", "IdCategoriaDoAnexo");
             AddForeignKey("dbo.Anexo", "IdCategoriaDoAnexo", "dbo.CategoriaDoAnexo", "Id");
         }
         
@@ -27,6 +28,7 @@ namespace ParceiroRural.Context.Migrations
             // Must precede DropTable, which fails while this key still references the table.
             DropForeignKey("dbo.Anexo", "IdCategoriaDoAnexo", "dbo.CategoriaDoAnexo");
             DropIndex("dbo.Anexo", new[] { "IdCategoriaDoAnexo" });
+            DropColumn("dbo.Anexo", "IdCategoriaDoAnexo");
             DropTable("dbo.CategoriaDoAnexo");
         }
     }
