@@ -14,8 +14,8 @@ namespace ParceiroRural.Context.Types
 
             HasRequired(p => p.Perito).WithMany().HasForeignKey(p => p.IdPerito);
 
-            // Claims point here through their current-complement key, which is required.
-            HasMany(q => q.Proagros).WithRequired().HasForeignKey(q => q.IdComplementoGerenteTecnicoAtual);
+            // Claims point here through their current-complement key, which is optional.
+            HasMany(q => q.Proagros).WithOptional().HasForeignKey(q => q.IdComplementoGerenteTecnicoAtual);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace ParceiroRural.Context.Types
 
             HasOptional(q => q.ProagroLaudoAssinado).WithMany().HasForeignKey(q => q.IdLaudoAssinadoAtual);
 
-            HasRequired(q => q.ProagroComplementoGerenteTecnico).WithMany().HasForeignKey(p => p.IdComplementoGerenteTecnicoAtual);
+            HasOptional(q => q.ProagroComplementoGerenteTecnico).WithMany().HasForeignKey(p => p.IdComplementoGerenteTecnicoAtual);
         }
     }
 }

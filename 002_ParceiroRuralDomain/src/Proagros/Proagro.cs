@@ -15,7 +15,7 @@ namespace ParceiroRural.Domain.Proagros
         public StatusDoProagro Status { get; set; }
         public DateTime? DataFinalizado { get; set; }
         public int? IdSolicitacaoAtual { get; set; }
-        public int IdComplementoGerenteTecnicoAtual { get; set; }
+        public int? IdComplementoGerenteTecnicoAtual { get; set; }
         public int? IdLaudoAssinadoAtual { get; set; }
         public int? IdEnvioGerenciaAtual { get; set; }
 
