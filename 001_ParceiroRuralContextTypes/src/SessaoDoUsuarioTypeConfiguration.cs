@@ -21,7 +21,7 @@ namespace ParceiroRural.Context.Types {
             // Usuario is principal: a user can exist without a session, never a session without
             // its user.
             this.HasRequired(q => q.Usuario)
-                .WithRequiredPrincipal();
+                .WithOptional();
 
             this.Property(q => q.Token);
         }
