@@ -16,7 +16,7 @@ namespace ParceiroRural.Context.Types {
             this.Property(q => q.IdUsuario)
                 .HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             
-            HasOptional(q => q.TecnicoAgronomoGerente).WithMany().HasForeignKey(q => q.IdGerente);
+            HasOptional(q => q.TecnicoAgronomoGerente).WithMany(q => q.TecnicosAgronomos).HasForeignKey(q => q.IdGerente);
 
             // Technicians without an inspection company keep IdEmpresaDePericia null.
             HasOptional(q => q.EmpresaDePericia).WithMany().HasForeignKey(q => q.IdEmpresaDePericia);
@@ -25,7 +25,7 @@ namespace ParceiroRural.Context.Types {
             // both foreign keys stay nullable.
             HasMany(q => q.Propostas).WithOptional().HasForeignKey(q => q.IdTecnicoAgronomo);
 
-            HasMany(q => q.TecnicosAgronomos).WithOptional().HasForeignKey(q => q.IdGerente);
+            HasMany(q => q.TecnicosAgronomos).WithOptional(q => q.TecnicoAgronomoGerente).HasForeignKey(q => q.IdGerente);
 
             // Every ComplementosGerenteTecnico row must point to an existing technician through
             // IdPerito.
