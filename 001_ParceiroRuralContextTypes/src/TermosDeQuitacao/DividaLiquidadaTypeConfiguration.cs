@@ -21,9 +21,9 @@ namespace ParceiroRural.Context.Types.TermosDeQuitacao
             this.Property(q => q.DataDeVencimento)
                 .HasColumnType("date");
 
-            // Optional term that shares this debt's key; a term row requires its settled debt.
-            this.HasOptional(q => q.TermoDeQuitacao)
-                .WithRequired();
+            // No column of this table points to the term; the term points here through
+            // IdDividaLiquidada.
+            this.Ignore(q => q.TermoDeQuitacao);
 
             // Every settled debt must name a credit instrument type.
             this.HasRequired(q => q.TipoDeInstrumentoDeCredito)
