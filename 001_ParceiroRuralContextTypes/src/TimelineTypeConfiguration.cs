@@ -6,8 +6,7 @@ namespace ParceiroRural.Context.Types {
         public TimelineTypeConfiguration() {
 
             // Timeline rows belong to a proposal and are distinguished by Tipo.
-            HasKey(q => q.IdProposta);
-            HasKey(q => q.Tipo);
+            HasKey(q => new { q.IdProposta, q.Tipo });
         }
     }
 }
