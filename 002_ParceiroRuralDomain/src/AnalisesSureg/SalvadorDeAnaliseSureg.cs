@@ -228,12 +228,7 @@ namespace ParceiroRural.Domain.AnalisesSureg
                 _proposta.IdTipoDeManejo = null;
             }
 
-            if (_proposta.TipoDeCultura == null || !_proposta.TipoDeCultura.SolicitarTipoDeAdDoSolo)
-            {
-                _proposta.IdTipoDeAdDoSolo = null;
-            }
-
-            if (_proposta.TipoDeSubcultura == null || !_proposta.TipoDeSubcultura.TipoDeCultura.SolicitarTipoDeAdDoSolo)
+            if ((_proposta.TipoDeCultura ?? _proposta.TipoDeSubcultura?.TipoDeCultura)?.SolicitarTipoDeAdDoSolo != true)
             {
                 _proposta.IdTipoDeAdDoSolo = null;
             }
@@ -633,7 +628,7 @@ namespace ParceiroRural.Domain.AnalisesSureg
 
             foreach (var motivo in motivosParaAdicionar)
             {
-                _context.AnalisesSuregAnexoMotivoAnexo.Add(new AnaliseSuregAnexoMotivoAnexo { IdMotivoAnexo = motivo.Id });
+                analise.AnalisesSuregAnexoMotivoAnexo.Add(new AnaliseSuregAnexoMotivoAnexo { IdMotivoAnexo = motivo.Id });
             }
 
             foreach (var motivo in motivosParaRemover)
