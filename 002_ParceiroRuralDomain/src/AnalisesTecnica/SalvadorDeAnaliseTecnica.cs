@@ -112,7 +112,7 @@ namespace ParceiroRural.Domain.AnalisesTecnica
 
         private void AtualizarQuantidadeDaProposta()
         {
-            _proposta.QuantidadeUnidadeMedida = _proposta.QuantidadeUnidadeMedida;
+            _proposta.QuantidadeUnidadeMedida = _viewModel.QuantidadeUnidadeMedida;
             _context.SaveChanges();
         }
     }
