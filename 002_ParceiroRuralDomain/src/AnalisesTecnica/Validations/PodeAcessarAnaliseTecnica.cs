@@ -15,7 +15,7 @@ namespace ParceiroRural.Domain.AnalisesTecnica.Validations
         {
             Add(new PropostaDeveExistir(proposta));
             Add(new UsuarioDeveSerTecnicoParaAcessar(usuario));
-            // Compares user Id to the proposal's technician, so neither argument may be null when
+            // Compares user Id to the proposal's technician, so the user may not be null when
             // checked.
             Add(new UsuarioDeveSerResponsavelPelaAnaliseTecnica(proposta, usuario));
             Add(new PropostaDeveEstarEmAnaliseTecnica(proposta));

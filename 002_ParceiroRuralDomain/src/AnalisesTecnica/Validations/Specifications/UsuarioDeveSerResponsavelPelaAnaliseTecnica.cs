@@ -20,8 +20,8 @@ namespace ParceiroRural.Domain.AnalisesTecnica.Validations.Specifications
 
         public bool IsSatisfiedBy()
         {
-            // Both objects must be non-null; a null user throws instead of failing the rule.
-            return _proposta.IdTecnicoAgronomo == _usuario.Id;
+            // A missing proposal fails the rule; a null user throws instead of failing the rule.
+            return _proposta != null && _proposta.IdTecnicoAgronomo == _usuario.Id;
         }
 
         public string ErrorMessage()
