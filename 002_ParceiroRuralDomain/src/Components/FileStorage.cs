@@ -110,9 +110,9 @@ namespace ParceiroRural.Domain.Components
                     return;
                 }
 
-                // The first file whose full path contains the reference is deleted, so a reference
-                // that is a substring of another can match the wrong file.
-                string file = Directory.GetFiles(directory).FirstOrDefault(q => q.Contains(blob.Reference));
+                // The first file whose name, with or without its extension, equals the reference is
+                // deleted (the declarations pass their stored name, extension included).
+                string file = Directory.GetFiles(directory).FirstOrDefault(q => Path.GetFileName(q) == blob.Reference || Path.GetFileNameWithoutExtension(q) == blob.Reference);
                 if (file == null)
                 {
                     return;
