@@ -54,6 +54,7 @@ namespace ParceiroRural.Domain.Dashboard
         /// </summary>
         public IEnumerable<Painel> Gerar(int idUsuario)
         {
+            _telaDePesquisa = false;
             CriarFiltros(idUsuario);
             return _filtros.GroupBy(q => q.Grupo())
                            .Select(g => new Painel
@@ -98,6 +99,8 @@ namespace ParceiroRural.Domain.Dashboard
 
         private void CriarFiltros(int idUsuario)
         {
+            _filtros = new List<FiltroDeProposta>();
+
             // The user is loaded once here and then shared by every role's filter set.
             _usuario = _context.Usuarios.Find(idUsuario);
 
