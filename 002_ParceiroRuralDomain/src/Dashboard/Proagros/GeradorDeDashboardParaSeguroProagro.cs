@@ -38,6 +38,7 @@ namespace ParceiroRural.Domain.Dashboard.Proagros
         /// </summary>
         public IEnumerable<Painel> Gerar(int idUsuario)
         {
+            _telaDePesquisa = false;
             CriarFiltros(idUsuario);
                 
             // Panels follow the order in which each group first appears in the filter list,
@@ -83,11 +84,12 @@ namespace ParceiroRural.Domain.Dashboard.Proagros
         }
 
         /// <summary>
-        /// Filters are appended to the existing list, so calling this twice on the same instance
-        /// adds every filter again.
+        /// Filters are built into a new list on each call, so calling this twice on the same
+        /// instance does not add any filter again.
         /// </summary>
         private void CriarFiltros(int idUsuario)
         {
+            _filtros = new List<FiltroDeSeguroProagro>();
             _usuario = _context.Usuarios.Find(idUsuario);
             _filtros.Add(new Proagros.Geral.FiltroTodos().Visibilidade(_telaDePesquisa).Grupo("Geral"));
             _filtros.AddRange(new Proagros.Sureg.FiltrosSureg(_usuario));
