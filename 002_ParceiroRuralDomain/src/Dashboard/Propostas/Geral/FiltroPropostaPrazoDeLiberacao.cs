@@ -25,11 +25,11 @@ namespace ParceiroRural.Domain.Dashboard.Propostas.Geral
 
         /// <summary>
         /// Only unreleased operations whose loan type asks for deadline monitoring are included.
-        /// DiffDays from today to a past registration date is negative, so such operations always
-        /// pass the upper bound.
+        /// DiffDays counts the days elapsed from the registration date to today, which must not
+        /// exceed the release deadline.
         /// </summary>
         public override Expression<Func<Proposta, bool>> Predicate() => p => p.AnaliseCelulaDigitacao != null && p.AnaliseCelulaDigitacao.DataOperacaoCadastrada != null
         && p.AnaliseCelulaDigitacao.DataOperacaoCadastrada >= _dataDeCorte && p.AnaliseCelulaDigitacao.DataDaLiberacaoDeCredito == null && p.TipoDeEmprestimo.MonitorarPrazoParaLiberarOperacao
-        && DbFunctions.DiffDays(DateTime.Today, p.AnaliseCelulaDigitacao.DataOperacaoCadastrada) <= _prazoParaLiberarOperacao;
+        && DbFunctions.DiffDays(p.AnaliseCelulaDigitacao.DataOperacaoCadastrada, DateTime.Today) <= _prazoParaLiberarOperacao;
     }
 }
