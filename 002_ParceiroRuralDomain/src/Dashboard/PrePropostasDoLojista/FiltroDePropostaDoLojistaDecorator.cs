@@ -6,8 +6,7 @@ using ParceiroRural.Domain.Lojistas;
 namespace ParceiroRural.Domain.Dashboard.PrePropostasDoLojista
 {
     /// <summary>
-    /// Forwards every member except Visivel to the wrapped filter. Visivel stays at the base
-    /// default unless the visibility decorator is applied.
+    /// Forwards every member to the wrapped filter, so a subclass overrides only what it changes.
     /// </summary>
     internal class FiltroDePropostaDoLojistaDecorator : FiltroDePrePropostaDoLojista
     {
@@ -24,5 +23,6 @@ namespace ParceiroRural.Domain.Dashboard.PrePropostasDoLojista
         public override string Texto() => _filtro.Texto();
         public override string Aba() => _filtro.Aba();
         public override string Grupo() => _filtro.Grupo();
+        public override bool Visivel() => _filtro.Visivel();
     }
 }

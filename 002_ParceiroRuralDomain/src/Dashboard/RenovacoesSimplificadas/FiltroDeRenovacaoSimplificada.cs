@@ -21,8 +21,8 @@ namespace ParceiroRural.Domain.Dashboard.RenovacoesSimplificadas
     }
 
     /// <summary>
-    /// Base decorator. It forwards only Predicate and Texto to the wrapped filter. The other
-    /// members use this class's own defaults unless a subclass overrides them.
+    /// Base decorator. It forwards every member to the wrapped filter unless a subclass
+    /// overrides it.
     /// </summary>
     internal class FiltroDeRenovacaoSimplificadaDecorator : FiltroDeRenovacaoSimplificada
     {
@@ -35,5 +35,9 @@ namespace ParceiroRural.Domain.Dashboard.RenovacoesSimplificadas
         
         public override Expression<Func<RenovacaoSimplificada, bool>> Predicate() => _filtro.Predicate();
         public override string Texto() => _filtro.Texto();
+        public override bool Prioridade() => _filtro.Prioridade();
+        public override string Grupo() => _filtro.Grupo();
+        public override string Aba() => _filtro.Aba();
+        public override bool Visivel() => _filtro.Visivel();
     }
 }
