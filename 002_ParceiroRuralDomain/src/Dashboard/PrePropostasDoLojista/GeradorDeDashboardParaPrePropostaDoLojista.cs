@@ -38,6 +38,7 @@ namespace ParceiroRural.Domain.Dashboard.PrePropostasDoLojista
 
         public IEnumerable<Painel> Gerar(int idUsuario)
         {
+            _telaDePesquisa = false;
             CriarFiltros(idUsuario);
             // Each counter runs its own Count query against the database, one per visible filter;
             // the panels are built lazily, so these queries run only when the result is
@@ -87,8 +88,9 @@ namespace ParceiroRural.Domain.Dashboard.PrePropostasDoLojista
 
         private void CriarFiltros(int idUsuario)
         {
-            // Filters are appended to the field, so calling this twice on one instance adds them
-            // again and numbers them from one again.
+            // Filters are built into a new list on each call, so calling this twice on one
+            // instance does not add them again.
+            _filtros = new List<FiltroDePrePropostaDoLojista>();
             _usuario = _context.Usuarios.Find(idUsuario);
 
             _filtros.Add(new FiltroTodas()

@@ -87,7 +87,7 @@ namespace ParceiroRural.Domain.Dashboard.RenovacoesSimplificadas
         {
             _usuario = _context.Usuarios.Find(idUsuario);
 
-            _filtros.AddRange(new FiltrosCriadorProposta(_usuario).Filtros());
+            _filtros = new List<FiltroDeRenovacaoSimplificada>(new FiltrosCriadorProposta(_usuario).Filtros());
 
             var id = 0;
             foreach (var filtro in _filtros)

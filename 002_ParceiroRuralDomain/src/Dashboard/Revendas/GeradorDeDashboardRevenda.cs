@@ -42,6 +42,7 @@ namespace ParceiroRural.Domain.Dashboard.Revendas
         {
             // The GroupBy/Select is deferred: the counts run against the database when the result
             // is enumerated, so the context must still be alive then.
+            _telaDePesquisa = false;
             CriarFiltros(idUsuario);
 
             // One panel per group name; filters whose group is null fall into a null-keyed group.
@@ -85,6 +86,7 @@ namespace ParceiroRural.Domain.Dashboard.Revendas
 
         private void CriarFiltros(int idUsuario)
         {
+            _filtros = new List<FiltroDeRevenda>();
             // Find returns null for an unknown id, which makes the next line throw.
             _usuario = _context.Usuarios.Find(idUsuario);
 
