@@ -28,10 +28,10 @@ namespace ParceiroRural.Domain.Dashboard.Revendas.EmpresasRevenda
                 StatusDaProposta.BndesPrimeiraAnaliseNaGopSolicitacaoDeAjuste
             };
 
-            // && binds tighter than ||, so the statusDeAnalise branch does not check cancellation
-            // or a null proposal.
-            return r => r.DataDeCancelamento == null && r.Proposta != null && statuses.Contains(r.Proposta.Status) ||
-                            statusDeAnalise.Contains(r.Proposta.Status);
+            // Both status branches require the request to be uncancelled and to have a
+            // proposal.
+            return r => r.DataDeCancelamento == null && r.Proposta != null && (statuses.Contains(r.Proposta.Status) ||
+                            statusDeAnalise.Contains(r.Proposta.Status));
         }
     }
 }
