@@ -23,7 +23,7 @@ namespace ParceiroRural.Domain.Dossies.Validations.Specifications
             // An empty review list has no rejection, so the result is false.
             if (_proposta.PareceresDoAnexoDoDossie.Any(q => q.Status == StatusDoAnexoDoDossie.Rejeitado))
             {
-                return _proposta.PareceresDoAnexoDoDossie.All(q => q.Status != StatusDoAnexoDoDossie.NaoAnalisado);
+                return _proposta.PareceresDoAnexoDoDossie.All(q => q.Status != null && q.Status != StatusDoAnexoDoDossie.NaoAnalisado);
             }
 
             return false;
