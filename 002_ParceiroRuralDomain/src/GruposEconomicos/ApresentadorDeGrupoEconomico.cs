@@ -157,6 +157,8 @@ namespace ParceiroRural.Domain.GruposEconomicos
                 // First matches the earliest member with this document, so guarantor duplicates
                 // never receive central-bank totals.
                 var associado = _grupoEconomico.Associados.First(q => q.Documento == item.Documento);
+                if(associado.DataDeAtualizacao > item.DataDeAtualizacao)
+                    continue;
                 // Keeps the proponent's figure taken from the proposal whenever it is positive; a
                 // zero figure is still replaced by the central-bank record.
                 if(associado.ContaCorrente == _contaCorrenteDoProponente
