@@ -45,7 +45,7 @@ namespace ParceiroRural.Domain.Helpers
                 IdCapacidadeDePagamento = capacidadeDePagamento.IdProposta,
                 ManutencaoFamiliar = capacidadeDePagamento.ManutencaoFamiliar,
                 MotivoDoValorADesconsiderarDoBacen = capacidadeDePagamento.MotivoDoValorADesconsiderarDoBacen,
-                PatrimonioDoAvalista = capacidadeDePagamento.PatrimonioDoProponente,
+                PatrimonioDoAvalista = capacidadeDePagamento.Proposta?.Avalistas.Sum(q => q.Patrimonio ?? 0M) ?? 0M,
                 PatrimonioDoProponente = capacidadeDePagamento.PatrimonioDoProponente,
                 PorcentagemDeEncargos = capacidadeDePagamento.PorcentagemDeEncargos,
                 ReceitaTotalAgropecuaria = capacidadeDePagamento.ReceitaTotalAgropecuaria,
