@@ -65,10 +65,10 @@ namespace ParceiroRural.Domain.Helpers
             // Groups are exclusive, so at most one branch sets the result.
             if (PossuiProducaoTotalEsperadaPecuaria(cpr))
             {
-                int? quantidadeDeAnimais = cpr.QuantidadeDeAnimais;
+                decimal? quantidadeDeAnimais = cpr.QuantidadeDeAnimais;
                 int? produtividadeEsperadaPorAnimal = cpr.ProdutividadeEsperadaPorAnimal;
                 int? periodos = cpr.Periodos;
-                // Multiplied as int before widening to decimal, so large products can overflow.
+                // Multiplied as decimal so large products do not overflow int.
                 var temp1 = quantidadeDeAnimais * produtividadeEsperadaPorAnimal;
                 var temp2 = temp1 * periodos;
                 resultado = temp2;
