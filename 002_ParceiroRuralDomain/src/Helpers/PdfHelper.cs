@@ -146,8 +146,8 @@ namespace ParceiroRural.Domain.Helpers
 
                 // The writer and document are closed first so the stream holds the complete file
                 // before it is copied out.
-                arquivo = stream.ToArray();
-                stream.Close();
+                arquivo = stream?.ToArray();
+                stream?.Close();
             }
 
             return arquivo;
