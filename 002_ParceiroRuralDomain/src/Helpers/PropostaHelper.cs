@@ -117,9 +117,10 @@ namespace ParceiroRural.Domain.Helpers
         public static void Checkout(this Proposta proposta, Usuario usuario)
         {
             usuario.DeveSerColaborador();
-            // This requires the proposal to already be checked out, so a first checkout throws. If
-            // the check passes, the holder is overwritten with this user and the current time.
-            proposta.DeveEstarEmCheckout();
+            // A proposal held by another user cannot be checked out. Otherwise the holder is set
+            // to this user with the current time.
+            if (proposta.EstaEmCheckout() && !proposta.EstaEmCheckoutCom(usuario))
+                throw new Exception("Proposta já está em checkout!");
 
             proposta.DataCheckout = DateTime.Now;
             proposta.IdColaboradorCheckout = usuario.Id;
