@@ -239,7 +239,7 @@ namespace ParceiroRural.Domain.Historicos
                     LocalDeUso.Proposta, LocalDeUso.Garantia);
 
                 // Regional history is matched by VersaoDaSureg equal to the analysis version; the
-                // loop below matches by the proposal version instead.
+                // loop below matches each past entry by its own version.
                 var html = analiseSureg.Proposta.HistoricosDaCapacidadeDePagamento.FirstOrDefault(q => q.VersaoDaSureg == analiseSureg.Versao && q.VersaoDaProposta != q.VersaoDaSureg)?.Html
                     ?? analiseSureg.Proposta.CapacidadeDePagamento?.Html;
 
@@ -259,7 +259,7 @@ namespace ParceiroRural.Domain.Historicos
             {
                 foreach (var historico in historicos)
                 {
-                    var html = historico.AnaliseSureg.Proposta.HistoricosDaCapacidadeDePagamento.FirstOrDefault(q => q.VersaoDaSureg == historico.AnaliseSureg.Proposta.Versao && q.VersaoDaProposta != q.VersaoDaSureg)?.Html
+                    var html = historico.AnaliseSureg.Proposta.HistoricosDaCapacidadeDePagamento.FirstOrDefault(q => q.VersaoDaSureg == historico.Versao && q.VersaoDaProposta != q.VersaoDaSureg)?.Html
                         ?? historico.AnaliseSureg.Proposta.CapacidadeDePagamento?.Html;
                     AdicionarHistorico($"Célula Analista: {historico.NomeColaborador}", historico.DataCriacao, historico.Observacao, false, html);
                 }
