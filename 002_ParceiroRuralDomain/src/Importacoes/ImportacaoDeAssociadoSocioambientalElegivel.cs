@@ -26,6 +26,8 @@ namespace ParceiroRural.Domain.Importacoes
                 // This activity text contains a semicolon and would shift the later columns by one
                 // if it stayed.
                 var partes = linha.Replace("Comercio; reparacao de veiculos automotores e motocicletas", "").Split(';');
+                if (partes.Length < 13)
+                    continue;
                 var cpfCnpj = partes[4].Trim();
                 // Only 11 digits (CPF) or 14 digits (CNPJ) are accepted; any other length skips
                 // the line.
