@@ -36,11 +36,13 @@ namespace ParceiroRural.Domain.Importacoes
             _colaboradores = _context.Colaboradores
                 .Where(q => q.Usuario.Ativo)
                 .GroupBy(q => q.Usuario.Login);
+            _colaboradorCargo.Clear();
 
             foreach (var linha in linhas)
             {
                 if (!linha.Contains("-")) continue;
                 var partes = linha.Split(';');
+                if (partes.Length < 3 || !partes[1].Contains("-")) continue;
                 var cargo = CriarCargo(partes[1]);
                 var login = partes[2].Replace("@belterel.com.br", "");
                 // Runs a query against the database for each line.
@@ -48,8 +50,8 @@ namespace ParceiroRural.Domain.Importacoes
                 {
                     foreach (var colaborador in grouping)
                     {
-                        // A login appearing on two lines throws on the duplicate user id.
-                        _colaboradorCargo.Add(colaborador.IdUsuario, cargo);
+                        // A login appearing on two lines keeps the role from the latest line.
+                        _colaboradorCargo[colaborador.IdUsuario] = cargo;
                     }
                 }
             }
@@ -76,7 +78,7 @@ namespace ParceiroRural.Domain.Importacoes
 
         private Cargo CriarCargo(string pedaco)
         {
-            var partes = pedaco.Split('-');
+            var partes = pedaco.Split(new[] { '-' }, 2);
             // A code that doesn't parse becomes 0, so such lines all share role 0.
             var codigo = partes[0].ToInt(0);
             var nome = partes[1].Trim();
