@@ -25,8 +25,8 @@ namespace ParceiroRural.Domain.Importacoes
             foreach (var linha in linhas)
             {
                 var partes = linha.Split(';');
-                // Skips the header row and short rows; column 2 is read before the length check.
-                if (partes[1].Contains("num_cpf") || partes.Length < 24) continue;
+                // Skips the header row and short rows; the length is checked before column 2 is read.
+                if (partes.Length < 24 || partes[1].Contains("num_cpf")) continue;
                 
                 // CPFs lose leading zeros in the export, so they are padded back to 11 digits.
                 var cpf = partes[1].PadLeft(11, '0').CpfFormat();
