@@ -36,10 +36,6 @@ namespace ParceiroRural.Domain.Importacoes
             // Captured once so every expiry check in this run compares against the same instant.
             _dataAtual = DateTime.Now;
 
-            //Marcando antigas como histórico
-            _context.Database.ExecuteSqlCommand(
-                $@"UPDATE OfertaPronta SET Historico = 1 WHERE Historico = 0 AND {nameof(OfertaPronta.LiberadoPelaSureg)} = 0");
-
             // Both readers add to the same set, so an account listed in both files, or repeated in
             // one, is processed only once.
             LerPreAprovado(preAprovadoStream);
@@ -49,6 +45,10 @@ namespace ParceiroRural.Domain.Importacoes
             // CriarOfertasProntas.
             using (var scope = new TransactionScope(TransactionScopeAsyncFlowOption.Enabled))
             {
+                //Marcando antigas como histórico
+                _context.Database.ExecuteSqlCommand(
+                    $@"UPDATE OfertaPronta SET Historico = 1 WHERE Historico = 0 AND {nameof(OfertaPronta.LiberadoPelaSureg)} = 0");
+
                 await CriarOfertasProntas();
 
                 scope.Complete();
@@ -197,7 +197,7 @@ namespace ParceiroRural.Domain.Importacoes
                                                                          && q.Kit != null
                                                                          && !q.TipoDeEmprestimo.RenovacaoSimplificada)
                             .ToList()
-                            .Where(q => string.Join("|", q.AnalisesTecnicaMatriculas.Select(a => $"{a.IdMatricula},{a.AreaFinanciada}")) == matricula)
+                            .Where(q => string.Join("|", q.AnalisesTecnicaMatriculas.OrderBy(a => a.IdMatricula).Select(a => $"{a.IdMatricula},{a.AreaFinanciada}")) == matricula)
                             .OrderByDescending(q => q.Id)
                             .FirstOrDefault();
 
@@ -228,7 +228,8 @@ namespace ParceiroRural.Domain.Importacoes
 
                     var anexos = PropostaHelper.Anexos(propostaGeradora);
 
-                    anexos.AddRange(propostaGeradora.AnaliseSureg.AnalisesSuregAnexo.Select(q => q.Anexo));
+                    if (propostaGeradora.AnaliseSureg != null)
+                        anexos.AddRange(propostaGeradora.AnaliseSureg.AnalisesSuregAnexo.Select(q => q.Anexo));
 
                     // File contents are loaded before Arquivo.Binario is read below.
                     await ArquivoDeReferenciaHelper.CarregarAsync(anexos.Select(q => q.Arquivo));
