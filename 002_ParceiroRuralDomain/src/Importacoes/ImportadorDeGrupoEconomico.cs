@@ -61,8 +61,9 @@ namespace ParceiroRural.Domain.Importacoes
         }
       }
 
-      // Only the member table is truncated; the groups are added again on every import.
+      // The member table is truncated and the existing groups removed before the new ones are added.
       _context.Database.ExecuteSqlCommand("TRUNCATE TABLE GrupoEconomicoAssociado");
+      _context.GruposEconomicos.RemoveRange(_context.GruposEconomicos.ToList());
       _context.GruposEconomicos.AddRange(lista);
       _context.SaveChanges();
     }
