@@ -207,11 +207,17 @@ namespace ParceiroRural.Domain.Mensageria
 
         /// <summary>
         /// First throws if the renewal id does not exist. _proposta, _tecnico and
-        /// _prePropostaDoLojista are not reset here.
+        /// _prePropostaDoLojista are cleared here.
         /// </summary>
         public void EnviarRenovacaoSimplificada(TipoDeMensagemSms tipo, int idRenovacaoSimplificada)
         {
             var renovacaoSimplificada = _context.RenovacoesSimplificadas.First(q => q.Id == idRenovacaoSimplificada);
+
+            _proposta = null;
+
+            _tecnico = null;
+
+            _prePropostaDoLojista = null;
 
             _associado = renovacaoSimplificada.Associado;
 
