@@ -60,6 +60,7 @@ namespace ParceiroRural.Domain.NovasPropostas
                 await SalvarAnexosDaMatriculaAsync();
 
                 VincularPropostaAnexo();
+                await _context.SaveChangesAsync();
 
                 await SalvarMatriculaNaPropostaAsync();
 
