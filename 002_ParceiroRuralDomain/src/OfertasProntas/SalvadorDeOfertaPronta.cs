@@ -70,11 +70,13 @@ internal sealed class SalvadorDeOfertaPronta : ISalvadorDeOfertaPronta
       {
         var anexoDoBanco = _anexosDoBanco[anexo.Id];
         await anexoDoBanco.CarregarAsync();
-        anexo.Binario = anexoDoBanco.Binario;
+        anexo.Binario ??= anexoDoBanco.Binario;
       }
 
-      // Forces every attachment onto this offer, whatever id it carried.
+      // Forces every attachment onto this offer, whatever id it carried; the upload's folder reads
+      // the offer, which AddOrUpdate does not set on an existing attachment.
       anexo.IdOfertaPronta = _ofertaPronta.Id;
+      anexo.OfertaPronta = _ofertaProntaDoBanco;
 
       _context.AnexosDaOfertaPronta.AddOrUpdate(anexo);
     }
