@@ -22,8 +22,7 @@ namespace ParceiroRural.Domain.Propostas
         private readonly IParceiroRuralContext _context;
         private int _idProposta;
         /// <summary>
-        /// Entries accumulate across calls to Apresentar, because this list is only reassigned,
-        /// never cleared before filling.
+        /// Reassigned to a fresh list at the start of each call to Apresentar, before filling.
         /// </summary>
         private List<ItemDoTimelineViewModel> _timelines;
 
@@ -43,6 +42,7 @@ namespace ParceiroRural.Domain.Propostas
         public IEnumerable<ItemDoTimelineViewModel> Apresentar(int idProposta)
         {
             _idProposta = idProposta;
+            _timelines = new List<ItemDoTimelineViewModel>();
 
             PrepararTemplateDePropostas();
             PrepararTemplateDeAnalisesTecnicas();
@@ -53,9 +53,8 @@ namespace ParceiroRural.Domain.Propostas
             // and opening dates come from this version.
             _primeiraProposta = _propostas.First(p => p.Versao == 1);
             // The current proposal row is queried first, ordered by version, and history rows are
-            // appended after it. So the last element is the last history row whenever any exists,
-            // not necessarily the highest version.
-            _ultimaProposta = _propostas.Last();
+            // appended after it. The highest version is taken, preferring the current row on a tie.
+            _ultimaProposta = _propostas.OrderByDescending(p => p.Versao).First();
 
             PrepararProposta();
             PrepararAnalisesTecnicas();
@@ -140,8 +139,8 @@ namespace ParceiroRural.Domain.Propostas
                 .Where(a => a.IdProposta == _idProposta)
                 .Select(a => new Template { Versao = a.Versao, DataCriacao = a.DataCriacao, DataEnviadoCelulaDigitacao = a.DataEnviadoCelulaDigitacao })
                 .ToList();
-            // Regional history rows carry no typing-cell date, so PrepararCelulaDigitacao finds
-            // null when one of them comes last.
+            // Regional history rows carry no typing-cell date, so PrepararCelulaDigitacao reads
+            // the highest version, preferring current rows.
             _analisesSureg.AddRange(_context.HistoricosAnaliseSureg
                 .Where(a => a.IdAnaliseSureg == _idProposta)
                 .Select(a => new Template { Versao = a.Versao, DataCriacao = a.DataCriacao }));
@@ -241,8 +240,8 @@ namespace ParceiroRural.Domain.Propostas
 
         private void PrepararCelulaDigitacao()
         {
-            // Uses the last element in list order, which is a history row when any exist.
-            var analiseSureg = _analisesSureg.LastOrDefault();
+            // Uses the highest version, preferring the current row over history rows on a tie.
+            var analiseSureg = _analisesSureg.OrderByDescending(a => a.Versao).FirstOrDefault();
             if (analiseSureg?.DataEnviadoCelulaDigitacao == null)
             {
                 return; 
