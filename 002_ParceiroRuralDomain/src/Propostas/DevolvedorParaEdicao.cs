@@ -118,6 +118,8 @@ namespace ParceiroRural.Domain.Propostas
         private void ComplementarParecer()
         {
 
+            if (_analise == null) return;
+
             var statusParaCorrecao = new[] { StatusDoAnexo.Reprovado, StatusDoAnexo.Devolvido };
 
             var motivo = string.Join("\n", _analise.AnalisesSuregAnexo
@@ -301,7 +303,7 @@ namespace ParceiroRural.Domain.Propostas
         /// </summary>
         private void VincularHistoricoComAnaliseSureg()
         {
-            if (!_proposta.EstaEmAnaliseSureg())
+            if (_proposta.Status != StatusDaProposta.EdicaoDevolvidoPelaSureg)
                 return;
 
             _analise.IdHistoricoProposta = _historicoDaProposta.Id;
@@ -326,7 +328,7 @@ namespace ParceiroRural.Domain.Propostas
         /// </summary>
         private void EnviarSms()
         {
-            if (!_proposta.EstaEmAnaliseSureg())
+            if (_proposta.Status != StatusDaProposta.EdicaoDevolvidoPelaSureg)
                 return;
 
             var tipoDeMensagem = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao;
@@ -342,15 +344,15 @@ namespace ParceiroRural.Domain.Propostas
             {
                 _analise.ObservacaoParaOTecnico = "";
             }
-            if (_analise.Observacao.Length > 0 && _analise.ObservacaoParaOTecnico.Length > 0)
+            if (_analise.Observacao.Trim().Length > 0 && _analise.ObservacaoParaOTecnico.Length > 0)
             {
                 tipoDeMensagem = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao;
             }
-            else if (_analise.Observacao.Length > 0 && _analise.ObservacaoParaOTecnico.Length == 0)
+            else if (_analise.Observacao.Trim().Length > 0 && _analise.ObservacaoParaOTecnico.Length == 0)
             {
                 tipoDeMensagem = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoNaAgencia;
             }
-            else if (_analise.Observacao.Length == 0 && _analise.ObservacaoParaOTecnico.Length > 0)
+            else if (_analise.Observacao.Trim().Length == 0 && _analise.ObservacaoParaOTecnico.Length > 0)
             {
                 tipoDeMensagem = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoDoTecnico;
             }

@@ -146,9 +146,9 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 // The SMS type depends on which observations are filled: both or neither keep the
                 // default, only the general one targets the technician, only the one for the
                 // technician targets the creator.
-                if (Proposta.AnaliseSureg.Observacao.Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao; }
-                else if (Proposta.AnaliseSureg.Observacao.Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length == 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoNaAgencia; }
-                else if (Proposta.AnaliseSureg.Observacao.Length == 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoDoTecnico; }
+                if (Proposta.AnaliseSureg.Observacao.Trim().Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao; }
+                else if (Proposta.AnaliseSureg.Observacao.Trim().Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length == 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoNaAgencia; }
+                else if (Proposta.AnaliseSureg.Observacao.Trim().Length == 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoDoTecnico; }
                 // Without a registered sender no SMS is sent and no error is raised.
                 if (enviadorDeSms != null)
                 {
