@@ -44,8 +44,8 @@ namespace ParceiroRural.Domain.Propostas
         {
             // Loaded first because every later section reads from _proposta.
             _proposta = _context.Propostas.First(q => q.Id == idProposta);
-            // Without a capacity record the guarantor flag stays at its previous value (false on a
-            // fresh instance) and no results are produced.
+            // Without a capacity record the guarantor flag is false and no results are produced.
+            _avalistaDemonstraRespaldoPatrimonial = false;
             if (_proposta.CapacidadeDePagamento != null)
             {
                 var verificador = _fabricaDeVerificadorDeCapacidadeDePagamento.Criar(_proposta.CapacidadeDePagamento);
