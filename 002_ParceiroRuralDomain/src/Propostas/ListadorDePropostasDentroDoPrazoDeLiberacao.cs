@@ -31,8 +31,8 @@ namespace ParceiroRural.Domain.Propostas
             }
 
             // Includes operations registered on or after the cutoff date, not yet released, and
-            // whose loan type monitors the release deadline. DiffDays counts from today to the
-            // registration date, so it is zero or negative for past dates and stays within the
+            // whose loan type monitors the release deadline. DiffDays counts from the
+            // registration date to today, and the elapsed days must stay within the
             // configured alert limit.
             return _context.Propostas.AsNoTracking().Include(q => q.AnaliseCelulaDigitacao).Where(p =>
                 idsDasUnidades.Contains(p.IdUnidadeAtendimento) &&
@@ -41,7 +41,7 @@ namespace ParceiroRural.Domain.Propostas
                 p.AnaliseCelulaDigitacao.DataOperacaoCadastrada >= _dataDeCorte &&
                 p.AnaliseCelulaDigitacao.DataDaLiberacaoDeCredito == null && 
                 p.TipoDeEmprestimo.MonitorarPrazoParaLiberarOperacao &&
-                DbFunctions.DiffDays(DateTime.Today, p.AnaliseCelulaDigitacao.DataOperacaoCadastrada) <= _configuracoes.PrazoParaAlertarSobreLiberarOperacao).Take(10);
+                DbFunctions.DiffDays(p.AnaliseCelulaDigitacao.DataOperacaoCadastrada, DateTime.Today) <= _configuracoes.PrazoParaAlertarSobreLiberarOperacao).Take(10);
         }
     }
 }
