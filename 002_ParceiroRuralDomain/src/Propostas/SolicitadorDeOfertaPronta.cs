@@ -52,7 +52,7 @@ namespace ParceiroRural.Domain.Propostas
                 this.CopiarAnaliseTenica(proposta);
                 this.CopiarAnaliseDaSureg(proposta);
                 this.Vincular(proposta);
-                this.VincularAnexos(proposta);
+                await this.VincularAnexosDaProposta(proposta);
                 await VincularAnexosDaSureg(proposta);
                 // Marking the offer goes last, so a failed copy leaves it open to be requested
                 // again.
@@ -91,9 +91,13 @@ namespace ParceiroRural.Domain.Propostas
 
         protected override async void VincularAnexos(Proposta proposta) 
         {
-            // This method is async void, so the caller does not wait for it; its saves can run
-            // alongside VincularAnexosDaSureg on the same context, and an exception from it does
-            // not reach Solicitar's transaction.
+            // This method is async void, so a caller does not wait for it; Solicitar awaits
+            // VincularAnexosDaProposta instead.
+            await this.VincularAnexosDaProposta(proposta);
+        }
+
+        private async Task VincularAnexosDaProposta(Proposta proposta)
+        {
             var anexos = await this.SalvarAnexos(LocalDeUso.Proposta, LocalDeUso.Garantia, LocalDeUso.AnaliseTecnica);
             var propostaAnexo = anexos.Select(anexo => new PropostaAnexo
             {
@@ -127,9 +131,13 @@ namespace ParceiroRural.Domain.Propostas
         {
             // Each new Anexo is a dictionary key paired with its source binary, so the Arquivo
             // rows can be built after the save gives the Anexo rows their ids.
-            var anexos = this._ofertaPronta.Anexos
+            var anexosDaOferta = this._ofertaPronta.Anexos
                 .Where(this.AnexoDaOfertaProntaEstaNoPrazo())
                 .Where(q => locaisDeUso.Contains(q.AnexoNecessario.LocalUso))
+                .ToList();
+            // The offer's binaries live in file storage, so they are loaded before being copied.
+            await anexosDaOferta.CarregarAsync();
+            var anexos = anexosDaOferta
                 .ToDictionary(anexo => new Anexo 
                 {
                     ContentType = anexo.ContentType,
@@ -296,9 +304,8 @@ namespace ParceiroRural.Domain.Propostas
 
         private void AtualizarOfertaPronta() 
         {
-            // Same filter as the one in Solicitar except for the Sureg release check, so it may
-            // pick a different offer if several are open.
-            var ofertaPronta = this.Proposta.OfertasProntas.First(q => !q.DataDaSolicitacao.HasValue && !q.Historico);
+            // Marks the same offer that was chosen in Solicitar.
+            var ofertaPronta = this._ofertaPronta;
             ofertaPronta.DataDaSolicitacao = this.Data;
             ofertaPronta.IdUsuario = this.IdUsuario;
             this._context.SaveChanges();
