@@ -60,7 +60,7 @@ namespace ParceiroRural.Domain.Propostas.Validations
             Add(new UsuarioDeveSerColaboradorParaAcessar(usuario));
 
             // The role and status rules depend on the current status. For a status in neither
-            // group, no role or status rule is added, and only the checkout and data rules apply.
+            // group, the regional analysis status rule is added, so the proposal is refused.
             if (StatusDaPropostaAgrupado.AnaliseSureg.Contains(proposta.Status))
             {
                 Add(new UsuarioDeveSerResponsavelPelaCelulaDeAnalise(usuario));
@@ -72,6 +72,10 @@ namespace ParceiroRural.Domain.Propostas.Validations
                 // A null second argument is passed as it stands. The status given last is the one
                 // required.
                 Add(new PropostaDeveEstarNoStatus(proposta, null, StatusDaProposta.CelulaDigitacaoAguardandoAtualizacaoCadastro));
+            }
+            else
+            {
+                Add(new PropostaDeveEstarEmAnaliseSureg(proposta));
             }
 
             // The checkout rule applies in both branches, so only the user currently holding the
