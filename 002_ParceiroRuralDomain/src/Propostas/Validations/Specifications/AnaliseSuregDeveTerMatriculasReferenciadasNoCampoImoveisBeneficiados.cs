@@ -36,11 +36,15 @@ namespace ParceiroRural.Domain.Propostas.Validations.Specifications
                 .AnalisesTecnicaMatriculas
                 .Select(q => q.Matricula.Numero.OnlyNumbers().ToInt())
                 .ToList();
+            var citados = _regexMatricula.Matches(campoTexto)
+                .Cast<Match>()
+                .Select(m => Regex.Replace(m.Value, "[^0-9]", "").ToInt())
+                .ToList();
 
             foreach (var numero in numeros)
             {
                 // Plain substring search, so "*M12" also counts as citing 1 inside "*M123".
-                if (!campoTexto.Contains($"*M{numero}") && !campoTexto.Contains($"**M{numero}") && !campoTexto.Contains($"##M{numero}"))
+                if (!campoTexto.Contains($"*M{numero}") && !campoTexto.Contains($"**M{numero}") && !campoTexto.Contains($"##M{numero}") && !citados.Contains(numero))
                 {
                     _erro = $"A matrícula {numero} não foi referenciada no campo Imóveis beneficiados";
                     return false;

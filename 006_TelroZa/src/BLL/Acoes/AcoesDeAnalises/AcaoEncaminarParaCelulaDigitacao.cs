@@ -182,13 +182,14 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             if (Proposta.AnaliseSureg?.ImoveisBeneficiados == null) return;
 
             var imoveisBeneficiados = Proposta.AnaliseSureg.ImoveisBeneficiados;
-            var matriculas = Proposta.AnaliseTecnicaMatriculas.Select(q => q.Matricula.Numero.ToInt()).ToList();
+            var matriculas = Proposta.AnaliseTecnicaMatriculas.Select(q => q.Matricula.Numero.OnlyNumbers().ToInt()).ToList();
+            var citadas = _regexMatricula.Matches(imoveisBeneficiados).Cast<Match>().Select(q => Regex.Replace(q.Value, "[^0-9]", "").ToInt()).ToList();
 
             foreach(var matricula in matriculas)
             {
                 // Every registered registration must appear in the free text with one of the
-                // prefixes *M, **M or ##M followed by its number as an integer.
-                if(!imoveisBeneficiados.Contains($"*M{matricula}") && !imoveisBeneficiados.Contains($"**M{matricula}") && !imoveisBeneficiados.Contains($"##M{matricula}"))
+                // prefixes *M, **M or ##M followed by its number, with or without dots.
+                if(!imoveisBeneficiados.Contains($"*M{matricula}") && !imoveisBeneficiados.Contains($"**M{matricula}") && !imoveisBeneficiados.Contains($"##M{matricula}") && !citadas.Contains(matricula))
                     throw new ExpectedException($"A matrícula {matricula} não foi referenciada no campo Imóveis beneficiados");
             }
 
