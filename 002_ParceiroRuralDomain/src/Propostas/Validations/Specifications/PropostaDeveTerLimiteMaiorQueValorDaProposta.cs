@@ -20,7 +20,7 @@ namespace ParceiroRural.Domain.Propostas.Validations.Specifications
             // && binds tighter than ||, so payment capacity alone is enough; an equal limit also
             // passes, e.g. limit 50000 and value 50000.
             return _proposta.CapacidadeDePagamento != null && _proposta.CapacidadeDePagamento.Possui ||
-                _proposta.PreAprovado.ValorDisponivelNoLimitador >= _proposta.Valor;
+                _proposta.PreAprovado != null && _proposta.PreAprovado.ValorDisponivelNoLimitador >= _proposta.Valor;
         }
 
         public string ErrorMessage()
