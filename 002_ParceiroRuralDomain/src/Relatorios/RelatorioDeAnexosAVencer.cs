@@ -142,8 +142,8 @@ namespace ParceiroRural.Domain.Relatorios
                 }
 
                 // AddRangeNewOnly is called with proposals as keys. When a proposal already has an
-                // entry from this first pass, the later technical-analysis pass cannot replace
-                // those attachments.
+                // entry from this first pass, the later technical-analysis pass appends its
+                // attachments to that entry.
                 dicionario.AddRangeNewOnly(query.ToDictionary(proposta => proposta,
                                                               proposta => proposta.PropostaAnexos.Select(q => q.Anexo)
                                                                                                  .Where(PredicateAnexosNoPeriodo())));
@@ -151,9 +151,13 @@ namespace ParceiroRural.Domain.Relatorios
 
             // Proposals without a technical analysis get an empty list instead of null. Those
             // entries are then removed by the Any() filter below.
-            dicionario.AddRangeNewOnly(query.ToDictionary(proposta => proposta,
+            foreach (var item in query.ToDictionary(proposta => proposta,
                                                               proposta => proposta.AnaliseTecnica?.AnalisesTecnicaAnexo.Select(q => q.Anexo)
-                                                                                                 .Where(PredicateAnexosNoPeriodo()) ?? new List<Anexo>()));
+                                                                                                 .Where(PredicateAnexosNoPeriodo()) ?? new List<Anexo>()))
+            {
+                IEnumerable<Anexo> existentes;
+                dicionario[item.Key] = dicionario.TryGetValue(item.Key, out existentes) ? existentes.Concat(item.Value) : item.Value;
+            }
 
             // Proposals whose attachments all fall outside the period are dropped, so the sheet
             // lists only proposals that have at least one attachment in range.
