@@ -43,6 +43,7 @@ namespace ParceiroRural.Domain.Relatorios
                 int j = 1;
 
                 work.Cells[i, j++].Value("Código");
+                work.Cells[i, j++].Value("Região");
                 work.Cells[i, j++].Value("Agência");
                 work.Cells[i, j++].Value("Associado");
                 work.Cells[i, j++].Value("Conta corrente do associado");
