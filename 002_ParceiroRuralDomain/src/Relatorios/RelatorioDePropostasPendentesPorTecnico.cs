@@ -89,10 +89,10 @@ namespace ParceiroRural.Domain.Relatorios
                 var linha = 1;
                 var coluna = 1;
 
-                // The bold, centered header spans coluna to coluna + 11, which is 12 columns; keep
+                // The bold, centered header spans coluna to coluna + 12, which is 13 columns; keep
                 // it in step with the number of header cells written below.
                 var styleCelula = excelWorksheet
-                    .Cells[linha, coluna, linha, coluna + 11]
+                    .Cells[linha, coluna, linha, coluna + 12]
                     .Style;
 
                 styleCelula.Font.Bold = true;
@@ -137,6 +137,10 @@ namespace ParceiroRural.Domain.Relatorios
                 excelWorksheet
                     .Cells[linha, coluna++]
                     .Value("E-mail");
+
+                excelWorksheet
+                    .Cells[linha, coluna++]
+                    .Value("Garantias");
 
                 excelWorksheet
                     .Cells[linha, coluna++]
@@ -212,7 +216,7 @@ namespace ParceiroRural.Domain.Relatorios
                         .Value(proposta.AnaliseCelulaDigitacao?.VencimentoCedulaSiac, false, false, false, ExcelRangeHelper.DateTimeFormat.Date);
                 }
 
-                // After the last write, coluna is one past the last column (13 for 12 columns), so
+                // After the last write, coluna is one past the last column (14 for 13 columns), so
                 // the loop also autofits one empty column. With no data rows, coluna keeps that
                 // value from the header row.
                 for (var i = 1; i <= coluna; i++)
