@@ -54,7 +54,7 @@ namespace ParceiroRural.Domain.Relatorios
                 // pick the earliest timeline entry, which the date helpers rely on.
                 query = query.OrderBy(q => q.Timeline.IdProposta).ThenBy(q => q.Timeline.DataCriacao);
 
-                var group = query.GroupBy(q => q.Timeline.IdProposta);
+                var group = query.AsEnumerable().GroupBy(q => q.Timeline.IdProposta);
 
                 var worksheet = _workbook.Worksheets.Add("Tempo de análise");
                 var row = 1;
