@@ -120,7 +120,7 @@ namespace ParceiroRural.Domain.Relatorios
                     coluna = 1;
 
                     ExcelRangeHelper.Value(worksheet.Cells[linha, coluna++], proposta.Id);
-                    ExcelRangeHelper.Subtraction(worksheet.Cells[linha, coluna++], linha, 13, linha, 8);
+                    ExcelRangeHelper.Subtraction(worksheet.Cells[linha, coluna++], linha, 14, linha, 9);
                     ExcelRangeHelper.Value(worksheet.Cells[linha, coluna++], proposta.Status.DisplayName());
                     ExcelRangeHelper.Value(worksheet.Cells[linha, coluna++], proposta.Valor);
                     ExcelRangeHelper.Value(worksheet.Cells[linha, coluna++], proposta.Associado.Nome);
