@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Data.Entity.Migrations;
 using System.Linq;
 using System.Threading.Tasks;
@@ -24,6 +25,7 @@ namespace ParceiroRural.Domain.Repositorios
         private List<AcessoAoRepositorio> _acessos;
         private bool _avisarColaboradores;
         private bool _temArquivo;
+        private Repositorio _repositorioAntigo;
 
         // Construtor
         public SalvadorDeRepositorio(IParceiroRuralContext context, IFileStorageService fileStorage)
@@ -48,6 +50,10 @@ namespace ParceiroRural.Domain.Repositorios
             SalvarAcessos();
             AvisarColaboradores();
             scope.Complete();
+            scope.Dispose();
+
+            if (_repositorioAntigo != null)
+                _fileStorage.Remove(_repositorioAntigo);
         }
 
         // Métodos privados
@@ -56,6 +62,7 @@ namespace ParceiroRural.Domain.Repositorios
             _repositorio = repositorio;
             _ehNovo = _repositorio.Id == 0;
             _temArquivo = !string.IsNullOrWhiteSpace(_repositorio.Base64);
+            _repositorioAntigo = null;
             // The access list is copied and then cleared on the entity so that AddOrUpdate does
             // not save it; SalvarAcessos reconciles it separately after the entity has an Id.
             _acessos = repositorio.Acessos.ToList();
@@ -79,10 +86,11 @@ namespace ParceiroRural.Domain.Repositorios
             {
                 var repositorio = _context.Repositorios.First(q => q.Id == _repositorio.Id);
 
-                // When there is a new file, the old stored file is removed; otherwise the incoming
-                // entity would overwrite the path, so the stored path is copied back.
+                // When there is a new file, an untracked copy of the old record is kept so its file
+                // is removed after the commit; otherwise the incoming entity would overwrite the
+                // path, so the stored path is copied back.
                 if (_temArquivo)
-                    _fileStorage.Remove(repositorio);
+                    _repositorioAntigo = _context.Repositorios.AsNoTracking().First(q => q.Id == _repositorio.Id);
                 else
                     _repositorio.CaminhoDoArquivo = repositorio.CaminhoDoArquivo;
             }
