@@ -16,9 +16,9 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
             Add(new SeguroProagroDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagro.AguardandoAssinaturaDoTermoDeDesistencia));
-            // Reads seguroProagro.Proposta while the constructor runs, even though the existence
-            // rule is registered above.
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            // Reads seguroProagro?.Proposta while the constructor runs, so a missing claim is left
+            // to the existence rule registered above.
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
         }
     }
 }
