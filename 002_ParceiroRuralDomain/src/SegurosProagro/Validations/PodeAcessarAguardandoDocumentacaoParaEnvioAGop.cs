@@ -15,7 +15,7 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeAcessarAguardandoDocumentacaoParaEnvioAGop(SeguroProagro seguroProagro, Usuario usuario)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
             // Uses the grouped status, so any status in that group passes.
             Add(new SeguroProagroDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagroAgrupado.AguardandoDocumentacaoParaEnvioAGop));
         }
