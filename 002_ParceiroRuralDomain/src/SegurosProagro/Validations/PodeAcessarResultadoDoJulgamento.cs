@@ -15,6 +15,8 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeAcessarResultadoDoJulgamento(SeguroProagro seguroProagro, Usuario usuario)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
+            if (seguroProagro == null)
+                return;
             Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
             // Uses the grouped status. The message names the claim by IdProposta.
             Add(new SeguroProagroDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagroAgrupado.ResultadoDoJulgamento), $"O seguro proagro {seguroProagro.IdProposta} não está no status resultado do julgamento");
