@@ -15,7 +15,7 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeAcessarSolicitarDesistencia(SeguroProagro seguroProagro, Usuario usuario)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
             // Blocks every status in the cancellation group.
             Add(new SeguroProagroNaoDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagroAgrupado.ProcessoDeCancelamento), "Proagro não pode estar no processo de cancelamento");
             // Also blocks the finished claim. Every other status is allowed.
