@@ -15,7 +15,7 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeEnviarParaCancelamentoNoSicor(SeguroProagro seguroProagro, Usuario usuario)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
             Add(new SeguroProagroDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagro.AguardandoAssinaturaDoTermoDeDesistencia), "O proagro deve estar aguardando assinatura do termo de desistência");
         }
     }
