@@ -14,7 +14,7 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeEnviarParaProcessoDeDesistencia(SeguroProagro seguroProagro, Usuario usuario, ParecerDoSeguroProagro parecer)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
             Add(new SeguroProagroDeveTerUmParecer(seguroProagro, parecer));
         }
     }
