@@ -16,7 +16,7 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeEnviarSeguroProagroParaLaudoParaConferencia(IParceiroRuralContext context, SeguroProagro seguroProagro, Usuario usuario)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
             // The attachments required for the signed laudo must be present and valid before the
             // claim leaves the documents stage.
             Add(new AnexosDevemSerValidos(context, seguroProagro, LocalDeUso.ProagroLaudoAssinado));
