@@ -15,9 +15,9 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeSolicitarFinalizacaoDoProagro(SeguroProagro seguroProagro, Usuario usuario)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
-            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
+            Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro?.Proposta, usuario));
             // The message names the claim by IdProposta.
-            Add(new SeguroProagroDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagroAgrupado.ResultadoDoJulgamento), $"O seguro proagro {seguroProagro.IdProposta} não está no status de resultado do julgamento");
+            Add(new SeguroProagroDeveEstarNoStatus(seguroProagro, StatusDoSeguroProagroAgrupado.ResultadoDoJulgamento), $"O seguro proagro {seguroProagro?.IdProposta} não está no status de resultado do julgamento");
         }
     }
 }
