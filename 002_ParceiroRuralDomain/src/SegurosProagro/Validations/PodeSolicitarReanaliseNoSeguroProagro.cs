@@ -20,6 +20,8 @@ namespace ParceiroRural.Domain.SegurosProagro.Validations
         public PodeSolicitarReanaliseNoSeguroProagro(SeguroProagro seguroProagro, Usuario usuario, ParecerDoSeguroProagro parecer)
         {
             Add(new SeguroProagroDeveExistir(seguroProagro));
+            if (seguroProagro == null)
+                return;
             Add(new UsuarioDeveSerDaMesmaUnidadeDaProposta(seguroProagro.Proposta, usuario));
             // The grouped array also accepts both returned-to-judgment statuses; the custom
             // message replaces the specification's own, which would name only the first status.
