@@ -97,6 +97,10 @@ namespace DraleVel.Api
             }
             catch (Exception ex)
             {
+                foreach (var anexo in anexosParaHistorico)
+                {
+                    anexo.Historico = false;
+                }
                 _geradorDeLog.Gerar("erro ao SalvarEnvioDeDocumentosDaFormalizacao com os idsAnexosDeHistorico: " + string.Join(",", idsAnexosDeHistorico));
                 _context.SaveChanges();
                 return Error(ex);
