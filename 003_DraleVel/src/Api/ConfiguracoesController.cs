@@ -1,3 +1,4 @@
+using System;
 using System.Data.Entity;
 using ParceiroRural.Domain.Context;
 using System.Linq;
@@ -60,9 +61,9 @@ namespace DraleVel.Api
                 RateioPadrao = _configuracoes.RateioPadrao,
                 InstrucaoAoCadastrarAvalista = _configuracoes.InstrucaoAoCadastrarAvalista,
                 Email = _configuracoes.Email,
-                SenhaDoEmail = _configuracoes.SenhaDoEmail,
+                SenhaDoEmail = null,
                 LoginDoSms = _configuracoes.LoginDoSms,
-                SenhaDoSms = _configuracoes.SenhaDoSms,
+                SenhaDoSms = null,
                 SmsHabilitado = _configuracoes.SmsHabilitado,
                 IdUsuarioDaAutomacao = _configuracoes.IdUsuarioDaAutomacao,
                 TextoParaNovaOperacao = _configuracoes.TextoParaNovaOperacao,
@@ -76,7 +77,7 @@ namespace DraleVel.Api
                 ExtensoesPermitidasNoUploadDoRepositorio = _configuracoes.ExtensoesPermitidasNoUploadDoRepositorio,
                 AutenticacaoUrl = _configuracoes.AutenticacaoUrl,
                 AutenticacaoClientId = _configuracoes.AutenticacaoClientId,
-                AutenticacaoClientSecret = _configuracoes.AutenticacaoClientSecret,
+                AutenticacaoClientSecret = null,
                 EmailParaAutomacao = _configuracoes.EmailParaAutomacao,
                 ServidorDeEmail = _configuracoes.ServidorDeEmail,
                 PortaDoServidorDeEmail = _configuracoes.PortaDoServidorDeEmail,
@@ -130,9 +131,9 @@ namespace DraleVel.Api
             _configuracoes.RateioPadrao = viewModel.RateioPadrao;
             _configuracoes.InstrucaoAoCadastrarAvalista = viewModel.InstrucaoAoCadastrarAvalista;
             _configuracoes.Email = viewModel.Email;
-            _configuracoes.SenhaDoEmail = viewModel.SenhaDoEmail;
+            _configuracoes.SenhaDoEmail = string.IsNullOrEmpty(viewModel.SenhaDoEmail) ? _configuracoes.SenhaDoEmail : viewModel.SenhaDoEmail;
             _configuracoes.LoginDoSms = viewModel.LoginDoSms;
-            _configuracoes.SenhaDoSms = viewModel.SenhaDoSms;
+            _configuracoes.SenhaDoSms = string.IsNullOrEmpty(viewModel.SenhaDoSms) ? _configuracoes.SenhaDoSms : viewModel.SenhaDoSms;
             _configuracoes.SmsHabilitado = viewModel.SmsHabilitado;
             _configuracoes.IdUsuarioDaAutomacao = viewModel.IdUsuarioDaAutomacao;
             _configuracoes.TextoParaNovaOperacao = viewModel.TextoParaNovaOperacao;
@@ -146,7 +147,7 @@ namespace DraleVel.Api
             _configuracoes.ExtensoesPermitidasNoUploadDoRepositorio = viewModel.ExtensoesPermitidasNoUploadDoRepositorio;
             _configuracoes.AutenticacaoUrl = viewModel.AutenticacaoUrl;
             _configuracoes.AutenticacaoClientId = viewModel.AutenticacaoClientId;
-            _configuracoes.AutenticacaoClientSecret = viewModel.AutenticacaoClientSecret;
+            _configuracoes.AutenticacaoClientSecret = string.IsNullOrEmpty(viewModel.AutenticacaoClientSecret) ? _configuracoes.AutenticacaoClientSecret : viewModel.AutenticacaoClientSecret;
             _configuracoes.EmailParaAutomacao = viewModel.EmailParaAutomacao;
             _configuracoes.ServidorDeEmail = viewModel.ServidorDeEmail;
             _configuracoes.PortaDoServidorDeEmail = viewModel.PortaDoServidorDeEmail;
@@ -164,7 +165,9 @@ namespace DraleVel.Api
         {
             Configuracao configuracao = _context.Configuracoes.First(q => q.Chave == chave);
 
-            return Success(configuracao.Valor);
+            // The passwords and the client secret are not sent to the client, as in the full read above.
+            var segredos = new[] { nameof(IConfiguracoes.SenhaDoEmail), nameof(IConfiguracoes.SenhaDoSms), nameof(IConfiguracoes.AutenticacaoClientSecret) };
+            return Success(segredos.Contains(chave, StringComparer.OrdinalIgnoreCase) ? null : configuracao.Valor);
         }
     }
 }
