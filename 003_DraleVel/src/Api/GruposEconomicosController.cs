@@ -11,7 +11,7 @@ namespace DraleVel.Api {
         }
 
         [HttpGet]
-        [Route("~/api/GruposEconomicos/Apresentar/{contaCorrente}/{idProposta}")]
+        [Route("~/api/GruposEconomicos/Apresentar/{contaCorrente}/{idProposta?}")]
         public IHttpActionResult Apresentar(string contaCorrente, int? idProposta = null) {
             return Success(_apresentador.Apresentar(contaCorrente, idProposta));
         }
