@@ -45,12 +45,14 @@ namespace DraleVel.Api
 		[HttpGet, Route("~/Matriculas/Suprimir/{numero}/{idOficio}")]
 		public IHttpActionResult Suprimir(string numero, int idOficio)
 		{
-			foreach (var matricula in _context.Matriculas.Where(q => q.IdOficio == idOficio && q.Numero == numero && !q.MatriculasSuprimidas.Any()))
+			var idUsuario = Usuario.Id;
+
+			foreach (var matricula in _context.Matriculas.Where(q => q.IdOficio == idOficio && q.Numero == numero && !q.MatriculasSuprimidas.Any(s => s.IdTecnicoAgronomo == idUsuario)))
 			{
 				_context.MatriculasSuprimidas.Add(new ParceiroRural.Domain.AnalisesTecnica.MatriculaSuprimida
 				{
 					IdMatricula = matricula.Id,
-					IdTecnicoAgronomo = Usuario.Id
+					IdTecnicoAgronomo = idUsuario
 				});
 			}
 

@@ -19,9 +19,9 @@ namespace TelroZa.BLL
         public static void Suprimir(Matricula model, int idUsuario)
         {
             var db = BancoDados.GetDataContext();
-            // Every record with the same registry office and number is suppressed, skipping ones
-            // already suppressed so none gets a second row.
-            foreach (var matricula in db.Matriculas.Where(m => m.IdOficio == model.IdOficio && m.Numero == model.Numero && !m.MatriculaSuprimidas.Any()))
+            // Every record with the same registry office and number is suppressed for this user,
+            // skipping ones the user already suppressed so none gets a second row.
+            foreach (var matricula in db.Matriculas.Where(m => m.IdOficio == model.IdOficio && m.Numero == model.Numero && !m.MatriculaSuprimidas.Any(s => s.IdTecnicoAgronomo == idUsuario)))
             {
                 db.MatriculaSuprimidas.InsertOnSubmit(new MatriculaSuprimida() { IdMatricula = matricula.Id, IdTecnicoAgronomo = idUsuario });
             }
