@@ -85,7 +85,7 @@ namespace DraleVel.Api
         public IHttpActionResult Mesclar([FromBody] MotivoDeDevolucaoDeMesclagemRequest request)
         {
             // A null MotivosDeDevolucao list throws at this point.
-            var idsMotivosDeDevolucao = request.MotivosDeDevolucao.Select(q => q.Id).ToList();
+            var idsMotivosDeDevolucao = request.MotivosDeDevolucao.Select(q => q.Id).Where(q => q != request.Id).ToList();
 
             // These queries are deferred and run inside the transaction when they are enumerated.
             var motivosDeDevolucao = _context.MotivosDeDevolucao.Where(q => idsMotivosDeDevolucao.Contains(q.Id));
