@@ -99,9 +99,9 @@ namespace DraleVel.Api
         {
             var parecerDb = viewModel.Map().To<ParecerDoLojista>();
 
-            var ultimoParecer = _context.PareceresDoLojista.Where(q => q.IdPrePropostaDoLojista == parecerDb.IdPrePropostaDoLojista).OrderByDescending(q => q.Id).First();
+            var ultimoParecer = _context.PareceresDoLojista.Where(q => q.IdPrePropostaDoLojista == parecerDb.IdPrePropostaDoLojista).OrderByDescending(q => q.Id).FirstOrDefault();
 
-            if (ultimoParecer.IdUsuario == Usuario.Id)
+            if (ultimoParecer != null && ultimoParecer.IdUsuario == Usuario.Id)
             {
                 ultimoParecer.Parecer = parecerDb.Parecer;
             }
