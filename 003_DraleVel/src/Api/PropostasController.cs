@@ -135,16 +135,13 @@ namespace DraleVel.Api
                 proposta = proposta.Where(q => q.IdTipoEmprestimo == filter.IdTipoDeEmprestimo);
 
             if (filter.IdTipoDeCultura != null)
-                proposta = proposta.Where(q => q.TipoDeSubcultura.IdTipoCultura == filter.IdTipoDeCultura);
+                proposta = proposta.Where(q => q.TipoDeSubcultura.IdTipoCultura == filter.IdTipoDeCultura || q.IdTipoDeCultura == filter.IdTipoDeCultura);
 
             if (filter.IdUnidadeDeAtendimento != null)
                 proposta = proposta.Where(q => q.IdUnidadeAtendimento == filter.IdUnidadeDeAtendimento);
 
             if (filter.IdSubcultura != null)
                 proposta = proposta.Where(q => q.IdTipoSubcultura == filter.IdSubcultura);
-
-            if (filter.IdTipoDeCultura != null)
-                proposta = proposta.Where(q => q.IdTipoDeCultura == filter.IdTipoDeCultura);
 
             if (filter.IdCultura != null)
                 proposta = proposta.Where(q => q.TipoDeSubcultura.IdTipoCultura == filter.IdCultura || q.IdTipoDeCultivar == filter.IdCultura);
