@@ -85,8 +85,10 @@ namespace DraleVel.Api
 		public IHttpActionResult ListarPorSubcultura(int id)
 		{
 			var proposta = _context.Propostas.Find(id);
-			// Find returns null for an unknown proposal id, and the query then fails when it reads
-			// TipoDeSubcultura. Only systems linked to the culture type of the proposal's
+			if (proposta == null)
+				return NotFound();
+			// Find returns null for an unknown proposal id, which is answered with NotFound.
+			// Only systems linked to the culture type of the proposal's
 			// subculture are returned.
 			var query = _context.SistemasDeProducao.Where(q => q.TiposDeCultura.Any(t=>t.Id == proposta.TipoDeSubcultura.IdTipoCultura));
 			return Map<SistemaDeProducaoSimpleRequest[]>(query);
