@@ -73,8 +73,9 @@ namespace DraleVel.Api
             var idUnidadesPilotoParaFluxoNovo = _configuracoes.IdUnidadesPilotoParaFluxoNovo.Split(',').Select(int.Parse).ToList();
             // Renewals are hidden only when the new flow is enforced, the request comes from the
             // proposal creation page and the user belongs to at least one pilot unit. A request
-            // without a Referrer header throws here.
+            // without a Referrer header keeps renewals.
             if (obrigarFluxoNovo &&
+                Request.Headers.Referrer != null &&
                 Request.Headers.Referrer.ToString().Contains("Proposta/Create") &&
                 Usuario.IdsDasUnidades.Any(id => idUnidadesPilotoParaFluxoNovo.Contains(id)))
             {
