@@ -68,7 +68,6 @@ namespace DraleVel.Controllers
             return await Exibir(id);
         }
 
-        [AllowAnonymous]
         public async Task<ActionResult> Visualizar(int id)
         {
             var anexo = _context.Anexos.FirstOrDefault(q => q.Id == id);
@@ -149,8 +148,8 @@ namespace DraleVel.Controllers
             var anexos = new List<Anexo>();
 
             anexos.AddRange(proposta.Anexos().Union((proposta.Kit?.KitsAnexo.Select(q => q.Anexo) ?? new List<Anexo>()))
-                .Union(proposta.AnaliseSureg.AnalisesSuregAnexo.Select(q => q.Anexo))
-                .Union(proposta.AnaliseCelulaDigitacao.AnalisesCelulaDigitacaoAnexo.Select(q => q.Anexo))
+                .Union(proposta.AnaliseSureg?.AnalisesSuregAnexo.Select(q => q.Anexo) ?? new List<Anexo>())
+                .Union(proposta.AnaliseCelulaDigitacao?.AnalisesCelulaDigitacaoAnexo.Select(q => q.Anexo) ?? new List<Anexo>())
                 .Where(q => q.IdAnexoNecessario.HasValue && idsDosAnexosNecessarios.Contains(q.IdAnexoNecessario.Value)));
 
             if (proposta.PossuiKit() && proposta.Kit?.HistoricosDoKit.Any() == true)
