@@ -96,7 +96,8 @@ namespace DraleVel.Controllers
         /// </summary>
         public string AtualizarSenhas()
         {
-            foreach (var item in _context.Associados.Where(q => q.Senha != null && q.Senha != ""))
+            var tamanhoDoHash = EncryptHelper.ToSha512(string.Empty).Length;
+            foreach (var item in _context.Associados.Where(q => q.Senha != null && q.Senha != "" && q.Senha.Length != tamanhoDoHash))
             {
                 item.Senha = EncryptHelper.ToSha512(item.Senha);
             }
