@@ -37,9 +37,8 @@ namespace DraleVel.Controllers
             }
             catch (Exception exception)
             {
-                // InnerException may be null, in which case only the separator and stack trace are
-                // shown.
-                MensagemDeErro(exception.InnerException?.Message + "<br/>" + exception.StackTrace);
+                // The inner exception's message is shown when present, otherwise the exception's own.
+                MensagemDeErro(exception.InnerException?.Message ?? exception.Message);
                 return RedirecionarParaDashboard();
             }
         }
