@@ -5,6 +5,7 @@ using Microsoft.Owin;
 using Owin;
 using Microsoft.Owin.Security.Cookies;
 using Hangfire;
+using Hangfire.Dashboard;
 using ParceiroRural.Domain.Crons;
 
 namespace DraleVel
@@ -21,7 +22,7 @@ namespace DraleVel
 
             app.UseHangfireDashboard("/hangfire", new DashboardOptions()
             {
-                Authorization = new[] { new DashboardNoAuthorizationFilter() }
+                Authorization = new[] { new DashboardAuthenticatedAuthorizationFilter() }
             });
 
             app.UseHangfireServer(new BackgroundJobServerOptions
@@ -51,8 +52,18 @@ namespace DraleVel
 
         public void Configuration(IAppBuilder app)
         {
-            ConfigureHangfire(app);
             ConfigureAuth(app);
+            ConfigureHangfire(app);
+        }
+
+        private sealed class DashboardAuthenticatedAuthorizationFilter : IDashboardAuthorizationFilter
+        {
+            public bool Authorize(DashboardContext context)
+            {
+                var owinContext = new OwinContext(context.GetOwinEnvironment());
+                var user = owinContext.Authentication.User;
+                return user != null && user.Identity != null && user.Identity.IsAuthenticated;
+            }
         }
     }
 }

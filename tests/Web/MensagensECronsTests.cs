@@ -37,26 +37,22 @@ namespace Tests.Web
         }
 
         [Fact]
-        public void Job98_PainelDoHangfireAbertoSemLogin()
+        public void Job98_PainelDoHangfireSoComLogin()
         {
-            using (var http = new HttpClient())
-            {
-                Assert.Contains("Hangfire Dashboard", http.GetStringAsync(Programa.Url + "hangfire").Result);
-                var recorrentes = http.GetStringAsync(Programa.Url + "hangfire/recurring").Result;
-                Assert.Contains("CronVerificadorDePropostasComPrazoDeAguardandoAjusteUltrapassado", recorrentes);
-                Assert.Contains("CronInativadorDePropostasSemAtividade", recorrentes);
-            }
+            using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+                Assert.NotEqual(HttpStatusCode.OK, http.GetAsync(Programa.Url + "hangfire").Result.StatusCode);
+            Assert.Contains("Hangfire Dashboard", _p.Get("hangfire"));
+            var recorrentes = _p.Get("hangfire/recurring");
+            Assert.Contains("CronVerificadorDePropostasComPrazoDeAguardandoAjusteUltrapassado", recorrentes);
+            Assert.Contains("CronInativadorDePropostasSemAtividade", recorrentes);
         }
 
-        // "Trigger now" of the dashboard (no login needed, job 98), then waits until the proposal's row says done.
-        private static void Disparar(string idDoJob, Func<bool> pronto)
+        // "Trigger now" of the dashboard (signed in, job 98), then waits until the proposal's row says done.
+        private void Disparar(string idDoJob, Func<bool> pronto)
         {
-            using (var http = new HttpClient())
-            {
-                var resposta = http.PostAsync(Programa.Url + "hangfire/recurring/trigger",
-                    new FormUrlEncodedContent(new[] { new KeyValuePair<string, string>("jobs[]", idDoJob) })).Result;
-                Assert.Equal(HttpStatusCode.NoContent, resposta.StatusCode);
-            }
+            var resposta = _p.Enviar(HttpMethod.Post, "hangfire/recurring/trigger",
+                new FormUrlEncodedContent(new[] { new KeyValuePair<string, string>("jobs[]", idDoJob) }));
+            Assert.Equal(HttpStatusCode.NoContent, resposta.StatusCode);
             for (var i = 0; i < 60 && !pronto(); i++) Thread.Sleep(1000);
             Assert.True(pronto(), idDoJob + " did not change the proposal within 60 s");
         }
