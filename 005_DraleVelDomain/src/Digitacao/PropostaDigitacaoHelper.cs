@@ -45,9 +45,11 @@ namespace DraleVel.Domain.Digitacao
 
         public static void MarcarCreditoComoAprovado(this IProposta proposta, IUsuario usuario)
         {
-            // Unlike registration, this does not check the SIAC data or the approval date.
+            // Like registration, this checks the SIAC data: approval is also offered while the
+            // operation is still to be registered, so both are done in one go.
             usuario.DeveSerResponsavelPelaDigitacao();
             proposta.DeveEstarEmAnaliseCelulaDigitacao();
+            proposta.AnaliseCelulaDigitacao.DeveEstarPreenchida();
 
             // Approval moves the proposal out of data entry, into the to-be-formalised status.
             proposta.SetStatus(StatusDaProposta.AguardandoLiberacaoDoKit);
