@@ -41,7 +41,7 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
 
         protected override async Task Acao()
         {
-            using (var transaction = new TransactionScope(TransactionScopeOption.Suppress)) {
+            using (var transaction = new TransactionScope(TransactionScopeOption.Required)) {
                 // Dependent rows are removed before the proposal row itself, so the proposal is
                 // deleted last.
                 PropostaAnexoBLL.Excluir(Proposta.PropostaAnexos.ToList(), Db);
