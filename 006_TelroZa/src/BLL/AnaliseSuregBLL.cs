@@ -374,6 +374,7 @@ namespace TelroZa.BLL
 
             if (historicoCapacidadeDePagamento != null)
             {
+                db.SubmitChanges();
                 historicoCapacidadeDePagamento.IdHistoricoAnaliseSureg = historicoAnaliseSureg.Id;
                 db.SubmitChanges();
             }
