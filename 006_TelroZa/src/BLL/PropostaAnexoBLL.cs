@@ -79,16 +79,13 @@ namespace TelroZa.BLL
 			ParceiroRuralDataContext db = BancoDados.GetDataContext();
 			Anexo anexo = AnexoBLL.Selecionar(propostaAnexo.IdAnexo, db);
 
-			// An attachment with no IdAnexoNecessario returns without saving or uploading
-			// anything.
-			if(anexo.IdAnexoNecessario == null)
-				return;
-
 			using (TransactionScope transaction = new TransactionScope(TransactionScopeOption.Suppress))
 			{
 				// Before the new link is saved, older attachments in the same non-multiple
-				// category are removed, so that category holds one attachment.
-				ExcluirPropostaAnexosInvalidos(PropostaBLL.Selecionar(propostaAnexo.IdProposta, db), db, anexo.IdAnexoNecessario.Value);
+				// category are removed, so that category holds one attachment. An attachment
+				// with no IdAnexoNecessario skips this step.
+				if(anexo.IdAnexoNecessario != null)
+					ExcluirPropostaAnexosInvalidos(PropostaBLL.Selecionar(propostaAnexo.IdProposta, db), db, anexo.IdAnexoNecessario.Value);
 				propostaAnexo.Save(db);
 				transaction.Complete();
 			}
