@@ -58,9 +58,18 @@ namespace TelroZa.Context
         public void SetMatricula(int idMatricula)
         {
             // Resetting the reference means a later IdMatricula assignment does not throw. The id
-            // is written straight to the field, so no change events are raised.
+            // is written straight to the field, inside the change events, after leaving the old
+            // Matricula's collection.
+            this.SendPropertyChanging();
+            Matricula previousValue = this._Matricula.Entity;
+            if ((previousValue != null))
+            {
+                this._Matricula.Entity = null;
+                previousValue.AnaliseTecnicaMatriculas.Remove(this);
+            }
             this._Matricula = default(EntityRef<Matricula>);
             this._IdMatricula = idMatricula;
+            this.SendPropertyChanged("IdMatricula");
         }
 
         #region Constructors
