@@ -110,10 +110,16 @@ namespace TelroZa.Context
 		{
 			// Clearing the reference first leaves it without a loaded or assigned value, so the
 			// key can be changed without the exception the IdAnexoNecessario setter throws. The
-			// field is written directly, so no PropertyChanging or PropertyChanged event is
+			// key is written through the setter, so PropertyChanging and PropertyChanged are
 			// raised.
+			AnexoNecessario previousValue = this._AnexoNecessario1.Entity;
+			if ((previousValue != null))
+			{
+				this._AnexoNecessario1.Entity = null;
+				previousValue.AnexoNecessarios.Remove(this);
+			}
 			this._AnexoNecessario1 = default(EntityRef<AnexoNecessario>);
-			this._IdAnexoNecessario = id;
+			this.IdAnexoNecessario = id;
 		}
 
 		/// <summary>
