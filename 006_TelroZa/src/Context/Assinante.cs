@@ -47,13 +47,15 @@ namespace TelroZa.Context
 
         /// <summary>
         /// Sets the parent key without going through the reference. The EntityRef is reset first,
-        /// so the IdAnaliseSureg setter stops throwing afterwards. The direct field write raises no
-        /// change events and runs no partial hooks.
+        /// so the IdAnaliseSureg setter stops throwing afterwards. The direct field write raises the
+        /// change events but runs no partial hooks.
         /// </summary>
         public void SetIdAnaliseSureg(int id)
         {
+            this.SendPropertyChanging();
             this._AnaliseSureg = default(EntityRef<AnaliseSureg>);
             this._IdAnaliseSureg = id;
+            this.SendPropertyChanged("IdAnaliseSureg");
         }
         
         public Assinante()
