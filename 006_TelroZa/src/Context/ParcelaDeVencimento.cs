@@ -40,13 +40,21 @@ namespace TelroZa.Context
 
         /// <summary>
         /// Links the row to a parent by key alone. It first resets the reference, so a later
-        /// IdAnaliseSureg assignment no longer throws. The field is written directly, so no change
-        /// events or partial hooks fire for this change.
+        /// IdAnaliseSureg assignment no longer throws. The field is written directly, so the partial
+        /// hooks do not run for this change.
         /// </summary>
         public void SetIdAnaliseSureg(int id)
         {
+            this.SendPropertyChanging();
+            if (this._AnaliseSureg.HasLoadedOrAssignedValue && (this._AnaliseSureg.Entity != null))
+            {
+                AnaliseSureg previousValue = this._AnaliseSureg.Entity;
+                this._AnaliseSureg.Entity = null;
+                previousValue.ParcelaDeVencimentos.Remove(this);
+            }
             this._AnaliseSureg = default(EntityRef<AnaliseSureg>);
             this._IdAnaliseSureg = id;
+            this.SendPropertyChanged("IdAnaliseSureg");
         }
         
         public ParcelaDeVencimento()
