@@ -342,6 +342,7 @@ namespace TelroZa.Context
 
 		public Avalista()
 		{
+			this._Garantias = new EntitySet<Garantia>();
 			this._Associado = default(EntityRef<Associado>);
 			this._Proposta = default(EntityRef<Proposta>);
 		}
