@@ -2902,7 +2902,7 @@ namespace TelroZa.Context
                     }
                     else
                     {
-                        this._IdTipoDeCultura = new Nullable<int>(0);
+                        this._IdTipoDeCultura = default(Nullable<int>);
                     }
                     this.SendPropertyChanged("TipoCultura");
                 }
@@ -3879,7 +3879,7 @@ namespace TelroZa.Context
 
         internal Proposta DeveTerImprimidoSolicitacao()
         {
-            if (!EstaEmEdicao())
+            if (!ImprimiuSolicitacao)
                 throw new ExpectedException("Você ainda não imprimiu a solicitação de financiamento de crédito rural / autorização dessa proposta!");
             return this;
         }
