@@ -61,7 +61,7 @@ namespace TelroZa.Context
         public void DeveSerDaEmpresaDePericia(int? idEmpresaDePericia) {
             // Lifted comparison: two nulls count as equal and pass.
             if (this.IdEmpresaDePericia != idEmpresaDePericia) {
-                throw new ExpectedException("Você deve ser gerente da " + this.EmpresaDePericia.Nome + "!");
+                throw new ExpectedException("Você deve ser gerente da " + (this.EmpresaDePericia != null ? this.EmpresaDePericia.Nome : string.Empty) + "!");
             }
         }
     }
