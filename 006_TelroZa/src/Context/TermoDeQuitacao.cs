@@ -479,7 +479,7 @@ namespace TelroZa.Context
                     DataDeVencimento = proposta.AnaliseCelulaDigitacao.VencimentoCedulaSiac.Value,                    
                 });
             }
-            _Registros = new EntitySet<Registro>();
+            _Registros = new EntitySet<Registro>(new Action<Registro>(this.attach_Registros), new Action<Registro>(this.detach_Registros));
         }
 	}
 }
