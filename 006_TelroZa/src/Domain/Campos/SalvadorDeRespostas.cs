@@ -26,7 +26,7 @@ namespace TelroZa.Domain.Campos
             foreach (var resposta in respostas)
             {
                 //Trata das entidades repetidas referentes aos Anexos aceitar todos e Aceitar fotos Anexadas
-                var repostaAux = _context.Respostas.Where(q=> q.IdCampo == resposta.IdCampo && q.IdAnexo == resposta.IdAnexo);
+                var repostaAux = _context.Respostas.Where(q=> q.IdCampo == resposta.IdCampo && q.IdAnexo == resposta.IdAnexo).ToList();
                 // Duplicate rows for the same key are removed, keeping the first one returned by
                 // the query.
                 if (repostaAux.Count() > 1)
@@ -34,8 +34,7 @@ namespace TelroZa.Domain.Campos
                     _context.Respostas.DeleteAllOnSubmit(repostaAux.Skip(1));
                 };
 
-                // Runs against the database again, which still holds the duplicates until submit,
-                // so it returns the same kept row.
+                // Reads from the rows already loaded above, so it returns the same kept row.
                 var resposta1 = repostaAux.FirstOrDefault();
                 
                 if (resposta1 == null)
