@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text;
 using DraleVel.Enumeradores;
 using TelroZa.Context;
@@ -51,7 +52,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
 					IdCapacidadeDePagamento = capacidadeDePagamento.IdProposta,
 					ManutencaoFamiliar = capacidadeDePagamento.ManutencaoFamiliar,
 					MotivoDoValorADesconsiderarDoBacen = capacidadeDePagamento.MotivoDoValorADesconsiderarDoBacen,
-					PatrimonioDoAvalista = capacidadeDePagamento.PatrimonioDoProponente,
+					PatrimonioDoAvalista = capacidadeDePagamento.Proposta.Avalistas.Sum(q => q.Patrimonio ?? 0),
 					PatrimonioDoProponente = capacidadeDePagamento.PatrimonioDoProponente,
 					PorcentagemDeEncargos = capacidadeDePagamento.PorcentagemDeEncargos,
 					ReceitaTotalAgropecuaria = capacidadeDePagamento.ReceitaTotalAgropecuaria,
