@@ -40,9 +40,8 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         public List<string> Logs { get; private set; }
         public bool Debug { get; set; }
         /// <summary>
-        /// Filled once per guarantor by CalcularSeAvalistasTemPortePatrimonial and never cleared by
-        /// Inicializar, so reusing an instance for a second run throws on the duplicate key for a
-        /// guarantor already present.
+        /// Filled once per guarantor by CalcularSeAvalistasTemPortePatrimonial and reset by
+        /// Inicializar at the start of each run.
         /// </summary>
         public Dictionary<Avalista, decimal> PercentuaisDeComprometimento { get; set; } = new Dictionary<Avalista, decimal>();
         public bool AssociadoTemPortePatrimonial { get; private set; }
@@ -67,6 +66,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
             _statuses = StatusDaPropostaAgrupado.Ativas;
             _mensagens = new List<string>();
             Logs = new List<string>();
+            PercentuaisDeComprometimento = new Dictionary<Avalista, decimal>();
             FoiPreenchido = false;
             TemErros = false;
         }
