@@ -165,7 +165,7 @@ namespace ParceiroRural.Domain.CapacidadesDePagamento
         {
             if (_faturamentoAnual == 0)
             {
-                return 0;
+                return (_despesasPrevistasComManutencaoDoEndividamentoAnual + _desembolsoComPleitoAnual + _desembolsoComEndividamentoAtivoJuntoAoScrBacenAnual) == 0 ? 0 : int.MaxValue;
             }
 
             return (int)Math.Ceiling(((_despesasPrevistasComManutencaoDoEndividamentoAnual + _desembolsoComPleitoAnual + _desembolsoComEndividamentoAtivoJuntoAoScrBacenAnual) /

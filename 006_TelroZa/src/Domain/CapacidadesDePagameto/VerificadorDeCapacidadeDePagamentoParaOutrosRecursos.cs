@@ -117,8 +117,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         /// </summary>
         private decimal CalcularEndividamentoAtualMaisPropostoComprometePorcentagemDoFaturamentoAnual()
         {
-            // Zero revenue yields 0 instead of dividing by zero, which also lets the days check
-            // pass.
+            // Zero revenue yields 0 instead of dividing by zero.
             if (_faturamentoAnual == 0)
             {
                 return 0;
@@ -130,7 +129,7 @@ namespace TelroZa.Domain.CapacidadesDePagameto
         {
             if (_faturamentoAnual == 0)
             {
-                return 0;
+                return (_despesasPrevistasComManutencaoDoEndividamentoAnual + _desembolsoComPleitoAnual + _desembolsoComEndividamentoAtivoJuntoAoScrBacenAnual) == 0 ? 0 : int.MaxValue;
             }
             // Uses a 360-day year and rounds up, e.g. a 0.2 share gives 72 days, then 6 per month.
             return (int)Math.Ceiling(((_despesasPrevistasComManutencaoDoEndividamentoAnual + _desembolsoComPleitoAnual + _desembolsoComEndividamentoAtivoJuntoAoScrBacenAnual) / _faturamentoAnual) * 360 * -1);
