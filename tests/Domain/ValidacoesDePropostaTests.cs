@@ -74,5 +74,15 @@ namespace Tests.Domain
         {
             Assert.Equal(valido, new AvalistaDeveTerDocumentoValido(new Avalista { Documento = documento }).IsSatisfiedBy());
         }
+
+        // The analysis text cites a registration as it is stored, dots included ("*M1.234", see GeradorDeTextoDaAnalise).
+        [Fact]
+        public void MatriculaCitadaComPontosNosImoveisBeneficiadosEReferenciada()
+        {
+            var proposta = new Proposta { AnaliseSureg = new AnaliseSureg { ImoveisBeneficiados = "*M1.234 com área total de 10 hectares" } };
+            proposta.AnalisesTecnicaMatriculas.Add(new ParceiroRural.Domain.AnalisesTecnica.AnaliseTecnicaMatricula { Matricula = new ParceiroRural.Domain.AnalisesTecnica.Matricula { Numero = "1.234" } });
+
+            Assert.True(new AnaliseSuregDeveTerMatriculasReferenciadasNoCampoImoveisBeneficiados(proposta).IsSatisfiedBy());
+        }
     }
 }

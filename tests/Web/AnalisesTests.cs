@@ -374,5 +374,36 @@ namespace Tests.Web
             var id = Banco.NovaProposta(StatusDaProposta.DossieFisicoEnviado);
             Pagina("Proposta/RecebimentoDossieFisico/", id);
         }
+
+        // 37: the credit is approved only with the SIAC data, also in one go from the operation's registration.
+        [Fact]
+        public void CreditoAprovadoSoComCedulaSiac()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao);
+            Banco.AnaliseSureg(id);
+            Banco.Valor("INSERT INTO analiseceluladigitacao (idproposta, datacriacao, idcolaborador, necessariocontratacaomanual) VALUES (@p0, now(), 1, 0)", id);
+            Banco.ComPerfil(5, () =>
+            {
+                Assert.False(_p.PostJson("Proposta/_CreditoAprovado/" + id + "?X-Requested-With=XMLHttpRequest", new { })["Status"].Value<bool>());
+                Assert.Equal((int)StatusDaProposta.CelulaDigitacaoAguardandoCadastroDaOperacao, Banco.Status(id));
+                Banco.Valor("UPDATE analiseceluladigitacao SET numerocedulasiac = @p1, vencimentocedulasiac = now() + interval '1 year' WHERE idproposta = @p0", id, "S" + id);
+                Assert.True(_p.PostJson("Proposta/_CreditoAprovado/" + id + "?X-Requested-With=XMLHttpRequest", new { })["Status"].Value<bool>());
+            });
+            Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoDoKit, Banco.Status(id));
+        }
+
+        // 35: a SUREG return for editing ties the regional analysis to the snapshot of the returned version.
+        [Fact]
+        public void SuregDevolveParaEdicaoEVinculaAAnaliseAoHistorico()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
+            Banco.AnaliseSureg(id);
+            Banco.Valor("UPDATE analisesureg SET observacao = 'Corrigir o valor' WHERE idproposta = @p0", id);
+            Banco.Checkout(id);
+            var resposta = _p.PostJson("api/Propostas/DevolverParaEdicao/" + id, new { });
+            Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+            Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPelaSureg, Banco.Status(id));
+            Assert.Equal(Banco.Valor("SELECT id FROM historicoproposta WHERE idproposta = @p0", id), Banco.Valor("SELECT idhistoricoproposta FROM analisesureg WHERE idproposta = @p0", id));
+        }
     }
 }

@@ -124,5 +124,17 @@ namespace Tests.Web
         {
             Assert.DoesNotContain("<h1>Reposit", _p.Get("RepositorioTecnico/Index"));
         }
+
+        // 46: a bundle's download for a proposal not yet analysed by SUREG nor the data-entry cell, with no file in it, goes back to the kit page.
+        [Fact]
+        public void DownloadDoAgrupamentoSemAnalisesDaPropostaVoltaParaOKit()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            var idAgrupamento = Banco.Valor(@"INSERT INTO agrupamentodeanexonecessario (nome, ordem, mesclarsolicitacaoedeclaracoes, mesclardeclaracaoderesponsabilidadeambiental,
+ utilizarnomepadraoparaportaldeassinatura) VALUES (@p0, 1, 0, 0, 0) RETURNING id", "Agrupamento " + id);
+            var resposta = _p.Enviar(HttpMethod.Get, $"Anexo/DownloadDoAgrupamento?idProposta={id}&idAgrupamentoDoAnexoNecessario={idAgrupamento}");
+            Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
+            Assert.Equal("/Proposta/Kit/" + id, resposta.Headers.Location.OriginalString);
+        }
     }
 }

@@ -320,5 +320,19 @@ namespace Tests.Web
             ["AnexoNecessario"] = "IdAnexoNecessario IdAnexoNecessarioSubstituto DescricaoParaContratacao DicaAoAnexar DicaParaOAnalista PalavrasChaves LocalUso Multiplo SolicitarVencimentoAoCadastrar SolicitarQuandoEmpregador SolicitarJustificativaBacenVencido AnosVencimento ObrigatorioPdf AdicionarCodigoPropostaQuandoPdf EnviarDuranteIntegracao DeveSerAnexadoAoKit DeveSerAnexadoAoKitAssinaturaEletronica DeveSerAnexadoAImpressaoDoPdfCompostoDoProagro VisivelNaCelulaDeDigitacao SolicitarEmissaoAoCadastrar SolicitarValorDaComprovacao Tipo DicaEmAlertaParaDossie ApresentarIndividualmenteNoKit Finame DeveCopiarAoDuplicar FluxoAntigo Excluido IdsDeAnexosNecessarios IdsDeTiposDeGarantia IdsDeTiposDeEmprestimo",
             ["AgrupamentoDeAnexoNecessario"] = "MesclarSolicitacaoEDeclaracoes MesclarDeclaracaoDeResponsabilidadeAmbiental UtilizarNomePadraoParaPortalDeAssinatura AnexosNecessarios",
         };
+
+        // The merge form lists every reason, the kept one too; picked among those to merge, it stays.
+        [Fact]
+        public void Job82_MesclarComOMotivoQueFicaEntreOsMescladosNaoORemove()
+        {
+            var ficar = Crud(_p, "MotivosDeDevolucao", "Nome", "{Nome:'{nome}'}", null, remover: false);
+            var sair = Crud(_p, "MotivosDeDevolucao", "Nome", "{Nome:'{nome}'}", null, remover: false);
+            var r = _p.PostJson("api/MotivosDeDevolucao/Mesclar", new { Id = ficar, MotivosDeDevolucao = new[] { new { Id = ficar }, new { Id = sair } } });
+            Assert.True(r["Status"].Value<bool>(), r.ToString());
+            var ids = Lista(_p.GetJson("api/MotivosDeDevolucao?Start=0&Number=1000&Search=T4")).Select(q => q["Id"].Value<int>()).ToList();
+            Assert.Contains(ficar, ids);
+            Assert.DoesNotContain(sair, ids);
+            _p.Delete($"api/MotivosDeDevolucao/{ficar}");
+        }
     }
 }

@@ -107,5 +107,17 @@ namespace Tests.Web
             Assert.Equal(2, Convert.ToInt32(Banco.Valor("SELECT pontuacao FROM avaliacao WHERE id = @p0", id)));
             Mensagem(_p.PostJson("api/Avaliacoes", new { Id = 0, Pontuacao = 5 }), false, "Essa avaliação não existe mais");
         }
+
+        // Job 14: the queue filtered by culture finds a proposal whose culture is set without a subculture.
+        [Fact]
+        public void FilaDePropostasPelaCulturaAchaPropostaSemSubcultura()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            var idCultura = Banco.Valor(@"INSERT INTO tipocultura (descricao, solicitardataplantio, ativo, excluido, usadonocadastrodeprodutividade, solicitarsafra, solicitartipodeaddosolo,
+ atividadebovina, atividadeavicola, finalidadedacultura, bovinoscorte, bovinosleite, favorito) VALUES (@p0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0) RETURNING id", "Cultura " + id);
+            Banco.Valor("UPDATE proposta SET idtipodecultura = @p0 WHERE id = @p1", idCultura, id);
+            var lista = _p.GetJson($"api/Propostas?Start=0&Number=10&IdFiltro={EmEdicao}&Search={id}&IdTipoDeCultura={idCultura}")["Data"]["ListaDePropostas"];
+            Assert.Single(lista, q => q["Id"].Value<int>() == id);
+        }
     }
 }

@@ -220,5 +220,31 @@ namespace Tests.Web
                 }
             }
         }
+
+        // A blank line in the file is passed over; the other lines are still imported.
+        [Fact]
+        public void Job95_ImportacaoDeDataDeNascimentoIgnoraLinhaEmBranco()
+        {
+            var d = Documento();
+            var cpf = $"{d.Substring(0, 3)}.{d.Substring(3, 3)}.{d.Substring(6, 3)}-{d.Substring(9, 2)}";
+            var idAssociado = Banco.Valor(@"INSERT INTO associado (idunidadeatendimento, idcidade, nome, contacorrente, documento, tipodocumento, dataatualizado,
+ gostariadereceberinformacoesviasms, tipodeassinatura) VALUES (1, 1, @p0, @p1, @p2, 1, now(), 0, 1) RETURNING id", "Nascimento " + d, d, cpf);
+            var colunas = Enumerable.Repeat("", 24).ToArray();
+            colunas[1] = d; colunas[7] = "20/06/1975";
+            var (_, mensagem) = Importar("ImportacaoDeDataDeNascimentoDosAssociados", "Arquivo", "nascimentos.csv", "\n" + string.Join(";", colunas) + "\n\n");
+            Assert.Contains("Arquivo importado com sucesso!", mensagem);
+            Assert.Equal(new DateTime(1975, 6, 20), Banco.Valor("SELECT datadenascimento FROM associado WHERE id = @p0", idAssociado));
+        }
+
+        // Importing the GRUPOECO file again replaces the groups instead of adding a second copy of each.
+        [Fact]
+        public void Job96_ImportadorDeGrupoEconomicoSubstituiOsGrupos()
+        {
+            var numero = Documento().Substring(0, 5);
+            var arquivo = $"{numero} GRUPO DE TESTE 12345-6 FULANO DE TAL 01 \n{numero} GRUPO DE TESTE 65432-1 BELTRANO 01 \n";
+            for (var i = 0; i < 2; i++)
+                Assert.Contains("Importação efetuada com sucesso!", Importar("ImportadorDeGrupoEconomico", "GRUPOECO", "GRUPOECO.PRN", arquivo).mensagem);
+            Assert.Equal(1L, Convert.ToInt64(Banco.Valor("SELECT count(*) FROM grupoeconomico WHERE numero = @p0", int.Parse(numero))));
+        }
     }
 }

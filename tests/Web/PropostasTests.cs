@@ -422,5 +422,38 @@ namespace Tests.Web
             using (var ctx = new ParceiroRuralContext())
                 Assert.True(ctx.InformativosDeCreditoRotativo.Single(q => q.IdProposta == p.Id).Resposta);
         }
+
+        [Fact] // 24: each group member shows its newest central-bank figure, not an older one.
+        public void GrupoEconomicoMostraOBacenMaisRecenteDoMembro()
+        {
+            var (p, outro) = (NovaProposta(), NovaProposta());
+            var idGrupo = Banco.Valor("INSERT INTO grupoeconomico (nome, numero) VALUES ('Grupo de teste', 1) RETURNING id");
+            foreach (var membro in new[] { p, outro })
+                Banco.Valor("INSERT INTO grupoeconomicoassociado (idgrupoeconomico, nome, contacorrente) VALUES (@p0, @p1, @p2)", idGrupo, membro.Nome, membro.Conta);
+            Banco.Valor(@"INSERT INTO bacen (documento, bacentotal, bacencusteioate360, bacenacimade360, datadeatualizacao)
+ VALUES (@p0, 100, 0, 0, '2020-01-01'), (@p0, 250, 0, 0, '2024-01-01')", outro.Conta);
+            var membros = _p.GetJson($"api/GruposEconomicos/Apresentar/{p.Conta}")["Data"]["Associados"];
+            Assert.Equal(250m, membros.Single(q => (string)q["ContaCorrente"] == outro.Conta)["BacenTotal"].Value<decimal>());
+        }
+
+        [Fact] // 28
+        public void OfertaProntaSolicitadaMarcaAOfertaLiberadaQueFoiCopiada()
+        {
+            // An offer not yet released comes first; the released one, saved after it, is the one requested.
+            var p = NovaProposta(StatusDaProposta.Edicao, (q, c) => { ComAnaliseSureg(q, c); q.OfertasProntas.Add(new ParceiroRural.Domain.OfertasProntas.OfertaPronta { TipoDeEmprestimo = q.TipoDeEmprestimo }); });
+            using (var ctx = new ParceiroRuralContext())
+            {
+                ctx.OfertasProntas.Add(new ParceiroRural.Domain.OfertasProntas.OfertaPronta { IdProposta = p.Id, IdTipoDeEmprestimo = p.IdTipo, LiberadoPelaSureg = true });
+                ctx.SaveChanges();
+            }
+            // The request ends on Mono's TransactionScope error (README, known limits) after storing its work.
+            _p.Enviar(HttpMethod.Get, "api/OfertasProntas/Solicitar/" + p.Id);
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var ofertas = ctx.OfertasProntas.AsNoTracking().Where(q => q.IdProposta == p.Id).ToList();
+                Assert.NotNull(ofertas.Single(q => q.LiberadoPelaSureg).DataDaSolicitacao);
+                Assert.Null(ofertas.Single(q => !q.LiberadoPelaSureg).DataDaSolicitacao);
+            }
+        }
     }
 }

@@ -135,5 +135,33 @@ namespace Tests.Web
                 using (var ctx = new ParceiroRuralContext()) { ctx.Database.ExecuteSqlCommand("DELETE FROM TipoEmprestimo WHERE Id = @p0", tipo.Id); }
             }
         }
+
+        // For a collaborator (admin), an attachment of the technical analysis due in the period is listed as well as the proposal's own.
+        [Fact]
+        public void Job91_AnexoDaAnaliseTecnicaNoRelatorioDeAnexosAVencer()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            Banco.AnaliseTecnica(id);
+            var nome = "Anexo técnico " + id + ".pdf";
+            using (var ctx = new ParceiroRuralContext())
+            {
+                ctx.AnalisesTecnicasAnexo.Add(new ParceiroRural.Domain.AnalisesTecnica.AnaliseTecnicaAnexo { IdAnaliseTecnica = id, Anexo = new ParceiroRural.Domain.Anexos.Anexo { NomeArquivo = nome,
+                    ContentType = "application/pdf", DataCriacao = DateTime.Now, DataVencimento = DateTime.Today.AddDays(10),
+                    AnexoNecessario = new ParceiroRural.Domain.AnexosNecessarios.AnexoNecessario { Descricao = "Técnico " + id, LocalUso = ParceiroRural.Domain.AnexosNecessarios.Enums.LocalDeUso.AnaliseTecnica } } });
+                ctx.SaveChanges();
+            }
+            var planilha = Planilha("RelatorioDeAnexosAVencer/Index", "Regional", Com(("idUnidadeAtendimento", "1")));
+            Assert.Contains(Enumerable.Range(2, planilha.Dimension.End.Row - 1), l => planilha.Cells[l, 11].Text == nome);
+        }
+
+        // A Proagro in the technical manager's analysis with no complement yet (idcomplementogerentetecnicoatual NULL) is listed.
+        [Fact]
+        public void Job92_ProagroSemComplementoNoRelatorioDeAguardandoPerito()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.Edicao);
+            Banco.Valor("INSERT INTO proagro (idproposta, datacriacao, status) VALUES (@p0, now(), @p1)", id, (int)ParceiroRural.Domain.Proagros.Enums.StatusDoProagro.AnaliseGerenteTecnico);
+            var planilha = Planilha("RelatorioDeProagosAguardandoDefinicaoDePerito/Index", "Data", Com(("IdUnidadeAtendimento", "1")));
+            Assert.Contains(Enumerable.Range(2, planilha.Dimension.End.Row - 1), l => planilha.Cells[l, 2].Text == id.ToString());
+        }
     }
 }
