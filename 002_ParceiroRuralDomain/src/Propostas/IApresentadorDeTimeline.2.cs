@@ -1,7 +1,0 @@
-using System.Collections.Generic;
-
-namespace ParceiroRural.Domain.Propostas;
-
-public partial interface IApresentadorDeTimeline
-{
-}

@@ -1,6 +1,0 @@
-namespace DraleVel.Controllers
-{
-    public sealed partial class PropostaController : BaseController
-    {
-    }
-}
