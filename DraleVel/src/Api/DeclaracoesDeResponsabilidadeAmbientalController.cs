@@ -78,7 +78,7 @@ namespace DraleVel.Api
                     map.CaminhoDoArquivo = null;
             }
                            
-            // The row is matched on key, not on city.
+            // The row is matched on its key, the city.
             _context.DeclaracoesDeResponsabilidadeAmbiental.AddOrUpdate(map);
                     
             _context.SaveChanges();

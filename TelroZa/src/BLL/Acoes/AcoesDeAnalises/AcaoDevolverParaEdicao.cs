@@ -144,8 +144,8 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 if (Proposta.AnaliseSureg.Observacao == null) { Proposta.AnaliseSureg.Observacao = ""; }
                 if (Proposta.AnaliseSureg.ObservacaoParaOTecnico == null) { Proposta.AnaliseSureg.ObservacaoParaOTecnico = ""; }
                 // The SMS type depends on which observations are filled: both or neither keep the
-                // default, only the general one targets the technician, only the one for the
-                // technician targets the creator.
+                // default, only the general one targets the agency, only the one for the
+                // technician targets the technician.
                 if (Proposta.AnaliseSureg.Observacao.Trim().Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecao; }
                 else if (Proposta.AnaliseSureg.Observacao.Trim().Length > 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length == 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoNaAgencia; }
                 else if (Proposta.AnaliseSureg.Observacao.Trim().Length == 0 && Proposta.AnaliseSureg.ObservacaoParaOTecnico.Length > 0) { TipoSms = TipoDeMensagemSms.SuregDevolveAPropostaParaCorrecaoDoTecnico; }
