@@ -162,6 +162,22 @@ namespace Tests.Web
             _p.Delete("api/Colaboradores/" + idAlvo);
         }
 
+        // Job 4: a user who is not an administrator can't take over another user's identity.
+        [Fact]
+        public void UsuarioQueNaoEAdministradorNaoAssumeOutraIdentidade()
+        {
+            var login = Unico("comum");
+            var id = NovoColaborador(login, false, PodeVisualizarContadorGeral);
+            var idAdmin = NovoColaborador(Unico("adm"), true);
+            using (var u = new Navegador(login))
+            {
+                u.Enviar(HttpMethod.Get, "Account/RetornarIdentidade?idUsuarioQueAssumiu=" + idAdmin);
+                Assert.Equal(HttpStatusCode.Redirect, u.Enviar(HttpMethod.Get, "Admin/Index").StatusCode);
+            }
+            _p.Delete("api/Colaboradores/" + id);
+            _p.Delete("api/Colaboradores/" + idAdmin);
+        }
+
         // Job 5: a signed-in user is listed as active; forcing the logout deletes its session and its next page goes to the sign-in.
         [Fact]
         public void UsuarioAtivoEDeslogadoPeloAdministrador()

@@ -13,6 +13,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
+using DraleVel.Permissoes;
 using DraleVel.Services;
 
 namespace DraleVel.Controllers
@@ -215,6 +216,7 @@ namespace DraleVel.Controllers
             return View();
         }
 
+        [PermissaoAdministrador(true)]
         public ActionResult RetornarIdentidade(int idUsuarioQueAssumiu)
         {
             var usuario = _context.Usuarios.First(q => q.Id == idUsuarioQueAssumiu);
