@@ -628,8 +628,17 @@ namespace DraleVel.Api
         [HttpGet, Route("~/api/SegurosProagro/SalvarProcessoDeDesistencia/{id}")]
         public IHttpActionResult SalvarProcessoDeDesistencia(int id)
         {
+            var seguroProagro = _context.SegurosProagro.FirstOrDefault(q => q.IdProposta == id);
+            var usuario = _context.Usuarios.Find(Usuario.Id);
+
+            var validacao = new PodeAcessarSolicitarDesistencia(seguroProagro, usuario).ValidateStopWhenError();
+
+            if (!validacao.IsValid)
+            {
+                return Error(validacao.Message);
+            }
+
             var agora = DateTime.Now;
-            var seguroProagro = _context.SegurosProagro.First(q => q.IdProposta == id);
             seguroProagro.Status = StatusDoSeguroProagro.Desistencia;
             seguroProagro.DataDoUltimoStatus = agora;
 
