@@ -392,6 +392,19 @@ namespace Tests.Web
             Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoDoKit, Banco.Status(id));
         }
 
+        // 37: approving the credit of a registered operation keeps who registered it and when.
+        [Fact]
+        public void CreditoAprovadoMantemQuemCadastrouAOperacao()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.CelulaDigitacaoAguardandoAprovacaoDeCredito);
+            Banco.AnaliseSureg(id);
+            Banco.Valor(@"INSERT INTO analiseceluladigitacao (idproposta, datacriacao, idcolaborador, necessariocontratacaomanual, numerocedulasiac, vencimentocedulasiac,
+ idcolaboradorcadastrouoperacao, dataoperacaocadastrada) VALUES (@p0, now(), 1, 0, @p1, now() + interval '1 year', 1, '2026-01-02 10:00')", id, "S" + id);
+            Banco.ComPerfil(5, () => Assert.True(_p.PostJson("Proposta/_CreditoAprovado/" + id + "?X-Requested-With=XMLHttpRequest", new { })["Status"].Value<bool>()));
+            Assert.Equal((int)StatusDaProposta.AguardandoLiberacaoDoKit, Banco.Status(id));
+            Assert.Equal("1 2026-01-02 10:00", Banco.Valor("SELECT idcolaboradorcadastrouoperacao || ' ' || to_char(dataoperacaocadastrada, 'YYYY-MM-DD HH24:MI') FROM analiseceluladigitacao WHERE idproposta = @p0", id));
+        }
+
         // 35: a SUREG return for editing ties the regional analysis to the snapshot of the returned version.
         [Fact]
         public void SuregDevolveParaEdicaoEVinculaAAnaliseAoHistorico()

@@ -53,10 +53,13 @@ namespace DraleVel.Domain.Digitacao
 
             // Approval moves the proposal out of data entry, into the to-be-formalised status.
             proposta.SetStatus(StatusDaProposta.AguardandoLiberacaoDoKit);
-            // Approval reuses the registration date and registering-collaborator fields,
-            // overwriting the values set when the operation was registered.
-            proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada = System.DateTime.Now;
-            proposta.AnaliseCelulaDigitacao.IdColaboradorCadastrouOperacao = usuario.Id;
+            // The registration date and registering collaborator are filled here only when the
+            // operation is approved in the same go; a registered operation keeps its own.
+            if (!proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada.HasValue)
+            {
+                proposta.AnaliseCelulaDigitacao.DataOperacaoCadastrada = System.DateTime.Now;
+                proposta.AnaliseCelulaDigitacao.IdColaboradorCadastrouOperacao = usuario.Id;
+            }
 
             proposta.LiberarCheckout();
         }
