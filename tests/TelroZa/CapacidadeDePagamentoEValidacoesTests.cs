@@ -1,4 +1,6 @@
+using System;
 using System.Threading.Tasks;
+using DraleVel.Domain.Digitacao;
 using DraleVel.Domain.Excecoes;
 using TelroZa.BLL.Validacoes.ValidacoesDeAnalises;
 using TelroZa.BLL.Validacoes.ValidacoesDePermissao;
@@ -63,6 +65,21 @@ namespace Tests.TelroZa
 
             var erro = await Assert.ThrowsAsync<ExpectedException>(() => new ValidacaoAcaoSomenteParaColaborador(new Usuario()).ExecutarAsync());
             Assert.Equal("Você deve ser um colaborador para efetuar essa ação.", erro.Message);
+        }
+
+        // 20/37: releasing the checkout of a proposal whose holder was already read clears the holder with its id.
+        [Fact]
+        public void OperacaoCadastradaLiberaOCheckoutComOColaboradorJaLido()
+        {
+            var colaborador = new Colaborador { IdUsuario = 4 };
+            colaborador.ColaboradorPerfils.Add(new ColaboradorPerfil { TipoUsuario = 5 });
+            var proposta = new Proposta { Status = 11, DataCheckout = DateTime.Now, ColaboradorCheckout = colaborador,
+                AnaliseCelulaDigitacao = new AnaliseCelulaDigitacao { NumeroCedulaSiac = "S1", VencimentoCedulaSiac = DateTime.Today } };
+
+            proposta.MarcarOperacaoComoCadastrada(new Usuario { Id = 4, Colaborador = colaborador });
+
+            Assert.Null(proposta.IdColaboradorCheckout);
+            Assert.Null(proposta.ColaboradorCheckout);
         }
     }
 }

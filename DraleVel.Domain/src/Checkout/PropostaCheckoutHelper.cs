@@ -38,6 +38,7 @@ namespace DraleVel.Domain.Checkout
                 return;
 
             proposta.DataCheckout = null;
+            proposta.ColaboradorCheckout = null;
             proposta.IdColaboradorCheckout = null;
         }
     }
