@@ -137,6 +137,14 @@ namespace Tests.Web
         }
 
         [Fact]
+        public void Job68_NovoTipoDeEmprestimoGuardaSeusCodigosDeExcecao()
+        {
+            var idCultura = Crud(_p, "TiposDeCultura", "Descricao", "{Descricao:'{nome}',Ativo:true,FinalidadeDaCultura:1,TecnologiasDoTipoDeCultura:[]}", null, remover: false);
+            var idTipo = Crud(_p, "TiposDeEmprestimo", "Descricao", "{Descricao:'{nome}',Ativo:true,AnexosNecessarios:[],Finalidades:[],CodigosDeExcecaoPelaCultura:[{IdTipoDeCultura:" + idCultura + ",Codigo:'X68'}]}", null, remover: false);
+            Assert.Equal("X68", (string)_p.GetJson($"api/TiposDeEmprestimo?id={idTipo}")["Data"]["CodigosDeExcecaoPelaCultura"].Single()["Codigo"]);
+        }
+
+        [Fact]
         public void Job75_FinalidadeGuardaSuaLinhaDeCredito()
         {
             var idTipo = Crud(_p, "TiposDeEmprestimo", "Descricao", "{Descricao:'{nome}',Ativo:true,AnexosNecessarios:[],Finalidades:[],CodigosDeExcecaoPelaCultura:[]}", null, remover: false);
