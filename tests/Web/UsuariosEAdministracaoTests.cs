@@ -362,6 +362,15 @@ namespace Tests.Web
             Assert.Contains(_p.GetJson("api/ConfiguracoesPrioridadeAnalise/ListarTodas"), q => q["StatusAnexo"].Value<int>() == 1);
         }
 
+        // Job 10: a setting with no stored row (the SMS password) is read and written by one save, and stored as one row.
+        [Fact]
+        public void ConfiguracaoSemLinhaESalvaNumaLinhaSo()
+        {
+            Banco.Valor("DELETE FROM configuracao WHERE chave = 'SenhaDoSms'");
+            Sucesso(_p.PostJson("api/Configuracoes", _p.GetJson("api/configuracoes")["Data"]), "Configurações salvas com sucesso");
+            Assert.Equal(1L, Banco.Valor("SELECT count(*) FROM configuracao WHERE chave = 'SenhaDoSms'"));
+        }
+
         // Job 11: a FAQ entry is seen by the admin and by the user kinds it is open to, and by no other kind.
         [Fact]
         public void PerguntaFrequenteVistaSoPelosPerfisComAcesso()

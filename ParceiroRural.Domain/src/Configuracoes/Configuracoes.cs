@@ -388,20 +388,19 @@ namespace ParceiroRural.Domain.Configuracoes
             configuracao.Valor = valor;
         }
         /// <summary>
-        /// Newly added rows are not in the cache list, so with caching on, a setting created by Get
-        /// or Set is searched for again, added again and given a duplicate row before the next
-        /// Salvar.
+        /// Rows added since the last Salvar are in neither the database nor the cache list, so
+        /// both lookups fall back to the context's local rows and a setting is added only once.
         /// </summary>
         private Configuracao<T> BuscarConfiguracao<T>(string chave)
         {
             // Sem cache faz uma consulta direta
-            if (!_cache) return _configuracoes.FirstOrDefault(q => q.Chave == chave)?.Tipada<T>();
+            if (!_cache) return (_configuracoes.FirstOrDefault(q => q.Chave == chave) ?? _configuracoes.Local.FirstOrDefault(q => q.Chave == chave))?.Tipada<T>();
 
             // Com cache verifica se tem dados no cache, se não tem carrega
             if (!_configuracoesEmCache.Any()) _configuracoesEmCache = _configuracoes.ToList();
 
             // Tipada converts the untyped row into its typed form so that Valor is read as T.
-            return _configuracoesEmCache.FirstOrDefault(q => q.Chave == chave)?.Tipada<T>();
+            return (_configuracoesEmCache.FirstOrDefault(q => q.Chave == chave) ?? _configuracoes.Local.FirstOrDefault(q => q.Chave == chave))?.Tipada<T>();
         }
     }
 }
