@@ -11,7 +11,7 @@ namespace ParceiroRural.Domain.Dashboard.Revendas.Geral
     {
         public override FiltroDePesquisaDeRevenda Filtro()
         {
-            return FiltroDePesquisaDeRevenda.Todas;
+            return FiltroDePesquisaDeRevenda.AguardadndoSequenciaDaAgencia;
         }
 
         public override Expression<Func<Revenda, bool>> Predicate()
