@@ -5,6 +5,8 @@ using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using ParceiroRural.Domain.Dashboard.Enums;
+using ParceiroRural.Domain.Dashboard.Revendas;
 using StatusDaProposta = ParceiroRural.Domain.Propostas.Enums.StatusDaProposta;
 
 namespace Tests.Web
@@ -42,6 +44,29 @@ namespace Tests.Web
             Assert.Equal("Em edição", filtro["Text"].Value<string>());
             Assert.Contains(_p.GetJson("api/Dashboards/ListarFiltrosPrePropostaDoLojista")["Data"], q => q["Text"].Value<string>() == "Todas");
             Assert.Contains(_p.GetJson("api/Dashboards/ListarFiltrosRevenda")["Data"], q => q["Grupo"].Value<string>() == "Direcionado");
+        }
+
+        // Job 13: a filter reports its own search key: the letters printed in the last days that of printed letters, not the
+        // dossier receipt's; the resale rows waiting on the branch that of their status, not "all".
+        [Fact]
+        public void FiltrosInformamSuaPropriaChaveDePesquisa()
+        {
+            var revenda = _p.GetJson("api/Dashboards/ListarFiltrosRevenda")["Data"].Single(q => q["Text"].Value<string>() == "Aguardando sequência da agência (revenda)");
+            Assert.Equal((int)FiltroDePesquisaDeRevenda.AguardadndoSequenciaDaAgencia, revenda["Filtro"].Value<int>());
+
+            var login = "carta" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Mensagem(_p.PostJson("api/Colaboradores", new
+            {
+                Usuario = new { Nome = "Colaborador " + login, Login = login, Senha = "x", Email = login + "@teste.example", Ativo = true },
+                Perfis = new[] { new { TipoUsuario = 6 } }
+            }), true);
+            var id = _p.GetJson("api/Colaboradores?Start=0&Number=10&Search=" + login)["Data"]["Colaboradores"].Single()["IdUsuario"].Value<int>();
+            using (var u = new Navegador(login))
+            {
+                var cartas = u.GetJson("api/Dashboards/ListarFiltros")["Data"].Single(q => q["Text"].Value<string>().StartsWith("cartas impressas nos últimos"));
+                Assert.Equal((int)FiltroDePesquisa.PropostaComCartaImpressas, cartas["Filtro"].Value<int>());
+            }
+            _p.Delete("api/Colaboradores/" + id);
         }
 
         // Job 13: the Proagro counters' link (SeguroProagro/Index?IdFiltro=N) opens the claims list with that filter chosen.

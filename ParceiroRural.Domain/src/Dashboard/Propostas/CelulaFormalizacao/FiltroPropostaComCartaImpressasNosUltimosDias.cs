@@ -18,9 +18,9 @@ namespace ParceiroRural.Domain.Dashboard.Propostas.CelulaFormalizacao
         }
 
         /// <summary>
-        /// Reports the dossier-receipt search key, not a key of its own.
+        /// Reports the printed-letters search key of the filter it narrows.
         /// </summary>
-        public override FiltroDePesquisa Filtro() => FiltroDePesquisa.PropostasAguardandoRecebimentoDoDossieFisico;
+        public override FiltroDePesquisa Filtro() => FiltroDePesquisa.PropostaComCartaImpressas;
 
         /// <summary>
         /// Keeps letters printed up to N days ago, counting whole days. For example, with N = 5, a
