@@ -77,6 +77,19 @@ namespace Tests.Web
             Assert.Contains("/PendenciaDeAnexo/Unidade/" + id + "\"", detalhes);
         }
 
+        // 48: saving the pendencies again while the proposal is already marked as pending records that mark once.
+        [Fact]
+        public void PendenciasSalvasDeNovoNaoRepetemOHistoricoDePendencia()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AguardandoRegularizacaoDeAnexo);
+            Banco.Valor("INSERT INTO historico (idproposta, idusuario, data, tipo, status, ocultarnotimeline) VALUES (@p0, 1, now() - interval '1 day', 2, 1, 0)", id);
+            var idAnexo = NovoAnexo(id, NovoAnexoNecessario("Anexo pendente " + id), "car.pdf", DBNull.Value);
+            var idTipo = (int)Banco.Valor("INSERT INTO tipopendencia (descricao, area) VALUES ('Ilegível', 1) RETURNING id");
+            for (var i = 0; i < 2; i++)
+                Assert.True(_p.PostJson("api/PendenciasDeAnexos", new { IdProposta = id, Pendencias = new[] { new { IdProposta = id, IdAnexo = idAnexo, IdTipoPendencia = idTipo, Motivo = "Ilegível" } } })["Status"].Value<bool>());
+            Assert.Equal(1L, Banco.Valor("SELECT count(*) FROM historico WHERE idproposta = @p0 AND status = @p1", id, (int)AcaoDaProposta.PropostaMarcadaComoPendenteDeAnexo));
+        }
+
         /// <summary>Regularises a document marked as missing on the proposal with a new file, as PendenciaDeAnexo/Index posts it; answers the new attachment's id.</summary>
         private int Regularizar(int id, int idNecessario, string nome, string conteudo)
         {

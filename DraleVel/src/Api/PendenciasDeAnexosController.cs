@@ -60,10 +60,9 @@ namespace DraleVel.Api
             var proposta = _context.Propostas.First(q => q.Id == viewModel.IdProposta);
             if (proposta.PendenciasDeAnexos.Any(q => q.DataFinalizado == null))
             {
-                var ultimoHistorico = proposta.Historicos.OrderByDescending(q => q.Data)
-                    .FirstOrDefault(q => q.Status != (int)StatusDaProposta.AguardandoRegularizacaoDeAnexo);
+                var ultimoHistorico = proposta.Historicos.OrderByDescending(q => q.Data).FirstOrDefault();
 
-                if (ultimoHistorico != null)
+                if (ultimoHistorico != null && ultimoHistorico.Status != (int)AcaoDaProposta.PropostaMarcadaComoPendenteDeAnexo)
                 {
                     _context.Historicos.Add(new ParceiroRural.Domain.Historicos.Historico
                     {
