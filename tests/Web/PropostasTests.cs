@@ -267,6 +267,16 @@ namespace Tests.Web
             ComoCriador(() => Tem("<h1>Proposta " + idCopia + "</h1>", _p.Get("Proposta/Create/" + idCopia)));
         }
 
+        [Fact] // 22: the legacy cancel (Proposta/Cancelar) records the cancellation in the proposal's history.
+        public void CancelamentoPeloMenuAntigoFicaNoHistorico()
+        {
+            var p = NovaProposta(StatusDaProposta.EdicaoDevolvidoPeloTecnico);
+            Banco.AnaliseTecnica(p.Id);
+            Assert.Equal(302, (int)Bruto("Proposta/Cancelar/" + p.Id).StatusCode);
+            Assert.Equal(StatusDaProposta.Cancelado, Ler(p.Id, q => q.Status));
+            Assert.Equal(1L, Banco.Valor("SELECT count(*) FROM historico WHERE idproposta = @p0 AND status = @p1", p.Id, (int)AcaoDaProposta.PropostaCancelada));
+        }
+
         [Fact] // 23
         public void RetomaDaInatividadeEDoAjuste()
         {

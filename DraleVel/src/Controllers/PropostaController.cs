@@ -415,8 +415,6 @@ namespace DraleVel.Controllers
             try
             {
                 await ExecutarAcao<AcaoCancelarProposta>(id);
-                // The history entry is only added to the context; it is stored only if SaveChanges
-                // is called later on this context.
                 _context.Historicos.Add(new Historico
                 {
                     IdProposta = id,
@@ -424,6 +422,7 @@ namespace DraleVel.Controllers
                     IdUsuario = Usuario.Id,
                     AcaoDaProposta = AcaoDaProposta.PropostaCancelada
                 });
+                _context.SaveChanges();
 
                 MensagemInformacao("A proposta foi cancelada com sucesso!");
             }
@@ -438,7 +437,6 @@ namespace DraleVel.Controllers
         public async Task<ActionResult> _Cancelar(int id)
         {
             await ExecutarAcao<AcaoCancelarProposta>(id);
-            // Same as Cancelar: the entry is added without SaveChanges being called here.
             _context.Historicos.Add(new Historico
             {
                 IdProposta = id,
@@ -446,6 +444,7 @@ namespace DraleVel.Controllers
                 IdUsuario = Usuario.Id,
                 AcaoDaProposta = AcaoDaProposta.PropostaCancelada
             });
+            _context.SaveChanges();
             MensagemInformacao("A proposta foi cancelada com sucesso!");
 
             return Json();
