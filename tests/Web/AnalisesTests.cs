@@ -91,6 +91,28 @@ namespace Tests.Web
             Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPeloTecnico, Banco.Status(id));
         }
 
+        // 35: the technician returns for editing (Proposta/_DevolverEdicao) a proposal in technical analysis that has no SUREG analysis yet.
+        [Fact]
+        public void TecnicoDevolveParaEdicaoPropostaSemAnaliseDaSureg()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseTecnica);
+            Banco.AnaliseTecnica(id);
+            NovaMatricula(id);
+            var tecnico = Banco.Valor("INSERT INTO tecnicoagronomo (idusuario, excluido, gerente) SELECT id, 0, 0 FROM usuario WHERE login = @p0 AND id NOT IN (SELECT idusuario FROM tecnicoagronomo) RETURNING idusuario", Programa.Login);
+            try
+            {
+                Banco.Valor("UPDATE proposta SET idtecnicoagronomo = (SELECT id FROM usuario WHERE login = @p0) WHERE id = @p1", Programa.Login, id);
+                var resposta = _p.PostJson("Proposta/_DevolverEdicao/" + id + "?X-Requested-With=XMLHttpRequest", new { });
+                Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+                Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPeloTecnico, Banco.Status(id));
+            }
+            finally
+            {
+                Banco.Valor("UPDATE proposta SET idtecnicoagronomo = NULL WHERE id = @p0", id);
+                if (tecnico != null) Banco.Valor("DELETE FROM tecnicoagronomo WHERE idusuario = @p0", tecnico);
+            }
+        }
+
         // 32: only the proposal's technician may open the analysis; the admin goes back to the dashboard.
         [Fact]
         public void AnaliseTecnicaSoAbreParaOTecnico()

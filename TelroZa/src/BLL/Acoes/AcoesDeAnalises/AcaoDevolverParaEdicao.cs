@@ -100,15 +100,19 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             using (var scope = new TransactionScope(TransactionScopeOption.Suppress))
             {
                 // Only motives from attachments still pending or not approved are carried into the
-                // observation; blank motives are dropped.
-                var statusDoAnexo = new[] { StatusDoAnexo.Pendencia, StatusDoAnexo.Reprovado }.Cast<int>();
-                string motivos = string.Join("\n", Proposta.AnaliseSureg.AnaliseSuregAnexos.Select(q => new { q.Status, q.Motivo }).
-                                            Where(q => statusDoAnexo.Contains(q.Status)).Select(q => q.Motivo).Where(q => !string.IsNullOrWhiteSpace(q)));
+                // observation; blank motives are dropped. A proposal with no Sureg analysis yet has
+                // no observation to complete.
+                if (Proposta.AnaliseSureg != null)
+                {
+                    var statusDoAnexo = new[] { StatusDoAnexo.Pendencia, StatusDoAnexo.Reprovado }.Cast<int>();
+                    string motivos = string.Join("\n", Proposta.AnaliseSureg.AnaliseSuregAnexos.Select(q => new { q.Status, q.Motivo }).
+                                                Where(q => statusDoAnexo.Contains(q.Status)).Select(q => q.Motivo).Where(q => !string.IsNullOrWhiteSpace(q)));
 
-                // The previous observation is kept after the motives, separated by a blank line,
-                // e.g. "motive A\nmotive B\n\nold text".
-                motivos += "\n\n" + Proposta.AnaliseSureg.Observacao;
-                Proposta.AnaliseSureg.Observacao = motivos;
+                    // The previous observation is kept after the motives, separated by a blank line,
+                    // e.g. "motive A\nmotive B\n\nold text".
+                    motivos += "\n\n" + Proposta.AnaliseSureg.Observacao;
+                    Proposta.AnaliseSureg.Observacao = motivos;
+                }
                 // Saved before versioning, which itself submits changes and reads the proposal.
                 Db.SubmitChanges();
                 
