@@ -64,6 +64,35 @@ namespace Tests.SqlServerStandIn
             }
         }
 
+        // 35: another analysed proposal on the same registration whose planting-to-harvest period only partly overlaps this
+        // one's is counted in the area overlap, so forwarding to the data-entry cell stops.
+        [Fact]
+        public async System.Threading.Tasks.Task EncaminhamentoParaCelulaDeDigitacaoApontaSobreposicaoParcialDoPeriodo()
+        {
+            var idCultura = Tests.Web.Banco.Valor(@"INSERT INTO tipocultura (descricao, solicitardataplantio, ativo, excluido, usadonocadastrodeprodutividade, solicitarsafra,
+ solicitartipodeaddosolo, atividadebovina, atividadeavicola, bovinoscorte, bovinosleite, finalidadedacultura) VALUES ('Soja', 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0) RETURNING id");
+            var idSubcultura = Tests.Web.Banco.Valor("INSERT INTO tiposubcultura (descricao, valor, idtipocultura, excluido) VALUES ('Soja', 0, @p0, 0) RETURNING id", idCultura);
+            var idOficio = Tests.Web.Banco.Valor("INSERT INTO oficio (descricao, comarca) VALUES ('Ofício de sobreposição', 1) RETURNING id");
+            var idMatricula = Tests.Web.Banco.Valor("INSERT INTO matricula (numero, idoficio, areatotal, datacriacao) VALUES (@p0, @p1, 100, now()) RETURNING id", "S" + idOficio, idOficio);
+            int Proposta(string plantio, string colheita)
+            {
+                var id = Tests.Web.Banco.NovaProposta(ParceiroRural.Domain.Propostas.Enums.StatusDaProposta.AnaliseSureg);
+                Tests.Web.Banco.AnaliseSureg(id);
+                Tests.Web.Banco.AnaliseTecnica(id);
+                Tests.Web.Banco.Valor("UPDATE analisesureg SET objetofinanciado = 'Lavoura' WHERE idproposta = @p0", id);
+                Tests.Web.Banco.Valor("UPDATE proposta SET idtiposubcultura = @p1, datainicialdeplantio = @p2::timestamp, datafinaldecolheita = @p3::timestamp WHERE id = @p0", id, idSubcultura, plantio, colheita);
+                Tests.Web.Banco.Valor("INSERT INTO analisetecnicamatricula (idanalisetecnica, idmatricula, areafinanciada, tipo) VALUES (@p0, @p1, 60, 1)", id, idMatricula);
+                return id;
+            }
+            var outra = Proposta("2031-09-01", "2032-02-28");
+            var esta = Proposta("2031-10-01", "2032-03-31");
+            var colaborador = new Colaborador();
+            colaborador.ColaboradorPerfils.Add(new ColaboradorPerfil { TipoUsuario = (int)ParceiroRural.Domain.Contas.Enums.TipoDeUsuario.AnalistaSureg });
+            var erro = await Assert.ThrowsAsync<DraleVel.Domain.Excecoes.ExpectedException>(() =>
+                new global::TelroZa.BLL.Acoes.AcoesDeAnalises.AcaoEncaminarParaCelulaDigitacao(esta, new Usuario { Colaborador = colaborador }).ExecutarAsync());
+            Assert.Contains("Propostas que contem essa matrícula: " + outra, erro.Message);
+        }
+
         [Fact]
         public void CidadeBllSugereComSqlMethodsLike()
         {

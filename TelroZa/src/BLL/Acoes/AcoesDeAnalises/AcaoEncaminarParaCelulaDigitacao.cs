@@ -251,18 +251,16 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
                 }
             }
 
-            // Candidates are other analysed proposals whose planting-to-harvest window fully
-            // contains this one's window and that share at least one registration (office id +
-            // number). Proposals that only partly overlap in time are not matched by these bounds.
+            // Candidates are other analysed proposals whose planting-to-harvest window overlaps
+            // this one's window, wholly or in part, and that share at least one registration
+            // (office id + number).
             var result = Db.Propostas.Where(q =>
                         q.AnaliseSureg != null &&
                         q.Id != Proposta.Id &&
                         q.DataInicialDePlantio != null &&
                         q.DataFinalDeColheita != null &&
-                        q.DataInicialDePlantio <= Proposta.DataInicialDePlantio &&
                         q.DataFinalDeColheita >= Proposta.DataInicialDePlantio &&
                         q.DataInicialDePlantio <= Proposta.DataFinalDeColheita &&
-                        q.DataFinalDeColheita >= Proposta.DataFinalDeColheita &&
                         q.AnaliseTecnicaMatriculas.Select(atm => atm.Matricula.IdOficio + "_" + atm.Matricula.Numero).Any(atm => matriculasDaProposta.Contains(atm))
                     );
 
