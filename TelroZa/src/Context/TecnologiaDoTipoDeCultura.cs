@@ -121,7 +121,7 @@ namespace TelroZa.Context
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ValorBase", DbType="Int NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ValorBase", DbType="Decimal(18,2) NOT NULL", UpdateCheck=UpdateCheck.Never)]
 		public decimal ValorBase
 		{
 			get
