@@ -11,7 +11,7 @@ namespace TelroZa.Relatorios
     /// Proagro declaration acknowledging the beneficiary instructions summary. It is printed only
     /// when DECLARACAO_PROAGRO_MANUAL is selected.
     /// </summary>
-    public sealed class GeradorDeDeclaracaoProagroManual : RelatorioPdf, IGeradorDeRelatorio
+    public sealed class GeradorDeDeclaracaoProagroManual : RelatorioProposta, IGeradorDeRelatorio
     {
         readonly List<int> _declaracoes;
 
@@ -56,11 +56,6 @@ namespace TelroZa.Relatorios
             AddNewLine(2);
 
             AddSignature();
-        }
-
-        protected override void Gerar()
-        {
-            
         }
     }
 }
