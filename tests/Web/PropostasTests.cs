@@ -124,6 +124,16 @@ namespace Tests.Web
             Assert.Equal(StatusDaProposta.AnaliseTecnica, Ler(p.Id, q => q.Status));
         }
 
+        // A validation error (zero amount) while editing an existing proposal goes back to that proposal's form, not to a blank one.
+        [Fact]
+        public void Job16_ErroDeValidacaoNaEdicaoVoltaAoFormularioDaProposta()
+        {
+            var p = NovaProposta();
+            var campos = new Dictionary<string, string> { ["Id"] = p.Id.ToString(), ["IdAssociado"] = p.IdAssociado.ToString(), ["IdTipoEmprestimo"] = p.IdTipo.ToString(), ["Valor"] = "0,00", ["recarregarPagina"] = "true" };
+            ComoCriador(() => Assert.EndsWith("Proposta/Create/" + p.Id, _p.Enviar(HttpMethod.Post, "Proposta/Create", new FormUrlEncodedContent(campos)).Headers.Location?.OriginalString));
+            Assert.Equal(1000m, Ler(p.Id, q => q.Valor));
+        }
+
         [Fact] // 17
         public void NovoFluxoSemAnexosNecessariosConfiguradosMandaParaAPaginaDeErro()
         {

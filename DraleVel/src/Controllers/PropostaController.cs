@@ -398,7 +398,7 @@ namespace DraleVel.Controllers
             catch (ExpectedException e)
             {
                 MensagemErro(e);
-                return RedirectToAction("Create");
+                return RedirectToAction("Create", new { id });
             }
         }
 
