@@ -18,7 +18,7 @@ namespace ParceiroRural.Context.Types {
             // IdUnidadeAtendimento.
             HasMany(q => q.Associados).WithRequired().HasForeignKey(q => q.IdUnidadeAtendimento);
             
-            HasMany(q => q.UsuariosUnidadeDeAtendimento).WithRequired().HasForeignKey(q => q.IdUnidadeAtendimento);
+            HasMany(q => q.UsuariosUnidadeDeAtendimento).WithRequired(q => q.UnidadeDeAtendimento).HasForeignKey(q => q.IdUnidadeAtendimento);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace ParceiroRural.Context.Types {
 
             HasMany(q => q.Telefones).WithRequired().HasForeignKey(q => q.IdUsuario);
             
-            HasMany(q => q.UsuariosUnidadeDeAtendimento).WithRequired().HasForeignKey(q => q.IdUsuario);
+            HasMany(q => q.UsuariosUnidadeDeAtendimento).WithRequired(q => q.Usuario).HasForeignKey(q => q.IdUsuario);
 
             HasMany(q => q.Avaliacoes).WithRequired().HasForeignKey(q => q.IdUsuario);
 

@@ -15,14 +15,14 @@ namespace ParceiroRural.Context.Types
 
             this.HasKey(q => q.Id);
 
-            // Each link row needs an existing user and service unit; WithMany() leaves no
-            // collection on either side.
+            // Each link row needs an existing user and service unit; it is listed in their
+            // UsuariosUnidadeDeAtendimento collections.
             this.HasRequired<Usuario>(q => q.Usuario)
-                .WithMany()
+                .WithMany(q => q.UsuariosUnidadeDeAtendimento)
                 .HasForeignKey(q => q.IdUsuario);
 
             this.HasRequired<UnidadeDeAtendimento>(q => q.UnidadeDeAtendimento)
-                .WithMany()
+                .WithMany(q => q.UsuariosUnidadeDeAtendimento)
                 .HasForeignKey(q => q.IdUnidadeAtendimento);
         }
     }

@@ -89,6 +89,22 @@ namespace Tests.Context
             Assert.Equal("0..1", (string)fim.Attribute("Multiplicity"));
         }
 
+        /// <summary>The conceptual associations in which the entity is the dependent end through that foreign key.</summary>
+        private static XElement[] Associacoes(XDocument edmx, string dependente, string chaveEstrangeira) =>
+            edmx.Descendants().First(e => e.Name.LocalName == "ConceptualModels").Descendants().Where(e => e.Name.LocalName == "Association")
+                .Where(a => a.Descendants().Any(d => d.Name.LocalName == "Dependent" && d.Elements().Any(p => (string)p.Attribute("Name") == chaveEstrangeira)
+                    && a.Elements().Any(f => f.Name.LocalName == "End" && (string)f.Attribute("Role") == (string)d.Attribute("Role") && ((string)f.Attribute("Type")).EndsWith("." + dependente))))
+                .ToArray();
+
+        [Fact]
+        public void VinculoDoUsuarioComAUnidadeTemUmaRelacaoPorChave()
+        {
+            // The link's Usuario and UnidadeDeAtendimento are the inverses of the user's and the unit's UsuariosUnidadeDeAtendimento.
+            var edmx = Edmx();
+            Assert.Single(Associacoes(edmx, "UsuarioUnidadeDeAtendimento", "IdUsuario"));
+            Assert.Single(Associacoes(edmx, "UsuarioUnidadeDeAtendimento", "IdUnidadeAtendimento"));
+        }
+
         [Fact]
         public void MigracaoTrazOModeloAlvoComprimido()
         {
