@@ -106,6 +106,13 @@ namespace Tests.Context
         }
 
         [Fact]
+        public void MotivoDaAnaliseSuregTemUmaRelacaoComOMotivo()
+        {
+            // The join row's MotivoDeDevolucao is the inverse of the reason's MotivosDeDevolucaoDaAnaliseSureg.
+            Assert.Single(Associacoes(Edmx(), "MotivoDeDevolucaoDaAnaliseSureg", "IdMotivoDeDevolucao"));
+        }
+
+        [Fact]
         public void MigracaoTrazOModeloAlvoComprimido()
         {
             IMigrationMetadata migracao = new MigrationAdicaoDeCategoriaDoAnexo();

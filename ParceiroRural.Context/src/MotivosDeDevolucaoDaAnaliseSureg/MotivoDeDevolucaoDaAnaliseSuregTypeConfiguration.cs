@@ -14,7 +14,7 @@ namespace ParceiroRural.Context.Types.MotivosDeDevolucaoDaAnaliseSureg
             HasKey(q => q.Id);
 
             HasRequired(q => q.MotivoDeDevolucao)
-                .WithMany()
+                .WithMany(q => q.MotivosDeDevolucaoDaAnaliseSureg)
                 .HasForeignKey(q => q.IdMotivoDeDevolucao);
 
             HasRequired(q => q.AnaliseSureg)

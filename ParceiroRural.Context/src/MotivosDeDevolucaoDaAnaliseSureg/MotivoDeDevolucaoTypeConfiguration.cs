@@ -10,9 +10,10 @@ namespace ParceiroRural.Context.Types.MotivosDeDevolucaoDaAnaliseSureg
         {
             HasKey(q => q.Id);
 
-            // Every join row must point to a reason through IdMotivoDeDevolucao.
+            // Every join row must point to a reason through IdMotivoDeDevolucao; its MotivoDeDevolucao is
+            // that reason.
             HasMany(q => q.MotivosDeDevolucaoDaAnaliseSureg)
-                .WithRequired()
+                .WithRequired(q => q.MotivoDeDevolucao)
                 .HasForeignKey(q => q.IdMotivoDeDevolucao);
         }
     }
