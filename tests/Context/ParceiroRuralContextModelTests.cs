@@ -113,6 +113,15 @@ namespace Tests.Context
         }
 
         [Fact]
+        public void ChaveDoTermoDeQuitacaoApontaSoParaAProposta()
+        {
+            // The term's key is its proposal's; it reaches its beneficiary through IdBeneficiario only.
+            var edmx = Edmx();
+            Assert.Single(Associacoes(edmx, "TermoDeQuitacao", "IdProposta"));
+            Assert.Single(Associacoes(edmx, "TermoDeQuitacao", "IdBeneficiario"));
+        }
+
+        [Fact]
         public void MigracaoTrazOModeloAlvoComprimido()
         {
             IMigrationMetadata migracao = new MigrationAdicaoDeCategoriaDoAnexo();

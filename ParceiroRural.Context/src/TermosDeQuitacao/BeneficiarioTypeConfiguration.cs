@@ -32,10 +32,9 @@ namespace ParceiroRural.Context.Types.TermosDeQuitacao
             this.Property(q => q.Bairro)
                 .HasMaxLength(100);
 
-            // One-to-zero-or-one: the term shares the beneficiary's key, so a term cannot exist
-            // without its beneficiary.
-            this.HasOptional(q => q.TermoDeQuitacao)
-                .WithRequired();
+            // No column of this table points to the term; the term points here through
+            // IdBeneficiario.
+            this.Ignore(q => q.TermoDeQuitacao);
         }
     }
 }
