@@ -122,6 +122,14 @@ namespace Tests.Context
         }
 
         [Fact]
+        public void DividaLiquidadaTemUmaRelacaoObrigatoriaComOTipoDeInstrumento()
+        {
+            // The debt's TipoDeInstrumentoDeCredito is the inverse of the type's DividasLiquidadas, and a debt always names a type.
+            var relacao = Assert.Single(Associacoes(Edmx(), "DividaLiquidada", "IdTipoDeInstrumentoDeCredito"));
+            Assert.Equal("1", (string)relacao.Elements().Single(e => e.Name.LocalName == "End" && ((string)e.Attribute("Type")).EndsWith(".TipoDeInstrumentoDeCredito")).Attribute("Multiplicity"));
+        }
+
+        [Fact]
         public void MigracaoTrazOModeloAlvoComprimido()
         {
             IMigrationMetadata migracao = new MigrationAdicaoDeCategoriaDoAnexo();

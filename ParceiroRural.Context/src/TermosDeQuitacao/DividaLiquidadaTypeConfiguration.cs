@@ -27,7 +27,7 @@ namespace ParceiroRural.Context.Types.TermosDeQuitacao
 
             // Every settled debt must name a credit instrument type.
             this.HasRequired(q => q.TipoDeInstrumentoDeCredito)
-                .WithMany()
+                .WithMany(q => q.DividasLiquidadas)
                 .HasForeignKey(q => q.IdTipoDeInstrumentoDeCredito);
         }
     }

@@ -5,8 +5,8 @@ using ParceiroRural.Domain.TermosDeQuitacao;
 namespace ParceiroRural.Context.Types.TermosDeQuitacao
 {
     /// <summary>
-    /// Catalog of credit instrument types. Analyses and discharged debts may point to a type or
-    /// leave it empty.
+    /// Catalog of credit instrument types. Analyses may point to a type or leave it empty;
+    /// discharged debts always point to one.
     /// </summary>
     internal sealed class TipoDeInstrumentoDeCreditoTypeConfiguration : EntityTypeConfiguration<TipoDeInstrumentoDeCredito>
     {
@@ -17,14 +17,15 @@ namespace ParceiroRural.Context.Types.TermosDeQuitacao
             Property(q => q.Descricao)
               .HasMaxLength(255);
 
-            // The relationship is optional, so IdTipoDeInstrumentoDeCredito on an analysis or a
-            // debt may be null.
+            // The relationship is optional, so IdTipoDeInstrumentoDeCredito on an analysis may be
+            // null.
             HasMany(q => q.AnalisesSureg)
                 .WithOptional()
                 .HasForeignKey(q => q.IdTipoDeInstrumentoDeCredito);
 
+            // A debt's IdTipoDeInstrumentoDeCredito is required.
             HasMany(q => q.DividasLiquidadas)
-                .WithOptional()
+                .WithRequired(q => q.TipoDeInstrumentoDeCredito)
                 .HasForeignKey(q => q.IdTipoDeInstrumentoDeCredito);
         }
     }
