@@ -89,6 +89,46 @@ namespace Tests.Context
             Assert.Equal("0..1", (string)fim.Attribute("Multiplicity"));
         }
 
+        /// <summary>The conceptual associations in which the entity is the dependent end through that foreign key.</summary>
+        private static XElement[] Associacoes(XDocument edmx, string dependente, string chaveEstrangeira) =>
+            edmx.Descendants().First(e => e.Name.LocalName == "ConceptualModels").Descendants().Where(e => e.Name.LocalName == "Association")
+                .Where(a => a.Descendants().Any(d => d.Name.LocalName == "Dependent" && d.Elements().Any(p => (string)p.Attribute("Name") == chaveEstrangeira)
+                    && a.Elements().Any(f => f.Name.LocalName == "End" && (string)f.Attribute("Role") == (string)d.Attribute("Role") && ((string)f.Attribute("Type")).EndsWith("." + dependente))))
+                .ToArray();
+
+        [Fact]
+        public void VinculoDoUsuarioComAUnidadeTemUmaRelacaoPorChave()
+        {
+            // The link's Usuario and UnidadeDeAtendimento are the inverses of the user's and the unit's UsuariosUnidadeDeAtendimento.
+            var edmx = Edmx();
+            Assert.Single(Associacoes(edmx, "UsuarioUnidadeDeAtendimento", "IdUsuario"));
+            Assert.Single(Associacoes(edmx, "UsuarioUnidadeDeAtendimento", "IdUnidadeAtendimento"));
+        }
+
+        [Fact]
+        public void MotivoDaAnaliseSuregTemUmaRelacaoComOMotivo()
+        {
+            // The join row's MotivoDeDevolucao is the inverse of the reason's MotivosDeDevolucaoDaAnaliseSureg.
+            Assert.Single(Associacoes(Edmx(), "MotivoDeDevolucaoDaAnaliseSureg", "IdMotivoDeDevolucao"));
+        }
+
+        [Fact]
+        public void ChaveDoTermoDeQuitacaoApontaSoParaAProposta()
+        {
+            // The term's key is its proposal's; it reaches its beneficiary through IdBeneficiario only.
+            var edmx = Edmx();
+            Assert.Single(Associacoes(edmx, "TermoDeQuitacao", "IdProposta"));
+            Assert.Single(Associacoes(edmx, "TermoDeQuitacao", "IdBeneficiario"));
+        }
+
+        [Fact]
+        public void DividaLiquidadaTemUmaRelacaoObrigatoriaComOTipoDeInstrumento()
+        {
+            // The debt's TipoDeInstrumentoDeCredito is the inverse of the type's DividasLiquidadas, and a debt always names a type.
+            var relacao = Assert.Single(Associacoes(Edmx(), "DividaLiquidada", "IdTipoDeInstrumentoDeCredito"));
+            Assert.Equal("1", (string)relacao.Elements().Single(e => e.Name.LocalName == "End" && ((string)e.Attribute("Type")).EndsWith(".TipoDeInstrumentoDeCredito")).Attribute("Multiplicity"));
+        }
+
         [Fact]
         public void MigracaoTrazOModeloAlvoComprimido()
         {
