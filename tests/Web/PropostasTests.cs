@@ -154,6 +154,25 @@ namespace Tests.Web
             using (var ctx = new ParceiroRuralContext()) Assert.Equal(9000m, ctx.PreAprovados.Single(q => q.IdProposta == id && q.Aprovado).ValorDisponivelNoLimitador);
         }
 
+        [Fact] // 17: a repository file linked without a required-file type is linked, and keeps no type.
+        public void NovoFluxoVinculaAnexoDoRepositorioSemTipoDeAnexoNecessario()
+        {
+            var p = NovaProposta();
+            int idAnexo;
+            using (var ctx = new ParceiroRuralContext())
+            {
+                var anexo = ctx.Anexos.Add(new ParceiroRural.Domain.Anexos.Anexo { IdAssociado = p.IdAssociado, NomeArquivo = "repositorio.pdf", ContentType = "application/pdf", DataCriacao = DateTime.Now });
+                ctx.SaveChanges();
+                idAnexo = anexo.Id;
+            }
+            Ok(_p.PostJson("api/NovasPropostas/VincularAnexo", new { IdProposta = p.Id, IdAnexo = idAnexo }));
+            using (var ctx = new ParceiroRuralContext())
+            {
+                Assert.True(ctx.PropostaAnexos.Any(q => q.IdProposta == p.Id && q.IdAnexo == idAnexo));
+                Assert.Null(ctx.Anexos.Find(idAnexo).IdAnexoNecessario);
+            }
+        }
+
         // NovaProposta/Editar opens only once every required-attachment type has a record and a loan type has enquadramento and
         // finalidade (else it sends to NovaProposta/Erro): what is missing is added for the call and removed after.
         private static void ComNovoFluxoConfigurado(int idTipo, Action acao)

@@ -9,7 +9,7 @@ namespace ParceiroRural.Domain.NovasPropostas
     {
         public int IdProposta { get; set; }
         public int IdAnexo { get; set; }
-        public int IdAnexoNecessario { get; set; }
+        public int? IdAnexoNecessario { get; set; }
         /// <summary>
         /// Null when no expiry date applies.
         /// </summary>
