@@ -35,11 +35,8 @@ namespace TelroZa.BLL.Acoes.AcoesDeAnalises
             {
                 await new ValidacaoDeEncaminhamentoParaSuregPeloTecnico(Proposta, Usuario).ExecutarAsync();
             }
-            else
-            {
-                ValidarUsuario();
-                await ValidarAnalise();
-            }
+            ValidarUsuario();
+            await ValidarAnalise();
         }
 
         private void ValidarUsuario()
