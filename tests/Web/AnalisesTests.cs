@@ -171,6 +171,27 @@ namespace Tests.Web
             Assert.Equal("Necessário " + id, (string)_p.GetJson("api/AnalisesSuregAnexo/ListarPorProposta/" + id)["Data"].Single()["DescricaoDoAnexoNecessario"]);
         }
 
+        // 34: saving the analysis with an attachment marked pending but no pending type chosen is refused with a message asking for the type.
+        [Fact]
+        public void AnaliseDaSuregComAnexoPendenteSemTipoPedeOTipoDePendencia()
+        {
+            var id = Banco.NovaProposta(StatusDaProposta.AnaliseSureg);
+            Banco.Checkout(id);
+            var idAnexo = Banco.Valor("INSERT INTO anexo (idanexonecessario, nomearquivo, datacriacao) VALUES (@p0, 'a.pdf', now()) RETURNING id", AnexosTests.NovoAnexoNecessario("Necessário " + id));
+            var analise = new
+            {
+                Id = id, Valor = 1000m, Juros = 1m, Periodo = 12, BemPassivelDeSeguro = 1, PassivelDeRenovacaoSimplificada = 1,
+                TipoDeEmprestimo = new { Id = Banco.Valor("SELECT idtipoemprestimo FROM proposta WHERE id = @p0", id) },
+                CapacidadeDePagamento = new { ValorAFinanciar = 1000m, ConsiderarEncargos = true, Movimentacoes = new object[0] },
+                Anexos = new[] { new { Id = idAnexo, Status = (int)ParceiroRural.Domain.AnalisesSureg.Enums.StatusDoAnexo.Pendencia, Motivo = "Ilegível", Respostas = new object[0] } },
+                Parcelas = new object[0], Assinantes = new object[0], Avalistas = new object[0], Hipotecas = new object[0], IdsSistemasDeProducao = new int[0], MotivosDeDevolucao = new object[0]
+            };
+            var resposta = JObject.Parse(_p.Enviar(System.Net.Http.HttpMethod.Post, "api/AnalisesSureg", new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(analise), System.Text.Encoding.UTF8, "application/json")).Content.ReadAsStringAsync().Result);
+            Assert.False(resposta["Status"].Value<bool>());
+            Assert.Equal("Selecione o tipo de pendência do anexo a.pdf!", resposta["Message"].Value<string>());
+            Assert.Null(Banco.Valor("SELECT id FROM pendenciaanexo WHERE idanexo = @p0", idAnexo));
+        }
+
         // 35: the SUREG cannot return a proposal for editing without an opinion or a returned attachment and a reason.
         [Fact]
         public void SuregNaoDevolveParaEdicaoSemParecerNemMotivo()

@@ -40,8 +40,9 @@ namespace DraleVel.Api
         [Route]
         public IHttpActionResult Save(PropostaEmAnaliseDaSuregViewModel viewModel)
         {
-            // The saver reports failure through its return value and message instead of throwing,
-            // so no try/catch is needed here.
+            // The saver reports failure through its return value and message; an attachment marked
+            // pending without a pending type throws instead, and the exception filter answers with
+            // that message, so no try/catch is needed here.
             var resultado = _salvador.Salvar(viewModel, Usuario.Id, out string message);
 
             if (resultado)

@@ -23,6 +23,7 @@ using System.Transactions;
 using ParceiroRural.Domain.AnalisesSureg.Validations;
 using ParceiroRural.Domain.Assinantes;
 using ParceiroRural.Domain.CamposDinamicos;
+using ParceiroRural.Domain.Components;
 using ParceiroRural.Domain.CedulasDeProdutorRural;
 using ParceiroRural.Domain.Finalidades;
 using ParceiroRural.Domain.MotivosDeDevolucao;
@@ -657,7 +658,7 @@ namespace ParceiroRural.Domain.AnalisesSureg
                     anexo.PendenciasDeAnexo.Add(pendencia);
                 }
 
-                pendencia.IdTipoPendencia = edicao.IdTipoDePendencia.Value;
+                pendencia.IdTipoPendencia = edicao.IdTipoDePendencia ?? throw new ExpectedException($"Selecione o tipo de pendência do anexo {anexo.NomeArquivo}!");
                 pendencia.Motivo = edicao.Motivo?.Trim() ?? string.Empty;
 
                 return;
