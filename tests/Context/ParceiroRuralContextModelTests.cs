@@ -97,35 +97,19 @@ namespace Tests.Context
                 .ToArray();
 
         [Fact]
-        public void VinculoDoUsuarioComAUnidadeTemUmaRelacaoPorChave()
+        public void CadaChaveEstrangeiraTemUmaSoRelacaoComAsNavegacoesInversas()
         {
-            // The link's Usuario and UnidadeDeAtendimento are the inverses of the user's and the unit's UsuariosUnidadeDeAtendimento.
             var edmx = Edmx();
+            // The link's Usuario and UnidadeDeAtendimento are the inverses of the user's and the unit's UsuariosUnidadeDeAtendimento.
             Assert.Single(Associacoes(edmx, "UsuarioUnidadeDeAtendimento", "IdUsuario"));
             Assert.Single(Associacoes(edmx, "UsuarioUnidadeDeAtendimento", "IdUnidadeAtendimento"));
-        }
-
-        [Fact]
-        public void MotivoDaAnaliseSuregTemUmaRelacaoComOMotivo()
-        {
             // The join row's MotivoDeDevolucao is the inverse of the reason's MotivosDeDevolucaoDaAnaliseSureg.
-            Assert.Single(Associacoes(Edmx(), "MotivoDeDevolucaoDaAnaliseSureg", "IdMotivoDeDevolucao"));
-        }
-
-        [Fact]
-        public void ChaveDoTermoDeQuitacaoApontaSoParaAProposta()
-        {
+            Assert.Single(Associacoes(edmx, "MotivoDeDevolucaoDaAnaliseSureg", "IdMotivoDeDevolucao"));
             // The term's key is its proposal's; it reaches its beneficiary through IdBeneficiario only.
-            var edmx = Edmx();
             Assert.Single(Associacoes(edmx, "TermoDeQuitacao", "IdProposta"));
             Assert.Single(Associacoes(edmx, "TermoDeQuitacao", "IdBeneficiario"));
-        }
-
-        [Fact]
-        public void DividaLiquidadaTemUmaRelacaoObrigatoriaComOTipoDeInstrumento()
-        {
             // The debt's TipoDeInstrumentoDeCredito is the inverse of the type's DividasLiquidadas, and a debt always names a type.
-            var relacao = Assert.Single(Associacoes(Edmx(), "DividaLiquidada", "IdTipoDeInstrumentoDeCredito"));
+            var relacao = Assert.Single(Associacoes(edmx, "DividaLiquidada", "IdTipoDeInstrumentoDeCredito"));
             Assert.Equal("1", (string)relacao.Elements().Single(e => e.Name.LocalName == "End" && ((string)e.Attribute("Type")).EndsWith(".TipoDeInstrumentoDeCredito")).Attribute("Multiplicity"));
         }
 
