@@ -91,43 +91,26 @@ namespace Tests.Web
             Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPeloTecnico, Banco.Status(id));
         }
 
-        // 35: the technician returns for editing (Proposta/_DevolverEdicao) a proposal in technical analysis that has no SUREG analysis yet.
+        // 35: the technician returns for editing (Proposta/_DevolverEdicao) a proposal in technical analysis that has no SUREG analysis yet,
+        // once the analysis has its observation.
         [Fact]
         public void TecnicoDevolveParaEdicaoPropostaSemAnaliseDaSureg()
         {
             var id = Banco.NovaProposta(StatusDaProposta.AnaliseTecnica);
             Banco.AnaliseTecnica(id);
             NovaMatricula(id);
-            Banco.Valor("UPDATE analisetecnica SET observacao = 'Corrigir o valor' WHERE idproposta = @p0", id);
             var tecnico = Banco.Valor("INSERT INTO tecnicoagronomo (idusuario, excluido, gerente) SELECT id, 0, 0 FROM usuario WHERE login = @p0 AND id NOT IN (SELECT idusuario FROM tecnicoagronomo) RETURNING idusuario", Programa.Login);
             try
             {
                 Banco.Valor("UPDATE proposta SET idtecnicoagronomo = (SELECT id FROM usuario WHERE login = @p0) WHERE id = @p1", Programa.Login, id);
-                var resposta = _p.PostJson("Proposta/_DevolverEdicao/" + id + "?X-Requested-With=XMLHttpRequest", new { });
-                Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
-                Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPeloTecnico, Banco.Status(id));
-            }
-            finally
-            {
-                Banco.Valor("UPDATE proposta SET idtecnicoagronomo = NULL WHERE id = @p0", id);
-                if (tecnico != null) Banco.Valor("DELETE FROM tecnicoagronomo WHERE idusuario = @p0", tecnico);
-            }
-        }
-
-        // 35: the technician cannot return a proposal in technical analysis for editing without the analysis' observation.
-        [Fact]
-        public void TecnicoNaoDevolveParaEdicaoSemObservacao()
-        {
-            var id = Banco.NovaProposta(StatusDaProposta.AnaliseTecnica);
-            Banco.AnaliseTecnica(id);
-            NovaMatricula(id);
-            var tecnico = Banco.Valor("INSERT INTO tecnicoagronomo (idusuario, excluido, gerente) SELECT id, 0, 0 FROM usuario WHERE login = @p0 AND id NOT IN (SELECT idusuario FROM tecnicoagronomo) RETURNING idusuario", Programa.Login);
-            try
-            {
-                Banco.Valor("UPDATE proposta SET idtecnicoagronomo = (SELECT id FROM usuario WHERE login = @p0) WHERE id = @p1", Programa.Login, id);
+                // Without the analysis' observation it is refused and stays in technical analysis.
                 var resposta = _p.PostJson("Proposta/_DevolverEdicao/" + id + "?X-Requested-With=XMLHttpRequest", new { });
                 Assert.Equal("Você deve preencher a observação para devolver a proposta para Gerente/Criador!", resposta["Message"].Value<string>());
                 Assert.Equal((int)StatusDaProposta.AnaliseTecnica, Banco.Status(id));
+                Banco.Valor("UPDATE analisetecnica SET observacao = 'Corrigir o valor' WHERE idproposta = @p0", id);
+                resposta = _p.PostJson("Proposta/_DevolverEdicao/" + id + "?X-Requested-With=XMLHttpRequest", new { });
+                Assert.True(resposta["Status"].Value<bool>(), resposta.ToString());
+                Assert.Equal((int)StatusDaProposta.EdicaoDevolvidoPeloTecnico, Banco.Status(id));
             }
             finally
             {
